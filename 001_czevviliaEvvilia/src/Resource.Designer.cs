@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+[assembly: global::Android.Runtime.ResourceDesignerAttribute("cz.evvilia.Evvilia.Resource", IsApplication=true)]
+
 namespace cz.evvilia.Evvilia {
 	
 	
@@ -49,6 +51,9 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f04000a
 			public const int slide_in_bottom_list = 2130968586;
 			
+			// aapt resource value: 0x7f040017
+			public const int slide_in_down = 2130968599;
+			
 			// aapt resource value: 0x7f04000b
 			public const int slide_in_from_bottom = 2130968587;
 			
@@ -64,8 +69,14 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f04000f
 			public const int slide_in_top = 2130968591;
 			
+			// aapt resource value: 0x7f040018
+			public const int slide_in_up = 2130968600;
+			
 			// aapt resource value: 0x7f040010
 			public const int slide_out_bottom = 2130968592;
+			
+			// aapt resource value: 0x7f040019
+			public const int slide_out_down = 2130968601;
 			
 			// aapt resource value: 0x7f040011
 			public const int slide_out_left = 2130968593;
@@ -81,6 +92,9 @@ namespace cz.evvilia.Evvilia {
 			
 			// aapt resource value: 0x7f040015
 			public const int slide_out_top = 2130968597;
+			
+			// aapt resource value: 0x7f04001a
+			public const int slide_out_up = 2130968602;
 			
 			// aapt resource value: 0x7f040016
 			public const int task_list_item_anim = 2130968598;
@@ -685,6 +699,18 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f080024
 			public const int common_signin_btn_text_light = 2131230756;
 			
+			// aapt resource value: 0x7f080026
+			public const int evvilia_green_alert_bar_text = 2131230758;
+			
+			// aapt resource value: 0x7f080027
+			public const int evvilia_red = 2131230759;
+			
+			// aapt resource value: 0x7f080028
+			public const int evvilia_time_bar_text = 2131230760;
+			
+			// aapt resource value: 0x7f080029
+			public const int evvilia_top_bar_text = 2131230761;
+			
 			// aapt resource value: 0x7f080014
 			public const int gray = 2131230740;
 			
@@ -694,11 +720,23 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f080017
 			public const int green_a = 2131230743;
 			
+			// aapt resource value: 0x7f08002a
+			public const int header_text = 2131230762;
+			
+			// aapt resource value: 0x7f08002b
+			public const int light_gray_middle = 2131230763;
+			
+			// aapt resource value: 0x7f08002c
+			public const int lightgrey = 2131230764;
+			
 			// aapt resource value: 0x7f08001c
 			public const int menu_bg = 2131230748;
 			
 			// aapt resource value: 0x7f08001d
 			public const int menu_text = 2131230749;
+			
+			// aapt resource value: 0x7f08002d
+			public const int pink = 2131230765;
 			
 			// aapt resource value: 0x7f08001a
 			public const int red = 2131230746;
@@ -711,6 +749,24 @@ namespace cz.evvilia.Evvilia {
 			
 			// aapt resource value: 0x7f08001f
 			public const int text = 2131230751;
+			
+			// aapt resource value: 0x7f08002e
+			public const int text_black = 2131230766;
+			
+			// aapt resource value: 0x7f08002f
+			public const int text_holo_red_light = 2131230767;
+			
+			// aapt resource value: 0x7f080030
+			public const int text_light_gray_middle = 2131230768;
+			
+			// aapt resource value: 0x7f080031
+			public const int text_light_gray_sub = 2131230769;
+			
+			// aapt resource value: 0x7f080032
+			public const int textblack = 2131230770;
+			
+			// aapt resource value: 0x7f080033
+			public const int textgrey = 2131230771;
 			
 			// aapt resource value: 0x7f080020
 			public const int transparent = 2131230752;
@@ -1113,6 +1169,9 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f020057
 			public const int anim_loading = 2130837591;
 			
+			// aapt resource value: 0x7f020121
+			public const int back_button_states = 2130837793;
+			
 			// aapt resource value: 0x7f020058
 			public const int brokentrophy = 2130837592;
 			
@@ -1124,6 +1183,9 @@ namespace cz.evvilia.Evvilia {
 			
 			// aapt resource value: 0x7f02005b
 			public const int button_back_na = 2130837595;
+			
+			// aapt resource value: 0x7f020122
+			public const int button_back_right = 2130837794;
 			
 			// aapt resource value: 0x7f02005c
 			public const int button_back_selector = 2130837596;
@@ -1259,6 +1321,15 @@ namespace cz.evvilia.Evvilia {
 			
 			// aapt resource value: 0x7f020088
 			public const int button_vibrate_na = 2130837640;
+			
+			// aapt resource value: 0x7f020123
+			public const int circle_button_new_50 = 2130837795;
+			
+			// aapt resource value: 0x7f020124
+			public const int circle_button_option_50 = 2130837796;
+			
+			// aapt resource value: 0x7f020125
+			public const int circle_button_option_on_50 = 2130837797;
 			
 			// aapt resource value: 0x7f020089
 			public const int com_facebook_button_blue = 2130837641;
@@ -1464,6 +1535,9 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f0200cb
 			public const int edit_text = 2130837707;
 			
+			// aapt resource value: 0x7f020126
+			public const int empty_transparent_selector = 2130837798;
+			
 			// aapt resource value: 0x7f0200cc
 			public const int evvilia = 2130837708;
 			
@@ -1472,6 +1546,12 @@ namespace cz.evvilia.Evvilia {
 			
 			// aapt resource value: 0x7f0200ce
 			public const int friends_na = 2130837710;
+			
+			// aapt resource value: 0x7f020127
+			public const int friends_notification_icon = 2130837799;
+			
+			// aapt resource value: 0x7f020128
+			public const int green_plus = 2130837800;
 			
 			// aapt resource value: 0x7f0200cf
 			public const int green_selector = 2130837711;
@@ -1488,6 +1568,24 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f0200d3
 			public const int help_4 = 2130837715;
 			
+			// aapt resource value: 0x7f020129
+			public const int help_date = 2130837801;
+			
+			// aapt resource value: 0x7f02012a
+			public const int help_find = 2130837802;
+			
+			// aapt resource value: 0x7f02012b
+			public const int help_location = 2130837803;
+			
+			// aapt resource value: 0x7f02012c
+			public const int help_park = 2130837804;
+			
+			// aapt resource value: 0x7f02012d
+			public const int ic_google_map = 2130837805;
+			
+			// aapt resource value: 0x7f02012e
+			public const int ic_img_nophoto = 2130837806;
+			
 			// aapt resource value: 0x7f0200d4
 			public const int ic_plusone_medium_off_client = 2130837716;
 			
@@ -1499,6 +1597,12 @@ namespace cz.evvilia.Evvilia {
 			
 			// aapt resource value: 0x7f0200d7
 			public const int ic_plusone_tall_off_client = 2130837719;
+			
+			// aapt resource value: 0x7f02012f
+			public const int ic_statusbar = 2130837807;
+			
+			// aapt resource value: 0x7f020130
+			public const int ic_user_default = 2130837808;
 			
 			// aapt resource value: 0x7f0200d8
 			public const int Icon = 2130837720;
@@ -1572,6 +1676,9 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f0200ef
 			public const int icon_reward = 2130837743;
 			
+			// aapt resource value: 0x7f020131
+			public const int icon_small = 2130837809;
+			
 			// aapt resource value: 0x7f0200f0
 			public const int icon_status = 2130837744;
 			
@@ -1589,6 +1696,12 @@ namespace cz.evvilia.Evvilia {
 			
 			// aapt resource value: 0x7f0200f5
 			public const int list_selector = 2130837749;
+			
+			// aapt resource value: 0x7f020132
+			public const int loading_anim = 2130837810;
+			
+			// aapt resource value: 0x7f020133
+			public const int loading_animation = 2130837811;
 			
 			// aapt resource value: 0x7f0200f6
 			public const int login = 2130837750;
@@ -1623,6 +1736,12 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f020100
 			public const int map_logo = 2130837760;
 			
+			// aapt resource value: 0x7f020134
+			public const int marker = 2130837812;
+			
+			// aapt resource value: 0x7f020135
+			public const int menu4 = 2130837813;
+			
 			// aapt resource value: 0x7f020101
 			public const int menu_bg = 2130837761;
 			
@@ -1634,6 +1753,12 @@ namespace cz.evvilia.Evvilia {
 			
 			// aapt resource value: 0x7f020104
 			public const int menu_item_bg_selector = 2130837764;
+			
+			// aapt resource value: 0x7f020136
+			public const int no_photo = 2130837814;
+			
+			// aapt resource value: 0x7f020137
+			public const int no_photo_small = 2130837815;
 			
 			// aapt resource value: 0x7f020105
 			public const int nophoto = 2130837765;
@@ -1656,11 +1781,17 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f02010b
 			public const int notifications_none_na = 2130837771;
 			
+			// aapt resource value: 0x7f020138
+			public const int orange_search = 2130837816;
+			
 			// aapt resource value: 0x7f02010c
 			public const int red_selector = 2130837772;
 			
 			// aapt resource value: 0x7f02010d
 			public const int row_selector = 2130837773;
+			
+			// aapt resource value: 0x7f020139
+			public const int speach_notification_icon = 2130837817;
 			
 			// aapt resource value: 0x7f02010e
 			public const int synchronization_01 = 2130837774;
@@ -1689,6 +1820,9 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f020116
 			public const int tasks_out_na = 2130837782;
 			
+			// aapt resource value: 0x7f02013a
+			public const int transparent_bg_list = 2130837818;
+			
 			// aapt resource value: 0x7f020117
 			public const int trophy = 2130837783;
 			
@@ -1716,6 +1850,9 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f02011f
 			public const int white_selector = 2130837791;
 			
+			// aapt resource value: 0x7f02013b
+			public const int yellow_hour = 2130837819;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1725,6 +1862,9 @@ namespace cz.evvilia.Evvilia {
 		}
 		
 		public partial class Id {
+			
+			// aapt resource value: 0x7f060118
+			public const int LayoutWheels = 2131099928;
 			
 			// aapt resource value: 0x7f06002b
 			public const int action_bar = 2131099691;
@@ -1803,6 +1943,9 @@ namespace cz.evvilia.Evvilia {
 			
 			// aapt resource value: 0x7f0600ee
 			public const int btnTaskRejectAll = 2131099886;
+			
+			// aapt resource value: 0x7f060119
+			public const int button_filter_facebook = 2131099929;
 			
 			// aapt resource value: 0x7f06003c
 			public const int checkbox = 2131099708;
@@ -1885,6 +2028,9 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f06006f
 			public const int com_facebook_usersettingsfragment_profile_name = 2131099759;
 			
+			// aapt resource value: 0x7f06011a
+			public const int content_frame = 2131099930;
+			
 			// aapt resource value: 0x7f060037
 			public const int default_activity_button = 2131099703;
 			
@@ -1930,11 +2076,32 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f060023
 			public const int flip = 2131099683;
 			
+			// aapt resource value: 0x7f06011b
+			public const int friend_list_fragment_button_search_clear = 2131099931;
+			
+			// aapt resource value: 0x7f06011c
+			public const int friend_list_fragment_edittext_search = 2131099932;
+			
+			// aapt resource value: 0x7f06011d
+			public const int friend_list_fragment_layout_search = 2131099933;
+			
+			// aapt resource value: 0x7f06011e
+			public const int friend_list_fragment_textview_page_header = 2131099934;
+			
+			// aapt resource value: 0x7f06011f
+			public const int friend_list_fragment_view_horizontal_line = 2131099935;
+			
+			// aapt resource value: 0x7f060120
+			public const int grid_view_friend = 2131099936;
+			
 			// aapt resource value: 0x7f060024
 			public const int gridview = 2131099684;
 			
 			// aapt resource value: 0x7f06008b
 			public const int gvFriends = 2131099787;
+			
+			// aapt resource value: 0x7f060121
+			public const int gvReceivers = 2131099937;
 			
 			// aapt resource value: 0x7f0600e4
 			public const int gvUsers = 2131099876;
@@ -1996,6 +2163,9 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f0600c7
 			public const int ivCommentSync = 2131099847;
 			
+			// aapt resource value: 0x7f060122
+			public const int ivEvvilia = 2131099938;
+			
 			// aapt resource value: 0x7f060084
 			public const int ivFriendPic = 2131099780;
 			
@@ -2020,6 +2190,9 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f0600ca
 			public const int ivOriginator = 2131099850;
 			
+			// aapt resource value: 0x7f060123
+			public const int ivPicture = 2131099939;
+			
 			// aapt resource value: 0x7f060080
 			public const int ivPositionUserPic = 2131099776;
 			
@@ -2031,6 +2204,12 @@ namespace cz.evvilia.Evvilia {
 			
 			// aapt resource value: 0x7f0600ce
 			public const int ivRewardNotSynced = 2131099854;
+			
+			// aapt resource value: 0x7f060124
+			public const int ivSync = 2131099940;
+			
+			// aapt resource value: 0x7f060125
+			public const int ivSynced = 2131099941;
 			
 			// aapt resource value: 0x7f0600f7
 			public const int ivTaskSync = 2131099895;
@@ -2044,11 +2223,29 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f0600e1
 			public const int ivUsersIcon = 2131099873;
 			
+			// aapt resource value: 0x7f060126
+			public const int iwLine = 2131099942;
+			
+			// aapt resource value: 0x7f060127
+			public const int iwUser = 2131099943;
+			
 			// aapt resource value: 0x7f060028
 			public const int large = 2131099688;
 			
+			// aapt resource value: 0x7f060128
+			public const int lbActionText = 2131099944;
+			
 			// aapt resource value: 0x7f0600a3
 			public const int lbFacebookLogin = 2131099811;
+			
+			// aapt resource value: 0x7f060129
+			public const int lbMainText = 2131099945;
+			
+			// aapt resource value: 0x7f06012a
+			public const int lbPage = 2131099946;
+			
+			// aapt resource value: 0x7f06012b
+			public const int lbSkip = 2131099947;
 			
 			// aapt resource value: 0x7f060042
 			public const int left_icon = 2131099714;
@@ -2056,8 +2253,20 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f060001
 			public const int listMode = 2131099649;
 			
+			// aapt resource value: 0x7f06012c
+			public const int listRowImage = 2131099948;
+			
+			// aapt resource value: 0x7f06012d
+			public const int listRowName = 2131099949;
+			
 			// aapt resource value: 0x7f060038
 			public const int list_item = 2131099704;
+			
+			// aapt resource value: 0x7f06012e
+			public const int list_view_flinqboard = 2131099950;
+			
+			// aapt resource value: 0x7f06012f
+			public const int listview_tasklist = 2131099951;
 			
 			// aapt resource value: 0x7f0600f1
 			public const int llAddComment = 2131099889;
@@ -2110,6 +2319,9 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f0600a6
 			public const int llMenu = 2131099814;
 			
+			// aapt resource value: 0x7f060130
+			public const int llReceivers = 2131099952;
+			
 			// aapt resource value: 0x7f06010e
 			public const int llRejected = 2131099918;
 			
@@ -2152,11 +2364,29 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f0600bb
 			public const int lvTaskList = 2131099835;
 			
+			// aapt resource value: 0x7f060131
+			public const int lv_alarm = 2131099953;
+			
+			// aapt resource value: 0x7f060132
+			public const int mainContentLayout = 2131099954;
+			
 			// aapt resource value: 0x7f06001f
 			public const int manualOnly = 2131099679;
 			
 			// aapt resource value: 0x7f06009d
 			public const int mapViewFrame = 2131099805;
+			
+			// aapt resource value: 0x7f060133
+			public const int map_fragment_button_set = 2131099955;
+			
+			// aapt resource value: 0x7f060134
+			public const int map_fragment_textview_location = 2131099956;
+			
+			// aapt resource value: 0x7f060135
+			public const int map_fragment_textview_no_data = 2131099957;
+			
+			// aapt resource value: 0x7f060136
+			public const int map_frame_layout = 2131099958;
 			
 			// aapt resource value: 0x7f060012
 			public const int middle = 2131099666;
@@ -2302,6 +2532,12 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f060019
 			public const int terrain = 2131099673;
 			
+			// aapt resource value: 0x7f060137
+			public const int text = 2131099959;
+			
+			// aapt resource value: 0x7f060138
+			public const int textHours = 2131099960;
+			
 			// aapt resource value: 0x7f06007c
 			public const int time2_monthday = 2131099772;
 			
@@ -2352,6 +2588,9 @@ namespace cz.evvilia.Evvilia {
 			
 			// aapt resource value: 0x7f060073
 			public const int tvDialogTitle = 2131099763;
+			
+			// aapt resource value: 0x7f060139
+			public const int tvExp = 2131099961;
 			
 			// aapt resource value: 0x7f060108
 			public const int tvExpHeader = 2131099912;
@@ -2410,6 +2649,9 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f060077
 			public const int tvMessage = 2131099767;
 			
+			// aapt resource value: 0x7f06013a
+			public const int tvName = 2131099962;
+			
 			// aapt resource value: 0x7f0600ad
 			public const int tvNotificationCount = 2131099821;
 			
@@ -2430,6 +2672,9 @@ namespace cz.evvilia.Evvilia {
 			
 			// aapt resource value: 0x7f060081
 			public const int tvPositionUser = 2131099777;
+			
+			// aapt resource value: 0x7f06013b
+			public const int tvProgress = 2131099963;
 			
 			// aapt resource value: 0x7f06010f
 			public const int tvRejectedHeader = 2131099919;
@@ -2524,6 +2769,36 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f06007d
 			public const int tvWheel = 2131099773;
 			
+			// aapt resource value: 0x7f06013c
+			public const int tv_page_header = 2131099964;
+			
+			// aapt resource value: 0x7f06013d
+			public const int tv_sound = 2131099965;
+			
+			// aapt resource value: 0x7f06013e
+			public const int tv_sound_off = 2131099966;
+			
+			// aapt resource value: 0x7f06013f
+			public const int tv_sound_on = 2131099967;
+			
+			// aapt resource value: 0x7f060140
+			public const int tv_text_chooser_item = 2131099968;
+			
+			// aapt resource value: 0x7f060141
+			public const int tv_text_chooser_item_time = 2131099969;
+			
+			// aapt resource value: 0x7f060142
+			public const int tv_value = 2131099970;
+			
+			// aapt resource value: 0x7f060143
+			public const int tv_vibration = 2131099971;
+			
+			// aapt resource value: 0x7f060144
+			public const int tv_vibration_off = 2131099972;
+			
+			// aapt resource value: 0x7f060145
+			public const int tv_vibration_on = 2131099973;
+			
 			// aapt resource value: 0x7f060030
 			public const int up = 2131099696;
 			
@@ -2560,8 +2835,17 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f06008a
 			public const int vwSearchLine = 2131099786;
 			
+			// aapt resource value: 0x7f060146
+			public const int vwStatus = 2131099974;
+			
 			// aapt resource value: 0x7f060025
 			public const int webview = 2131099685;
+			
+			// aapt resource value: 0x7f060147
+			public const int wheel_group_1 = 2131099975;
+			
+			// aapt resource value: 0x7f060148
+			public const int wheel_group_2 = 2131099976;
 			
 			// aapt resource value: 0x7f06000c
 			public const int withText = 2131099660;
@@ -2664,6 +2948,12 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f030017
 			public const int abc_search_view = 2130903063;
 			
+			// aapt resource value: 0x7f030050
+			public const int alarm_select = 2130903120;
+			
+			// aapt resource value: 0x7f030051
+			public const int alarm_select_list_item = 2130903121;
+			
 			// aapt resource value: 0x7f030018
 			public const int AlarmSelectFragment = 2130903064;
 			
@@ -2736,11 +3026,38 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f03002f
 			public const int DialogSelectDeadlineWheelTextItem = 2130903087;
 			
+			// aapt resource value: 0x7f030052
+			public const int EmptyTaskRow = 2130903122;
+			
 			// aapt resource value: 0x7f030030
 			public const int FlinqboardFragment = 2130903088;
 			
+			// aapt resource value: 0x7f030053
+			public const int FlinqboardItem = 2130903123;
+			
 			// aapt resource value: 0x7f030031
 			public const int FlinqboardListCell = 2130903089;
+			
+			// aapt resource value: 0x7f030054
+			public const int FlinqboardListHeader = 2130903124;
+			
+			// aapt resource value: 0x7f030055
+			public const int fragment_help = 2130903125;
+			
+			// aapt resource value: 0x7f030056
+			public const int fragment_help_main = 2130903126;
+			
+			// aapt resource value: 0x7f030057
+			public const int fragment_location_select = 2130903127;
+			
+			// aapt resource value: 0x7f030058
+			public const int fragment_receiver_list = 2130903128;
+			
+			// aapt resource value: 0x7f030059
+			public const int fragment_timeselect = 2130903129;
+			
+			// aapt resource value: 0x7f03005a
+			public const int FragmentPublicTaskList = 2130903130;
 			
 			// aapt resource value: 0x7f030032
 			public const int FriendGridSelectCell = 2130903090;
@@ -2748,17 +3065,29 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f030033
 			public const int FriendListFragment = 2130903091;
 			
+			// aapt resource value: 0x7f03005b
+			public const int friends_list_row = 2130903131;
+			
 			// aapt resource value: 0x7f030034
 			public const int Header = 2130903092;
 			
 			// aapt resource value: 0x7f030035
 			public const int Help = 2130903093;
 			
+			// aapt resource value: 0x7f03005c
+			public const int help = 2130903132;
+			
 			// aapt resource value: 0x7f030036
 			public const int HelpPage = 2130903094;
 			
 			// aapt resource value: 0x7f030037
 			public const int HelpPage2 = 2130903095;
+			
+			// aapt resource value: 0x7f03005d
+			public const int ItemEmpty = 2130903133;
+			
+			// aapt resource value: 0x7f03005e
+			public const int ListHeader = 2130903134;
 			
 			// aapt resource value: 0x7f030038
 			public const int LocationMapFragment = 2130903096;
@@ -2769,11 +3098,23 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f03003a
 			public const int Login = 2130903098;
 			
+			// aapt resource value: 0x7f03005f
+			public const int login = 2130903135;
+			
 			// aapt resource value: 0x7f03003b
 			public const int Main = 2130903099;
 			
+			// aapt resource value: 0x7f030060
+			public const int MainActivity = 2130903136;
+			
+			// aapt resource value: 0x7f030061
+			public const int MessageDialogLayout = 2130903137;
+			
 			// aapt resource value: 0x7f03003c
 			public const int NotificationListCell = 2130903100;
+			
+			// aapt resource value: 0x7f030062
+			public const int NotificationPanelItem = 2130903138;
 			
 			// aapt resource value: 0x7f03003d
 			public const int NotificationsFragment = 2130903101;
@@ -2781,8 +3122,14 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f03003e
 			public const int PageHeader = 2130903102;
 			
+			// aapt resource value: 0x7f030063
+			public const int picker_item_day = 2130903139;
+			
 			// aapt resource value: 0x7f03003f
 			public const int PublicTaskListFragment = 2130903103;
+			
+			// aapt resource value: 0x7f030064
+			public const int PublicTaskListHeader = 2130903140;
 			
 			// aapt resource value: 0x7f030040
 			public const int pull_to_refresh_header_horizontal = 2130903104;
@@ -2796,8 +3143,17 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f030043
 			public const int ReceiverGridCell = 2130903107;
 			
+			// aapt resource value: 0x7f030065
+			public const int ReceiverListSimpleItem = 2130903141;
+			
+			// aapt resource value: 0x7f030066
+			public const int select_location_list_item = 2130903142;
+			
 			// aapt resource value: 0x7f030044
 			public const int SelectLocationAddressCell = 2130903108;
+			
+			// aapt resource value: 0x7f030067
+			public const int settings = 2130903143;
 			
 			// aapt resource value: 0x7f030045
 			public const int SettingsFragment = 2130903109;
@@ -2814,11 +3170,29 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f030049
 			public const int TaskHistoryFragment = 2130903113;
 			
+			// aapt resource value: 0x7f030068
+			public const int TaskHistoryItem = 2130903144;
+			
+			// aapt resource value: 0x7f030069
+			public const int TaskHistoryList = 2130903145;
+			
 			// aapt resource value: 0x7f03004a
 			public const int TaskListEmptyCell = 2130903114;
 			
 			// aapt resource value: 0x7f03004b
 			public const int TaskListFragment = 2130903115;
+			
+			// aapt resource value: 0x7f03006a
+			public const int TaskListHeader = 2130903146;
+			
+			// aapt resource value: 0x7f03006b
+			public const int TaskListLayout = 2130903147;
+			
+			// aapt resource value: 0x7f03006c
+			public const int TaskListViewItem = 2130903148;
+			
+			// aapt resource value: 0x7f03006d
+			public const int TaskRow = 2130903149;
 			
 			// aapt resource value: 0x7f03004c
 			public const int TasksListCell = 2130903116;
@@ -2826,11 +3200,29 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f03004d
 			public const int TasksListHeader = 2130903117;
 			
+			// aapt resource value: 0x7f03006e
+			public const int TextGreetingCell = 2130903150;
+			
+			// aapt resource value: 0x7f03006f
+			public const int time_select_wheel_text_centered = 2130903151;
+			
 			// aapt resource value: 0x7f03004e
 			public const int TimeSelectFragment = 2130903118;
 			
+			// aapt resource value: 0x7f030070
+			public const int user_list_item2 = 2130903152;
+			
 			// aapt resource value: 0x7f03004f
 			public const int UserProfileFragment = 2130903119;
+			
+			// aapt resource value: 0x7f030071
+			public const int view_listview_progress = 2130903153;
+			
+			// aapt resource value: 0x7f030072
+			public const int wheel_dialog_item = 2130903154;
+			
+			// aapt resource value: 0x7f030073
+			public const int wheel_dialog_layout = 2130903155;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -2854,6 +3246,99 @@ namespace cz.evvilia.Evvilia {
 		}
 		
 		public partial class String {
+			
+			// aapt resource value: 0x7f0b0139
+			public const int Accept = 2131427641;
+			
+			// aapt resource value: 0x7f0b013a
+			public const int AcceptFriend = 2131427642;
+			
+			// aapt resource value: 0x7f0b013b
+			public const int I_sent = 2131427643;
+			
+			// aapt resource value: 0x7f0b013c
+			public const int My_tasks = 2131427644;
+			
+			// aapt resource value: 0x7f0b013d
+			public const int NoConnection = 2131427645;
+			
+			// aapt resource value: 0x7f0b013e
+			public const int NoNotifications = 2131427646;
+			
+			// aapt resource value: 0x7f0b013f
+			public const int NoPublicTasks = 2131427647;
+			
+			// aapt resource value: 0x7f0b0140
+			public const int NotificationsHeader = 2131427648;
+			
+			// aapt resource value: 0x7f0b0141
+			public const int Notifications_AcceptedFriendship = 2131427649;
+			
+			// aapt resource value: 0x7f0b0142
+			public const int Notifications_CancelledTask = 2131427650;
+			
+			// aapt resource value: 0x7f0b0143
+			public const int Notifications_CancelledTask_User = 2131427651;
+			
+			// aapt resource value: 0x7f0b0144
+			public const int Notifications_FriendRequest = 2131427652;
+			
+			// aapt resource value: 0x7f0b0145
+			public const int Notifications_NewAccount = 2131427653;
+			
+			// aapt resource value: 0x7f0b0146
+			public const int Notifications_NewAccount_User = 2131427654;
+			
+			// aapt resource value: 0x7f0b0147
+			public const int Notifications_NewComment = 2131427655;
+			
+			// aapt resource value: 0x7f0b0148
+			public const int Notifications_NewComment_User = 2131427656;
+			
+			// aapt resource value: 0x7f0b0149
+			public const int Notifications_NewTask = 2131427657;
+			
+			// aapt resource value: 0x7f0b014a
+			public const int Notifications_NewTask_User = 2131427658;
+			
+			// aapt resource value: 0x7f0b014b
+			public const int Notifications_RejectFriend = 2131427659;
+			
+			// aapt resource value: 0x7f0b014c
+			public const int Notifications_RejectFriend1 = 2131427660;
+			
+			// aapt resource value: 0x7f0b014d
+			public const int Notifications_RejectedTask = 2131427661;
+			
+			// aapt resource value: 0x7f0b014e
+			public const int Notifications_RejectedTask_User = 2131427662;
+			
+			// aapt resource value: 0x7f0b014f
+			public const int Notifications_TaskDone = 2131427663;
+			
+			// aapt resource value: 0x7f0b0150
+			public const int Notifications_TaskDone_User = 2131427664;
+			
+			// aapt resource value: 0x7f0b0151
+			public const int Notifications_TaskUpdated = 2131427665;
+			
+			// aapt resource value: 0x7f0b0152
+			public const int Notifications_TaskUpdated_User = 2131427666;
+			
+			// aapt resource value: 0x7f0b0153
+			public const int UserProfileLevel = 2131427667;
+			
+			// aapt resource value: 0x7f0b0154
+			public const int You_have_not_been_assigned_yet = 2131427668;
+			
+			// aapt resource value: 0x7f0b0155
+			public const int You_have_not_been_assigned_yet_assign = 2131427669;
+			
+			// aapt resource value: 0x7f0b0156
+			public const int You_have_not_sent_any_task_yet = 2131427670;
+			
+			// aapt resource value: 0x7f0b0157
+			public const int _2_weeks = 2131427671;
 			
 			// aapt resource value: 0x7f0b0001
 			public const int abc_action_bar_home_description = 2131427329;
@@ -2894,6 +3379,72 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f0b000b
 			public const int abc_shareactionprovider_share_with_application = 2131427339;
 			
+			// aapt resource value: 0x7f0b0158
+			public const int accept_friend_message = 2131427672;
+			
+			// aapt resource value: 0x7f0b0159
+			public const int accepting_task = 2131427673;
+			
+			// aapt resource value: 0x7f0b015a
+			public const int add_user = 2131427674;
+			
+			// aapt resource value: 0x7f0b015b
+			public const int add_user_message = 2131427675;
+			
+			// aapt resource value: 0x7f0b015c
+			public const int alarm_add_10_minutes = 2131427676;
+			
+			// aapt resource value: 0x7f0b015d
+			public const int alarm_add_1_day = 2131427677;
+			
+			// aapt resource value: 0x7f0b015e
+			public const int alarm_add_1_hour = 2131427678;
+			
+			// aapt resource value: 0x7f0b015f
+			public const int alarm_add_30_minutes = 2131427679;
+			
+			// aapt resource value: 0x7f0b0160
+			public const int alarm_add_3_hours = 2131427680;
+			
+			// aapt resource value: 0x7f0b0161
+			public const int alarm_add_empty = 2131427681;
+			
+			// aapt resource value: 0x7f0b0162
+			public const int alarm_notification_text = 2131427682;
+			
+			// aapt resource value: 0x7f0b0163
+			public const int alarm_notification_text15 = 2131427683;
+			
+			// aapt resource value: 0x7f0b0164
+			public const int alarm_notification_text16 = 2131427684;
+			
+			// aapt resource value: 0x7f0b0165
+			public const int alarm_notification_text17 = 2131427685;
+			
+			// aapt resource value: 0x7f0b0166
+			public const int alarm_notification_text18 = 2131427686;
+			
+			// aapt resource value: 0x7f0b0167
+			public const int alarm_notification_text2 = 2131427687;
+			
+			// aapt resource value: 0x7f0b0168
+			public const int alarm_notification_text29 = 2131427688;
+			
+			// aapt resource value: 0x7f0b0169
+			public const int alarm_notification_text30 = 2131427689;
+			
+			// aapt resource value: 0x7f0b016a
+			public const int alarm_notification_text4 = 2131427690;
+			
+			// aapt resource value: 0x7f0b016b
+			public const int alarm_notification_text5 = 2131427691;
+			
+			// aapt resource value: 0x7f0b016c
+			public const int all_tasks_not_sent = 2131427692;
+			
+			// aapt resource value: 0x7f0b016d
+			public const int all_tasks_sent = 2131427693;
+			
 			// aapt resource value: 0x7f0b0047
 			public const int app_name = 2131427399;
 			
@@ -2914,6 +3465,12 @@ namespace cz.evvilia.Evvilia {
 			
 			// aapt resource value: 0x7f0b0021
 			public const int auth_client_using_bad_version_title = 2131427361;
+			
+			// aapt resource value: 0x7f0b016e
+			public const int bonus_xpers = 2131427694;
+			
+			// aapt resource value: 0x7f0b016f
+			public const int btn_SetDateLabel = 2131427695;
 			
 			// aapt resource value: 0x7f0b0135
 			public const int button_accept_task = 2131427637;
@@ -3115,6 +3672,87 @@ namespace cz.evvilia.Evvilia {
 			
 			// aapt resource value: 0x7f0b0020
 			public const int common_signin_button_text_long = 2131427360;
+			
+			// aapt resource value: 0x7f0b0170
+			public const int completed = 2131427696;
+			
+			// aapt resource value: 0x7f0b0171
+			public const int confirm_friend_request = 2131427697;
+			
+			// aapt resource value: 0x7f0b0172
+			public const int confirm_friend_request_message = 2131427698;
+			
+			// aapt resource value: 0x7f0b0173
+			public const int confirm_friendship = 2131427699;
+			
+			// aapt resource value: 0x7f0b0174
+			public const int confirm_location = 2131427700;
+			
+			// aapt resource value: 0x7f0b0175
+			public const int delete_location_message = 2131427701;
+			
+			// aapt resource value: 0x7f0b0176
+			public const int dialog_title_error = 2131427702;
+			
+			// aapt resource value: 0x7f0b0177
+			public const int distance = 2131427703;
+			
+			// aapt resource value: 0x7f0b0178
+			public const int error_location_select = 2131427704;
+			
+			// aapt resource value: 0x7f0b0179
+			public const int error_locations = 2131427705;
+			
+			// aapt resource value: 0x7f0b017a
+			public const int error_no_receiver = 2131427706;
+			
+			// aapt resource value: 0x7f0b017b
+			public const int error_server = 2131427707;
+			
+			// aapt resource value: 0x7f0b017c
+			public const int exp = 2131427708;
+			
+			// aapt resource value: 0x7f0b017d
+			public const int friends = 2131427709;
+			
+			// aapt resource value: 0x7f0b017e
+			public const int friends_list_self = 2131427710;
+			
+			// aapt resource value: 0x7f0b017f
+			public const int help_welcome_find = 2131427711;
+			
+			// aapt resource value: 0x7f0b0180
+			public const int help_welcome_nextstep = 2131427712;
+			
+			// aapt resource value: 0x7f0b0181
+			public const int help_welcome_nextstep2 = 2131427713;
+			
+			// aapt resource value: 0x7f0b0182
+			public const int help_welcome_text_info = 2131427714;
+			
+			// aapt resource value: 0x7f0b0183
+			public const int help_welcome_text_step1 = 2131427715;
+			
+			// aapt resource value: 0x7f0b0184
+			public const int help_welcome_text_step2 = 2131427716;
+			
+			// aapt resource value: 0x7f0b0185
+			public const int help_welcome_text_step3 = 2131427717;
+			
+			// aapt resource value: 0x7f0b0186
+			public const int help_welcome_text_step4 = 2131427718;
+			
+			// aapt resource value: 0x7f0b0187
+			public const int help_welcome_text_welcome = 2131427719;
+			
+			// aapt resource value: 0x7f0b0188
+			public const int job_failed_reconanect = 2131427720;
+			
+			// aapt resource value: 0x7f0b0189
+			public const int location_disabled = 2131427721;
+			
+			// aapt resource value: 0x7f0b018a
+			public const int login_failed = 2131427722;
 			
 			// aapt resource value: 0x7f0b00bb
 			public const int message_accept_friendship = 2131427515;
@@ -3392,6 +4030,12 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f0b00d6
 			public const int message_wrong_startdate = 2131427542;
 			
+			// aapt resource value: 0x7f0b018b
+			public const int no_friends = 2131427723;
+			
+			// aapt resource value: 0x7f0b018c
+			public const int no_new_tasks = 2131427724;
+			
 			// aapt resource value: 0x7f0b00c0
 			public const int notification_comment_created = 2131427520;
 			
@@ -3446,6 +4090,18 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f0b00c7
 			public const int notification_task_updated_you = 2131427527;
 			
+			// aapt resource value: 0x7f0b018d
+			public const int notification_ticker = 2131427725;
+			
+			// aapt resource value: 0x7f0b018e
+			public const int page_number = 2131427726;
+			
+			// aapt resource value: 0x7f0b018f
+			public const int points = 2131427727;
+			
+			// aapt resource value: 0x7f0b0190
+			public const int publicTasks = 2131427728;
+			
 			// aapt resource value: 0x7f0b002a
 			public const int pull_to_refresh_from_bottom_pull_label = 2131427370;
 			
@@ -3463,6 +4119,30 @@ namespace cz.evvilia.Evvilia {
 			
 			// aapt resource value: 0x7f0b0028
 			public const int pull_to_refresh_release_label = 2131427368;
+			
+			// aapt resource value: 0x7f0b0191
+			public const int re_add_user_message = 2131427729;
+			
+			// aapt resource value: 0x7f0b0192
+			public const int rejected = 2131427730;
+			
+			// aapt resource value: 0x7f0b0193
+			public const int sent = 2131427731;
+			
+			// aapt resource value: 0x7f0b0194
+			public const int share_message = 2131427732;
+			
+			// aapt resource value: 0x7f0b0195
+			public const int share_subject = 2131427733;
+			
+			// aapt resource value: 0x7f0b0196
+			public const int share_title = 2131427734;
+			
+			// aapt resource value: 0x7f0b0197
+			public const int synchronize_cancelled = 2131427735;
+			
+			// aapt resource value: 0x7f0b0198
+			public const int synchronize_failed = 2131427736;
 			
 			// aapt resource value: 0x7f0b0109
 			public const int text_10_minutes = 2131427593;
@@ -3484,6 +4164,12 @@ namespace cz.evvilia.Evvilia {
 			
 			// aapt resource value: 0x7f0b0095
 			public const int text_add_evvilia = 2131427477;
+			
+			// aapt resource value: 0x7f0b0199
+			public const int text_all = 2131427737;
+			
+			// aapt resource value: 0x7f0b019a
+			public const int text_allFriends = 2131427738;
 			
 			// aapt resource value: 0x7f0b012f
 			public const int text_all_friends = 2131427631;
@@ -3587,6 +4273,9 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f0b00d7
 			public const int text_lvl = 2131427543;
 			
+			// aapt resource value: 0x7f0b019b
+			public const int text_me = 2131427739;
+			
 			// aapt resource value: 0x7f0b0060
 			public const int text_minute = 2131427424;
 			
@@ -3613,6 +4302,42 @@ namespace cz.evvilia.Evvilia {
 			
 			// aapt resource value: 0x7f0b0104
 			public const int text_none = 2131427588;
+			
+			// aapt resource value: 0x7f0b019c
+			public const int text_notFriendshipAccepted = 2131427740;
+			
+			// aapt resource value: 0x7f0b019d
+			public const int text_notFriendshipAcceptedMessage = 2131427741;
+			
+			// aapt resource value: 0x7f0b019e
+			public const int text_notFriendshipNew = 2131427742;
+			
+			// aapt resource value: 0x7f0b019f
+			public const int text_notFriendshipNewMessage = 2131427743;
+			
+			// aapt resource value: 0x7f0b01a0
+			public const int text_notFriendshipRejected = 2131427744;
+			
+			// aapt resource value: 0x7f0b01a1
+			public const int text_notFriendshipRejectedMessage = 2131427745;
+			
+			// aapt resource value: 0x7f0b01a2
+			public const int text_notFriendshipRequested = 2131427746;
+			
+			// aapt resource value: 0x7f0b01a3
+			public const int text_notFriendshipRequestedMessage = 2131427747;
+			
+			// aapt resource value: 0x7f0b01a4
+			public const int text_notNewComment = 2131427748;
+			
+			// aapt resource value: 0x7f0b01a5
+			public const int text_notTaskCreated = 2131427749;
+			
+			// aapt resource value: 0x7f0b01a6
+			public const int text_notTaskDone = 2131427750;
+			
+			// aapt resource value: 0x7f0b01a7
+			public const int text_notTaskRejected = 2131427751;
 			
 			// aapt resource value: 0x7f0b00da
 			public const int text_notifications = 2131427546;
@@ -3794,6 +4519,15 @@ namespace cz.evvilia.Evvilia {
 			// aapt resource value: 0x7f0b00fa
 			public const int title_your_quests = 2131427578;
 			
+			// aapt resource value: 0x7f0b01a8
+			public const int today = 2131427752;
+			
+			// aapt resource value: 0x7f0b01a9
+			public const int ui_invitation = 2131427753;
+			
+			// aapt resource value: 0x7f0b01aa
+			public const int unfriend_message = 2131427754;
+			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -3806,6 +4540,15 @@ namespace cz.evvilia.Evvilia {
 			
 			// aapt resource value: 0x7f0c0084
 			public const int DialogAnimation = 2131492996;
+			
+			// aapt resource value: 0x7f0c0085
+			public const int EvviliaAlertTheme = 2131492997;
+			
+			// aapt resource value: 0x7f0c0086
+			public const int EvviliaConfirmTheme = 2131492998;
+			
+			// aapt resource value: 0x7f0c0087
+			public const int EvviliaMessageTheme = 2131492999;
 			
 			// aapt resource value: 0x7f0c0061
 			public const int TextAppearance_AppCompat_Base_CompactMenu_Dialog = 2131492961;
