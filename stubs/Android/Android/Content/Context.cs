@@ -5,7 +5,7 @@ using Android.Runtime;
 namespace Android.Content
 {
 	[Register("android/content/Context", DoNotGenerateAcw = true)]
-	public abstract class Context : Java.Lang.Object
+	public abstract partial class Context : Java.Lang.Object
 	{
 		protected Context()
 		{

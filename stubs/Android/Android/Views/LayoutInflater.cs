@@ -13,7 +13,7 @@ using Android.Util;
 namespace Android.Views
 {
 	[Register("android/view/LayoutInflater", DoNotGenerateAcw = true)]
-	public class LayoutInflater : Java.Lang.Object
+	public partial class LayoutInflater : Java.Lang.Object
 	{
 		internal static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
 		static readonly string[] frameworkNamespaces = { "Android.Widget.", "Android.Views.", "Android.Webkit." };

@@ -19,7 +19,7 @@ namespace Android.Views
 	}
 
 	[Register("android/view/View", DoNotGenerateAcw = true)]
-	public class View : Java.Lang.Object
+	public partial class View : Java.Lang.Object
 	{
 		public View(Context context)
 		{

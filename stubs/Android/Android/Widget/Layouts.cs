@@ -14,7 +14,7 @@ namespace Android.Widget
 	}
 
 	[Register("android/widget/LinearLayout", DoNotGenerateAcw = true)]
-	public class LinearLayout : ViewGroup
+	public partial class LinearLayout : ViewGroup
 	{
 		public LinearLayout(Context context) : base(context)
 		{
@@ -46,7 +46,7 @@ namespace Android.Widget
 	}
 
 	[Register("android/widget/FrameLayout", DoNotGenerateAcw = true)]
-	public class FrameLayout : ViewGroup
+	public partial class FrameLayout : ViewGroup
 	{
 		public FrameLayout(Context context) : base(context)
 		{

@@ -8,7 +8,7 @@ using Android.Views;
 namespace Android.Widget
 {
 	[Register("android/widget/TextView", DoNotGenerateAcw = true)]
-	public class TextView : View
+	public partial class TextView : View
 	{
 		string text = "";
 
