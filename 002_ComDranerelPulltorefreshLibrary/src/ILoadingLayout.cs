@@ -2,6 +2,31 @@ using System;
 
 namespace Com.Dranerel.Pulltorefresh.Library {
 	
+	/// <summary>
+	/// The texts, drawable and typeface of a loading view (the header or footer shown while
+	/// pulling and refreshing).
+	/// </summary>
+	[global::Android.Runtime.Register ("com/dranerel/pulltorefresh/library/ILoadingLayout", "", "Com.Dranerel.Pulltorefresh.Library.ILoadingLayoutInvoker")]
+	public interface ILoadingLayout : global::Android.Runtime.IJavaObject {
+
+		[global::Android.Runtime.Register ("setLastUpdatedLabel", "(Ljava/lang/CharSequence;)V", "GetSetLastUpdatedLabel_Ljava_lang_CharSequence_Handler:Com.Dranerel.Pulltorefresh.Library.ILoadingLayoutInvoker, PullToRefresh")]
+		void SetLastUpdatedLabel (global::Java.Lang.ICharSequence p0);
+
+		[global::Android.Runtime.Register ("setLoadingDrawable", "(Landroid/graphics/drawable/Drawable;)V", "GetSetLoadingDrawable_Landroid_graphics_drawable_Drawable_Handler:Com.Dranerel.Pulltorefresh.Library.ILoadingLayoutInvoker, PullToRefresh")]
+		void SetLoadingDrawable (global::Android.Graphics.Drawables.Drawable p0);
+
+		[global::Android.Runtime.Register ("setPullLabel", "(Ljava/lang/CharSequence;)V", "GetSetPullLabel_Ljava_lang_CharSequence_Handler:Com.Dranerel.Pulltorefresh.Library.ILoadingLayoutInvoker, PullToRefresh")]
+		void SetPullLabel (global::Java.Lang.ICharSequence p0);
+
+		[global::Android.Runtime.Register ("setRefreshingLabel", "(Ljava/lang/CharSequence;)V", "GetSetRefreshingLabel_Ljava_lang_CharSequence_Handler:Com.Dranerel.Pulltorefresh.Library.ILoadingLayoutInvoker, PullToRefresh")]
+		void SetRefreshingLabel (global::Java.Lang.ICharSequence p0);
+
+		[global::Android.Runtime.Register ("setReleaseLabel", "(Ljava/lang/CharSequence;)V", "GetSetReleaseLabel_Ljava_lang_CharSequence_Handler:Com.Dranerel.Pulltorefresh.Library.ILoadingLayoutInvoker, PullToRefresh")]
+		void SetReleaseLabel (global::Java.Lang.ICharSequence p0);
+
+		[global::Android.Runtime.Register ("setTextTypeface", "(Landroid/graphics/Typeface;)V", "GetSetTextTypeface_Landroid_graphics_Typeface_Handler:Com.Dranerel.Pulltorefresh.Library.ILoadingLayoutInvoker, PullToRefresh")]
+		void SetTextTypeface (global::Android.Graphics.Typeface p0);
+	}
 	
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.dranerel.pulltorefresh.library']/interface[@name='ILoadingLayout']"
 	[global::Android.Runtime.Register("com/dranerel/pulltorefresh/library/ILoadingLayout", DoNotGenerateAcw=true)]

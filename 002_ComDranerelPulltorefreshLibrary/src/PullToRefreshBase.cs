@@ -11,8 +11,140 @@ using Com.Dranerel.Pulltorefresh.Library.Internal;
 
 namespace Com.Dranerel.Pulltorefresh.Library
 {
+    [Register("com/dranerel/pulltorefresh/library/PullToRefreshBase", DoNotGenerateAcw = true)]
     public abstract partial class PullToRefreshBase : LinearLayout, IPullToRefresh
     {
+        internal static IntPtr java_class_handle;
+        static IntPtr id_onRefreshComplete;
+        static Delegate cb_createLoadingLayoutProxy_ZZ;
+        static Delegate cb_createLoadingLayout_Landroid_content_Context_Lcom_dranerel_pulltorefresh_library_PullToRefreshBase_Mode_Landroid_content_res_TypedArray_;
+        static Delegate cb_createRefreshableView_Landroid_content_Context_Landroid_util_AttributeSet_;
+        static Delegate cb_getPullToRefreshScrollDirection;
+        static Delegate cb_getPullToRefreshScrollDuration;
+        static Delegate cb_getPullToRefreshScrollDurationLonger;
+        static Delegate cb_getRefreshableViewWrapper;
+        static Delegate cb_isReadyForPullEnd;
+        static Delegate cb_isReadyForPullStart;
+        static Delegate cb_setPullLabel_Ljava_lang_CharSequence_;
+        static Delegate cb_setPullLabel_Ljava_lang_CharSequence_Lcom_dranerel_pulltorefresh_library_PullToRefreshBase_Mode_;
+        static Delegate cb_setRefreshingLabel_Ljava_lang_CharSequence_;
+        static Delegate cb_setRefreshingLabel_Ljava_lang_CharSequence_Lcom_dranerel_pulltorefresh_library_PullToRefreshBase_Mode_;
+        static Delegate cb_setReleaseLabel_Ljava_lang_CharSequence_;
+        static Delegate cb_setReleaseLabel_Ljava_lang_CharSequence_Lcom_dranerel_pulltorefresh_library_PullToRefreshBase_Mode_;
+        static Delegate cb_setScrollAnimationInterpolator_Landroid_view_animation_Interpolator_;
+        static Delegate cb_updateUIForMode;
+        static IntPtr id_addViewInternal_Landroid_view_View_ILandroid_view_ViewGroup_LayoutParams_;
+        static IntPtr id_addViewInternal_Landroid_view_View_Landroid_view_ViewGroup_LayoutParams_;
+        static IntPtr id_createLoadingLayoutProxy_ZZ;
+        static IntPtr id_createLoadingLayout_Landroid_content_Context_Lcom_dranerel_pulltorefresh_library_PullToRefreshBase_Mode_Landroid_content_res_TypedArray_;
+        static IntPtr id_demo;
+        static IntPtr id_disableLoadingLayoutVisibilityChanges;
+        static IntPtr id_getHeaderLayout;
+        static IntPtr id_getHeaderSize;
+        static IntPtr id_getLoadingLayoutProxy;
+        static IntPtr id_getLoadingLayoutProxy_ZZ;
+        static IntPtr id_getPullMode;
+        static IntPtr id_getPullState;
+        static IntPtr id_getPullToRefreshScrollDuration;
+        static IntPtr id_getPullToRefreshScrollDurationLonger;
+        static IntPtr id_getRefreshableView;
+        static IntPtr id_getRefreshableViewWrapper;
+        static IntPtr id_getShowViewWhileRefreshing;
+        static IntPtr id_isPullToRefreshEnabled;
+        static IntPtr id_isPullToRefreshOverScrollEnabled;
+        static IntPtr id_isRefreshing;
+        static IntPtr id_isScrollingWhileRefreshingEnabled;
+        static IntPtr id_setOnPullEventListener_Lcom_dranerel_pulltorefresh_library_PullToRefreshBase_OnPullEventListener_;
+        static IntPtr id_setOnRefreshListener_Lcom_dranerel_pulltorefresh_library_PullToRefreshBase_OnRefreshListener2_;
+        static IntPtr id_setOnRefreshListener_Lcom_dranerel_pulltorefresh_library_PullToRefreshBase_OnRefreshListener_;
+        static IntPtr id_setPullLabel_Ljava_lang_CharSequence_;
+        static IntPtr id_setPullLabel_Ljava_lang_CharSequence_Lcom_dranerel_pulltorefresh_library_PullToRefreshBase_Mode_;
+        static IntPtr id_setPullToRefreshEnabled_Z;
+        static IntPtr id_setPullToRefreshOverScrollEnabled_Z;
+        static IntPtr id_setRefreshing;
+        static IntPtr id_setRefreshingLabel_Ljava_lang_CharSequence_;
+        static IntPtr id_setRefreshingLabel_Ljava_lang_CharSequence_Lcom_dranerel_pulltorefresh_library_PullToRefreshBase_Mode_;
+        static IntPtr id_setRefreshing_Z;
+        static IntPtr id_setReleaseLabel_Ljava_lang_CharSequence_;
+        static IntPtr id_setReleaseLabel_Ljava_lang_CharSequence_Lcom_dranerel_pulltorefresh_library_PullToRefreshBase_Mode_;
+        static IntPtr id_setScrollAnimationInterpolator_Landroid_view_animation_Interpolator_;
+        static IntPtr id_setScrollingWhileRefreshingEnabled_Z;
+        static IntPtr id_setShowViewWhileRefreshing_Z;
+        static IntPtr id_smoothScrollToLonger_I;
+        static IntPtr id_smoothScrollTo_I;
+        static IntPtr id_smoothScrollTo_ILcom_dranerel_pulltorefresh_library_PullToRefreshBase_OnSmoothScrollFinishedListener_;
+        static IntPtr id_updateUIForMode;
+
+        internal static IntPtr class_ref
+        {
+            get
+            {
+                return JNIEnv.FindClass("com/dranerel/pulltorefresh/library/PullToRefreshBase", ref java_class_handle);
+            }
+        }
+
+        protected override IntPtr ThresholdClass
+        {
+            get { return class_ref; }
+        }
+
+        protected override Type ThresholdType
+        {
+            get { return typeof(PullToRefreshBase); }
+        }
+
+        /// <summary>
+        /// Used when the runtime wraps a Java object that already exists, and by subclasses, which
+        /// create their Java object themselves.
+        /// </summary>
+        protected PullToRefreshBase(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        /// <summary>
+        /// Whether the content is scrolled to its end, so that a pull from the end may start.
+        /// </summary>
+        protected abstract bool IsReadyForPullEnd
+        {
+            [Register("isReadyForPullEnd", "()Z", "GetIsReadyForPullEndHandler")]
+            get;
+        }
+
+        /// <summary>
+        /// Whether the content is scrolled to its start, so that a pull from the start may begin.
+        /// </summary>
+        protected abstract bool IsReadyForPullStart
+        {
+            [Register("isReadyForPullStart", "()Z", "GetIsReadyForPullStartHandler")]
+            get;
+        }
+
+        public abstract PullToRefreshBase.Orientation PullToRefreshScrollDirection
+        {
+            [Register("getPullToRefreshScrollDirection", "()Lcom/dranerel/pulltorefresh/library/PullToRefreshBase$Orientation;", "GetGetPullToRefreshScrollDirectionHandler")]
+            get;
+        }
+
+        /// <summary>
+        /// Creates the content view that this layout wraps (a list, a web view...).
+        /// </summary>
+        [Register("createRefreshableView", "(Landroid/content/Context;Landroid/util/AttributeSet;)Landroid/view/View;", "GetCreateRefreshableView_Landroid_content_Context_Landroid_util_AttributeSet_Handler")]
+        protected abstract Java.Lang.Object CreateRefreshableView(Context p0, IAttributeSet p1);
+
+        /// <summary>
+        /// Marks the current refresh as finished: the loading view hides and the state returns to
+        /// RESET.
+        /// </summary>
+        [Register("onRefreshComplete", "()V", "")]
+        public void OnRefreshComplete()
+        {
+            if (id_onRefreshComplete == IntPtr.Zero)
+            {
+                id_onRefreshComplete = JNIEnv.GetMethodID(class_ref, "onRefreshComplete", "()V");
+            }
+            JNIEnv.CallVoidMethod(Handle, id_onRefreshComplete);
+        }
+
         protected LoadingLayout HeaderLayout
         {
             [Register("getHeaderLayout", "()Lcom/dranerel/pulltorefresh/library/internal/LoadingLayout;", "GetGetHeaderLayoutHandler")]

@@ -20,7 +20,8 @@ namespace JavaLibraries
 		public string[] Implements { get; private set; }
 	}
 
-	/// <summary>Tells apart Java overloads whose parameters only differ in their object types.</summary>
+	/// <summary>Tells apart Java overloads whose parameters only differ in their object types: the method
+	/// carries out the Java method of this signature (and of this name, where its C# name differs).</summary>
 	[AttributeUsage(AttributeTargets.Method)]
 	internal sealed class JavaSignatureAttribute : Attribute
 	{
@@ -29,6 +30,13 @@ namespace JavaLibraries
 			Signature = signature;
 		}
 
+		public JavaSignatureAttribute(string name, string signature)
+		{
+			Name = name;
+			Signature = signature;
+		}
+
+		public string Name { get; private set; }
 		public string Signature { get; private set; }
 	}
 

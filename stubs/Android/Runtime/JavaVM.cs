@@ -434,7 +434,8 @@ namespace Android.Runtime
 			string csName = name == "<init>" ? "_init" : name;
 			var flags = BindingFlags.Public | BindingFlags.NonPublic | (isStatic ? BindingFlags.Static | BindingFlags.FlattenHierarchy : BindingFlags.Instance);
 			// The most derived declaration first: a Java half's own constructor or method before its base's.
-			var candidates = type.GetMethods(flags).Where(m => m.Name == csName && m.GetParameters().Length == kinds.Length)
+			var candidates = type.GetMethods(flags).Where(m => (m.GetCustomAttribute<JavaSignatureAttribute>()?.Name == null ? m.Name == csName : m.GetCustomAttribute<JavaSignatureAttribute>().Name == name)
+					&& m.GetParameters().Length == kinds.Length)
 				.OrderByDescending(m => Depth(m.DeclaringType)).ToList();
 			MethodInfo match = candidates.FirstOrDefault(m => Normalize(m.GetCustomAttribute<JavaSignatureAttribute>()?.Signature) == signature);
 			if (match == null)
