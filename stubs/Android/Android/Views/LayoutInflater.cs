@@ -48,6 +48,8 @@ namespace Android.Views
 				return root;
 			}
 			View view = Create(top);
+			if (root != null)
+				view.LayoutParameters = view.LayoutParameters ?? Params(top);
 			if (root != null && attachToRoot) {
 				root.AddView(view);
 				return root;
@@ -72,11 +74,35 @@ namespace Android.Views
 			string text = (string)element.Attribute(AndroidNs + "text");
 			if (text != null && view is Android.Widget.TextView)
 				((Android.Widget.TextView)view).Text = text.StartsWith("@string/") ? context.Resources.GetString(ResourceTable.Reference(text)) : text;
+			string orientation = (string)element.Attribute(AndroidNs + "orientation");
+			if (orientation != null && view is Android.Widget.LinearLayout)
+				((Android.Widget.LinearLayout)view).Orientation = orientation == "vertical" ? Android.Widget.Orientation.Vertical : Android.Widget.Orientation.Horizontal;
+			string max = (string)element.Attribute(AndroidNs + "max");
+			if (max != null && view is Android.Widget.ProgressBar)
+				((Android.Widget.ProgressBar)view).Max = int.Parse(max);
 			var group = view as ViewGroup;
 			if (group != null)
-				foreach (XElement child in element.Elements())
-					group.AddView(Create(child));
+				foreach (XElement child in element.Elements()) {
+					View v = Create(child);
+					v.LayoutParameters = v.LayoutParameters ?? Params(child);
+					group.AddView(v);
+				}
 			return view;
+		}
+
+		/// <summary>The layout params of a child element: layout_width and layout_height (match_parent,
+		/// wrap_content or a size; wrap_content when absent).</summary>
+		static ViewGroup.LayoutParams Params(XElement element)
+		{
+			return new ViewGroup.MarginLayoutParams(Size((string)element.Attribute(AndroidNs + "layout_width")), Size((string)element.Attribute(AndroidNs + "layout_height")));
+		}
+
+		static int Size(string value)
+		{
+			if (value == "match_parent" || value == "fill_parent")
+				return ViewGroup.LayoutParams.MatchParent;
+			int size;
+			return value != null && int.TryParse(new string(value.TakeWhile(char.IsDigit).ToArray()), out size) ? size : ViewGroup.LayoutParams.WrapContent;
 		}
 
 		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();

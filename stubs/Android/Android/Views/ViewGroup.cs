@@ -72,6 +72,56 @@ namespace Android.Views
 			children.Clear();
 		}
 
+		public virtual void RemoveViewAt(int index)
+		{
+			View v = children[index];
+			children.RemoveAt(index);
+			v.Parent = null;
+		}
+
+		public int IndexOfChild(View child)
+		{
+			return children.IndexOf(child);
+		}
+
+		public override View FindFocus()
+		{
+			if (IsFocused)
+				return this;
+			foreach (View child in children) {
+				View found = child.FindFocus();
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		/// <summary>True when children are laid out one below the other (a vertical linear layout).</summary>
+		internal virtual bool StacksChildren
+		{
+			get { return false; }
+		}
+
+		internal int ChildTop(View child)
+		{
+			int top = PaddingTop;
+			if (StacksChildren)
+				foreach (View v in children) {
+					if (v == child)
+						break;
+					top += v.MeasureHeight();
+				}
+			return top;
+		}
+
+		internal override int ContentHeight()
+		{
+			int height = 0;
+			foreach (View v in children)
+				height = StacksChildren ? height + v.MeasureHeight() : Math.Max(height, v.MeasureHeight());
+			return height;
+		}
+
 		internal override View FindViewTraversal(int id)
 		{
 			if (Id == id)
@@ -116,6 +166,14 @@ namespace Android.Views
 			public int TopMargin { get; set; }
 			public int RightMargin { get; set; }
 			public int BottomMargin { get; set; }
+
+			public void SetMargins(int left, int top, int right, int bottom)
+			{
+				LeftMargin = left;
+				TopMargin = top;
+				RightMargin = right;
+				BottomMargin = bottom;
+			}
 		}
 	}
 }

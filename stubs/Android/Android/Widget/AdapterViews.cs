@@ -1,9 +1,13 @@
 // Stand-in for android.widget's adapter views: a list asks its adapter for rows (GetView), counts header and
-// footer rows in its positions, raises ItemClick with the position, and reports scrolling to its listener.
+// footer rows in its positions (through a HeaderViewListAdapter, as Android does), raises ItemClick with the
+// position, and reports scrolling to its listener.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Database;
+using Android.Graphics;
+using Android.Graphics.Drawables;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
@@ -17,6 +21,8 @@ namespace Android.Widget
 		Java.Lang.Object GetItem(int position);
 		long GetItemId(int position);
 		View GetView(int position, View convertView, ViewGroup parent);
+		int GetItemViewType(int position);
+		int ViewTypeCount { get; }
 		void RegisterDataSetObserver(DataSetObserver observer);
 		void UnregisterDataSetObserver(DataSetObserver observer);
 	}
@@ -24,6 +30,8 @@ namespace Android.Widget
 	[Register("android/widget/ListAdapter", "", "")]
 	public interface IListAdapter : IAdapter
 	{
+		bool AreAllItemsEnabled();
+		bool IsEnabled(int position);
 	}
 
 	[Register("android/widget/BaseAdapter", DoNotGenerateAcw = true)]
@@ -39,6 +47,26 @@ namespace Android.Widget
 		public abstract Java.Lang.Object GetItem(int position);
 		public abstract long GetItemId(int position);
 		public abstract View GetView(int position, View convertView, ViewGroup parent);
+
+		public virtual int GetItemViewType(int position)
+		{
+			return 0;
+		}
+
+		public virtual int ViewTypeCount
+		{
+			get { return 1; }
+		}
+
+		public virtual bool AreAllItemsEnabled()
+		{
+			return true;
+		}
+
+		public virtual bool IsEnabled(int position)
+		{
+			return true;
+		}
 
 		public virtual void RegisterDataSetObserver(DataSetObserver observer)
 		{
@@ -107,6 +135,13 @@ namespace Android.Widget
 		}
 	}
 
+	public enum ScrollState
+	{
+		Idle = 0,
+		TouchScroll = 1,
+		Fling = 2,
+	}
+
 	[Register("android/widget/AbsListView", DoNotGenerateAcw = true)]
 	public abstract partial class AbsListView : AdapterView
 	{
@@ -118,18 +153,81 @@ namespace Android.Widget
 
 		protected AbsListView(Context context) : base(context)
 		{
+			RowsObserver = new Observer(this);
 		}
 
 		protected AbsListView(Context context, IAttributeSet attrs) : base(context, attrs)
 		{
+			RowsObserver = new Observer(this);
 		}
 
 		protected AbsListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
 		{
+			RowsObserver = new Observer(this);
 		}
 
+		/// <summary>The adapter that gives the rows (for a list with headers or footers, the wrapper that adds them).</summary>
+		internal abstract IListAdapter Rows { get; }
+
 		/// <summary>All rows: header rows, then the adapter's, then footer rows.</summary>
-		public abstract int Count { get; }
+		public int Count
+		{
+			get { return Rows == null ? 0 : Rows.Count; }
+		}
+
+		/// <summary>The row view at a position (from the adapter's GetView; header and footer rows are their views).</summary>
+		public View GetRow(int position)
+		{
+			return Rows.GetView(position, null, this);
+		}
+
+		/// <summary>A tap on a row: raises ItemClick when the row is enabled (IsEnabled of the adapter), as on Android.</summary>
+		public bool TapRow(int position)
+		{
+			IListAdapter rows = Rows;
+			if (!Enabled || rows == null || position < 0 || position >= rows.Count || !rows.IsEnabled(position))
+				return false;
+			return PerformItemClick(GetRow(position), position, rows.GetItemId(position));
+		}
+
+		internal override int ContentHeight()
+		{
+			return Count * RowHeight;
+		}
+
+		public Color CacheColorHint { get; set; }
+		public PersistentDrawingCaches PersistentDrawingCache { get; set; }
+		public bool ScrollingCacheEnabled { get; set; } = true;
+		public Drawable Selector { get; private set; }
+
+		public void SetSelector(int resID)
+		{
+			Selector = Drawable.FromResourceId(resID);
+		}
+
+		protected readonly DataSetObserver RowsObserver;
+
+		sealed class Observer : DataSetObserver
+		{
+			readonly AbsListView list;
+
+			public Observer(AbsListView list)
+			{
+				this.list = list;
+			}
+
+			public override void OnChanged()
+			{
+				list.ReportScroll();
+			}
+		}
+
+		public new class LayoutParams : ViewGroup.LayoutParams
+		{
+			public LayoutParams(int width, int height) : base(width, height)
+			{
+			}
+		}
 
 		public int FirstVisiblePosition
 		{
@@ -170,13 +268,6 @@ namespace Android.Widget
 				scrollListener.OnScroll(this, firstVisible, Math.Min(VisibleRows, Count - firstVisible), Count);
 		}
 
-		public enum ScrollState
-		{
-			Idle = 0,
-			TouchScroll = 1,
-			Fling = 2,
-		}
-
 		[Register("android/widget/AbsListView$OnScrollListener", "", "")]
 		public interface IOnScrollListener : IJavaObject
 		{
@@ -188,24 +279,127 @@ namespace Android.Widget
 	[Register("android/widget/ListView", DoNotGenerateAcw = true)]
 	public partial class ListView : AbsListView
 	{
-		readonly List<View> headers = new List<View>();
-		readonly List<View> footers = new List<View>();
+		readonly List<FixedViewInfo> headers = new List<FixedViewInfo>();
+		readonly List<FixedViewInfo> footers = new List<FixedViewInfo>();
 		IListAdapter adapter;
-		readonly Observer observer;
+		IListAdapter rows;
 
 		public ListView(Context context) : base(context)
 		{
-			observer = new Observer(this);
 		}
 
 		public ListView(Context context, IAttributeSet attrs) : base(context, attrs)
 		{
-			observer = new Observer(this);
 		}
 
 		protected ListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
 		{
-			observer = new Observer(this);
+		}
+
+		/// <summary>The adapter set; once header or footer views exist, the HeaderViewListAdapter that wraps it.</summary>
+		public IListAdapter Adapter
+		{
+			get { return rows; }
+			set {
+				if (adapter != null)
+					adapter.UnregisterDataSetObserver(RowsObserver);
+				adapter = value;
+				if (adapter != null)
+					adapter.RegisterDataSetObserver(RowsObserver);
+				rows = headers.Count + footers.Count > 0 ? new HeaderViewListAdapter(headers, footers, adapter) : adapter;
+				ReportScroll();
+			}
+		}
+
+		internal override IListAdapter Rows
+		{
+			get { return rows; }
+		}
+
+		public Drawable Divider { get; set; }
+		public int DividerHeight { get; set; }
+
+		public int HeaderViewsCount
+		{
+			get { return headers.Count; }
+		}
+
+		public int FooterViewsCount
+		{
+			get { return footers.Count; }
+		}
+
+		public void AddHeaderView(View v)
+		{
+			AddHeaderView(v, null, true);
+		}
+
+		public void AddHeaderView(View v, Java.Lang.Object data, bool isSelectable)
+		{
+			headers.Add(new FixedViewInfo(this) { View = v, Data = data, IsSelectable = isSelectable });
+			Wrap();
+		}
+
+		public void AddFooterView(View v)
+		{
+			AddFooterView(v, null, true);
+		}
+
+		public void AddFooterView(View v, Java.Lang.Object data, bool isSelectable)
+		{
+			footers.Add(new FixedViewInfo(this) { View = v, Data = data, IsSelectable = isSelectable });
+			Wrap();
+		}
+
+		public bool RemoveFooterView(View v)
+		{
+			return footers.RemoveAll(f => f.View == v) > 0;
+		}
+
+		public bool RemoveHeaderView(View v)
+		{
+			return headers.RemoveAll(f => f.View == v) > 0;
+		}
+
+		// A header or footer added after the adapter makes the list wrap it (Android 4.4 and later).
+		void Wrap()
+		{
+			if (rows != null && !(rows is HeaderViewListAdapter))
+				rows = new HeaderViewListAdapter(headers, footers, adapter);
+			ReportScroll();
+		}
+
+		public class FixedViewInfo : Java.Lang.Object
+		{
+			public FixedViewInfo(ListView list)
+			{
+			}
+
+			public View View { get; set; }
+			public Java.Lang.Object Data { get; set; }
+			public bool IsSelectable { get; set; }
+		}
+	}
+
+	[Register("android/widget/GridView", DoNotGenerateAcw = true)]
+	public partial class GridView : AbsListView
+	{
+		IListAdapter adapter;
+
+		public GridView(Context context) : base(context)
+		{
+		}
+
+		public GridView(Context context, IAttributeSet attrs) : base(context, attrs)
+		{
+		}
+
+		public GridView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs)
+		{
+		}
+
+		protected GridView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+		{
 		}
 
 		public IListAdapter Adapter
@@ -213,64 +407,125 @@ namespace Android.Widget
 			get { return adapter; }
 			set {
 				if (adapter != null)
-					adapter.UnregisterDataSetObserver(observer);
+					adapter.UnregisterDataSetObserver(RowsObserver);
 				adapter = value;
 				if (adapter != null)
-					adapter.RegisterDataSetObserver(observer);
+					adapter.RegisterDataSetObserver(RowsObserver);
 				ReportScroll();
 			}
 		}
 
-		public int HeaderViewsCount
+		internal override IListAdapter Rows
+		{
+			get { return adapter; }
+		}
+	}
+
+	/// <summary>The list adapter a ListView uses once it has header or footer views: their rows around the
+	/// wrapped adapter's.</summary>
+	[Register("android/widget/HeaderViewListAdapter", DoNotGenerateAcw = true)]
+	public class HeaderViewListAdapter : Java.Lang.Object, IListAdapter
+	{
+		readonly IList<ListView.FixedViewInfo> headers;
+		readonly IList<ListView.FixedViewInfo> footers;
+		readonly IListAdapter adapter;
+
+		public HeaderViewListAdapter(IList<ListView.FixedViewInfo> headerViewInfos, IList<ListView.FixedViewInfo> footerViewInfos, IListAdapter adapter)
+		{
+			headers = headerViewInfos ?? new List<ListView.FixedViewInfo>();
+			footers = footerViewInfos ?? new List<ListView.FixedViewInfo>();
+			this.adapter = adapter;
+		}
+
+		public IListAdapter WrappedAdapter
+		{
+			get { return adapter; }
+		}
+
+		public int HeadersCount
 		{
 			get { return headers.Count; }
 		}
 
-		public override int Count
+		public int FootersCount
 		{
-			get { return headers.Count + (adapter == null ? 0 : adapter.Count) + footers.Count; }
+			get { return footers.Count; }
 		}
 
-		public void AddHeaderView(View v)
+		int AdapterCount
 		{
-			headers.Add(v);
+			get { return adapter == null ? 0 : adapter.Count; }
 		}
 
-		public void AddFooterView(View v)
+		public int Count
 		{
-			footers.Add(v);
+			get { return headers.Count + AdapterCount + footers.Count; }
 		}
 
-		public bool RemoveFooterView(View v)
+		// Which part a position falls in: a header (returned), the adapter (index set) or a footer (returned).
+		ListView.FixedViewInfo Fixed(int position, out int index)
 		{
-			return footers.Remove(v);
-		}
-
-		/// <summary>The row view at a position: a header, an adapter row (from GetView) or a footer.</summary>
-		public View GetRow(int position)
-		{
+			index = position - headers.Count;
 			if (position < headers.Count)
 				return headers[position];
-			position -= headers.Count;
-			int count = adapter == null ? 0 : adapter.Count;
-			if (position < count)
-				return adapter.GetView(position, null, this);
-			return footers[position - count];
+			if (index < AdapterCount)
+				return null;
+			return footers[index - AdapterCount];
 		}
 
-		sealed class Observer : DataSetObserver
+		public bool AreAllItemsEnabled()
 		{
-			readonly ListView list;
+			return (adapter == null || adapter.AreAllItemsEnabled()) && headers.All(h => h.IsSelectable) && footers.All(f => f.IsSelectable);
+		}
 
-			public Observer(ListView list)
-			{
-				this.list = list;
-			}
+		public bool IsEnabled(int position)
+		{
+			int index;
+			ListView.FixedViewInfo info = Fixed(position, out index);
+			return info != null ? info.IsSelectable : adapter.IsEnabled(index);
+		}
 
-			public override void OnChanged()
-			{
-				list.ReportScroll();
-			}
+		public Java.Lang.Object GetItem(int position)
+		{
+			int index;
+			ListView.FixedViewInfo info = Fixed(position, out index);
+			return info != null ? info.Data : adapter.GetItem(index);
+		}
+
+		public long GetItemId(int position)
+		{
+			int index;
+			return Fixed(position, out index) != null ? -1 : adapter.GetItemId(index);
+		}
+
+		public View GetView(int position, View convertView, ViewGroup parent)
+		{
+			int index;
+			ListView.FixedViewInfo info = Fixed(position, out index);
+			return info != null ? info.View : adapter.GetView(index, convertView, parent);
+		}
+
+		public int GetItemViewType(int position)
+		{
+			int index;
+			return Fixed(position, out index) != null ? -2 : adapter.GetItemViewType(index);
+		}
+
+		public int ViewTypeCount
+		{
+			get { return adapter == null ? 1 : adapter.ViewTypeCount; }
+		}
+
+		public void RegisterDataSetObserver(DataSetObserver observer)
+		{
+			if (adapter != null)
+				adapter.RegisterDataSetObserver(observer);
+		}
+
+		public void UnregisterDataSetObserver(DataSetObserver observer)
+		{
+			if (adapter != null)
+				adapter.UnregisterDataSetObserver(observer);
 		}
 	}
 }
