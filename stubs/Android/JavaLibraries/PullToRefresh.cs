@@ -776,7 +776,7 @@ namespace JavaLibraries.PullToRefresh
 				atEnd = end;
 			}
 
-			public void OnScrollStateChanged(AbsListView view, AbsListView.ScrollState scrollState)
+			public void OnScrollStateChanged(AbsListView view, ScrollState scrollState)
 			{
 			}
 		}
