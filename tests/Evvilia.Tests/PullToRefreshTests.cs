@@ -149,7 +149,7 @@ namespace Evvilia.Tests
 			rows.SetSelection(19);
 			Assert.Equal(new[] { "last" }, listener.Calls);
 			rows.SetSelection(0);
-			rows.SmoothScrollToPosition(19);
+			rows.SmoothScrollToPosition(rows.Count - 1);
 			Assert.Equal(new[] { "last", "last" }, listener.Calls);
 		}
 	}

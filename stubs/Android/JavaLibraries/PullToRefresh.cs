@@ -730,6 +730,9 @@ namespace JavaLibraries.PullToRefresh
 		public IntPtr createRefreshableView(IntPtr context, IntPtr attrs)
 		{
 			list = new ListView(As<Context>(context));
+			// The list's own first and last rows hold the loading views while the list is scrolled.
+			list.AddHeaderView(new FrameLayout(list.Context), null, false);
+			list.AddFooterView(new FrameLayout(list.Context), null, false);
 			return list.Handle;
 		}
 
