@@ -17,6 +17,7 @@ namespace Android.Content.Res
 		static Dictionary<int, KeyValuePair<string, string>> byId;
 		static Dictionary<string, int> byName;
 		static string folder;
+		static Assembly app;
 		static readonly Dictionary<string, XDocument> values = new Dictionary<string, XDocument>();
 
 		static void Load()
@@ -38,8 +39,31 @@ namespace Android.Content.Res
 							byName[kind.Name + "/" + f.Name] = id;
 						}
 					folder = Path.Combine(Path.GetDirectoryName(a.Location), "Resources");
+					app = a;
 				}
 			}
+		}
+
+		/// <summary>The app's assembly (the one whose [ResourceDesigner] names its Resource class).</summary>
+		internal static Assembly App
+		{
+			get { Load(); return app; }
+		}
+
+		/// <summary>The folder of the app's assembly, where its Resources/, Assets/ and Properties/ are copied.</summary>
+		internal static string AppDirectory
+		{
+			get { Load(); return Path.GetDirectoryName(folder); }
+		}
+
+		/// <summary>The file of a drawable resource (Resources/drawable/name.xml or .png); null when there is none.</summary>
+		internal static string Drawable(int id)
+		{
+			KeyValuePair<string, string> name = Name(id);
+			if (name.Key != "Drawable")
+				throw new Resources.NotFoundException("Resource ID #0x" + id.ToString("x") + " is not a drawable");
+			string dir = Path.Combine(folder, "drawable");
+			return Directory.Exists(dir) ? Directory.GetFiles(dir, name.Value + ".*").FirstOrDefault() : null;
 		}
 
 		/// <summary>The kind (Layout, Id, String...) and name of a resource id; NotFoundException when it has none.</summary>
