@@ -12,6 +12,8 @@ using Android.Widget;
 
 namespace Android.Gms.Maps
 {
+	using View = Android.Views.View;
+
 	[Register("com/google/android/gms/maps/GoogleMapOptions", DoNotGenerateAcw = true)]
 	public sealed class GoogleMapOptions : Java.Lang.Object
 	{
@@ -148,6 +150,8 @@ namespace Android.Gms.Maps
 
 namespace Android.Gms.Maps.Model
 {
+	using View = Android.Views.View;
+
 	[Register("com/google/android/gms/maps/model/LatLng", DoNotGenerateAcw = true)]
 	public sealed class LatLng : Java.Lang.Object
 	{

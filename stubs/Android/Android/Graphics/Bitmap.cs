@@ -80,7 +80,7 @@ namespace Android.Graphics
 		/// <summary>A placeholder for a picture file in Resources/drawable; null for an XML drawable, as on Android.</summary>
 		public static Bitmap DecodeResource(Resources res, int id, Options opts)
 		{
-			string file = StandIn.ResourceFiles.Find(id);
+			string file = ResourceTable.Drawable(id);
 			if (file == null || file.EndsWith(".xml"))
 				return null;
 			return Decode(new ArraySegment<byte>(File.ReadAllBytes(file)), opts, "drawable/" + ResourceTable.Name(id).Value);

@@ -63,7 +63,7 @@ namespace Android.Content.Res
 			if (name.Key != "Drawable")
 				throw new Resources.NotFoundException("Resource ID #0x" + id.ToString("x") + " is not a drawable");
 			string dir = Path.Combine(folder, "drawable");
-			return Directory.Exists(dir) ? Directory.GetFiles(dir, name.Value + ".*").FirstOrDefault() : null;
+			return Directory.Exists(dir) ? Directory.GetFiles(dir, name.Value + ".*").FirstOrDefault(f => Path.GetFileName(f).Split('.')[0] == name.Value) : null;
 		}
 
 		/// <summary>The kind (Layout, Id, String...) and name of a resource id; NotFoundException when it has none.</summary>

@@ -38,13 +38,9 @@ namespace Android.Content.Res
 			return int.Parse(ResourceTable.Value(id, "Integer").Trim());
 		}
 
-		/// <summary>A drawable resource: an AnimationDrawable for an &lt;animation-list&gt;, else a bitmap.</summary>
 		public Drawable GetDrawable(int id)
 		{
-			string file = ResourceTable.Drawable(id);
-			if (file != null && file.EndsWith(".xml") && XDocument.Load(file).Root.Name.LocalName == "animation-list")
-				return new AnimationDrawable();
-			return new BitmapDrawable();
+			return Drawable.FromResourceId(id);
 		}
 
 		public DisplayMetrics DisplayMetrics

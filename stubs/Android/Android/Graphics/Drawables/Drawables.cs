@@ -35,7 +35,7 @@ namespace Android.Graphics.Drawables
 			} else if (kind != "Drawable") {
 				throw new Resources.NotFoundException("Resource ID #0x" + id.ToString("x") + " is not a drawable");
 			} else {
-				string file = StandIn.ResourceFiles.Find(id);
+				string file = ResourceTable.Drawable(id);
 				if (file == null)
 					throw new Resources.NotFoundException("File res/drawable/" + ResourceTable.Name(id).Value + " from drawable resource ID #0x" + id.ToString("x"));
 				if (!file.EndsWith(".xml")) {

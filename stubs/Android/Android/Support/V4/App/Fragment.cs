@@ -10,6 +10,8 @@ using Android.Views.Animations;
 
 namespace Android.Support.V4.App
 {
+	using View = Android.Views.View;
+
 	[Register("android/support/v4/app/Fragment", DoNotGenerateAcw = true)]
 	public class Fragment : Java.Lang.Object
 	{

@@ -10,6 +10,8 @@ using Android.Views;
 
 namespace Android.Support.V4.App
 {
+	using View = Android.Views.View;
+
 	[Register("android/support/v4/app/FragmentManager", DoNotGenerateAcw = true)]
 	public class FragmentManager : Java.Lang.Object
 	{
