@@ -1,0 +1,7 @@
+// Borrowed from helper "host" (android.os.Bundle): the type only.
+namespace Android.OS
+{
+	public class Bundle : Java.Lang.Object
+	{
+	}
+}
