@@ -17,7 +17,7 @@ using Android.Views;
 
 namespace StandIn
 {
-	internal static class Device
+	internal static partial class Device
 	{
 		static readonly XNamespace android = "http://schemas.android.com/apk/res/android";
 		static XElement manifest;
