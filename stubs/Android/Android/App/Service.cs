@@ -134,6 +134,7 @@ namespace Android.App
 					return StartCommandResult.NotSticky;
 				running = true;
 			}
+			StandIn.Workers.Begin();
 			new Thread(Work) { IsBackground = true, Name = "IntentService[" + GetType().Name + "]" }.Start();
 			return StartCommandResult.NotSticky;
 		}
@@ -145,6 +146,7 @@ namespace Android.App
 				lock (work) {
 					if (ended || work.Count == 0) {
 						running = false;
+						StandIn.Workers.End();
 						return;
 					}
 					item = work.Dequeue();

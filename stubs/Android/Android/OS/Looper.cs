@@ -100,6 +100,16 @@ namespace Android.OS
 			}
 		}
 
+		/// <summary>Whether a message is due now.</summary>
+		internal static bool HasDue
+		{
+			get {
+				long now = Uptime;
+				lock (sync)
+					return queue.Exists(m => m.When <= now);
+			}
+		}
+
 		/// <summary>Runs every message that is due now, and those they post that are due too, until none is due.</summary>
 		internal static void RunPending()
 		{

@@ -60,8 +60,15 @@ namespace Java.Lang
 			lock (this) {
 				if (thread != null)
 					throw new IllegalThreadStateException("Thread already started");
-				thread = new System.Threading.Thread(Run) { IsBackground = true };
+				thread = new System.Threading.Thread(() => {
+					try {
+						Run();
+					} finally {
+						StandIn.Workers.End();
+					}
+				}) { IsBackground = true };
 			}
+			StandIn.Workers.Begin();
 			thread.Start();
 		}
 
