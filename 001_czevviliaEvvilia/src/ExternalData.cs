@@ -71,6 +71,15 @@ namespace cz.evvilia.Evvilia
 		{
 		}
 		
+		/// <summary>
+		/// EVVILIA_API_URL, when set, replaces the scheme and host of DOMAIN.
+		/// </summary>
+		private static string Url(string url)
+		{
+			string host = System.Environment.GetEnvironmentVariable("EVVILIA_API_URL");
+			return string.IsNullOrEmpty(host) ? url : host.TrimEnd('/') + url.Substring(DOMAIN.Length);
+		}
+		
 		
 		/// <summary>
 		/// A 401 raises UnauthorizedException, which the sync catches to re-authenticate. Any other
@@ -80,7 +89,7 @@ namespace cz.evvilia.Evvilia
 		{
 			try
 			{
-				HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(JsonUrl);
+				HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(Url(JsonUrl));
 				request.AllowWriteStreamBuffering = true;
 				request.Method = "GET";
 				request.ContentType = "application/json";
@@ -121,7 +130,7 @@ namespace cz.evvilia.Evvilia
 		{
 			try
 			{
-				HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(JsonUrl);
+				HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(Url(JsonUrl));
 				request.AllowWriteStreamBuffering = true;
 				request.Method = "GET";
 				request.ContentType = "application/json";
@@ -167,7 +176,7 @@ namespace cz.evvilia.Evvilia
 				//due to Evvilia's character encoding problems with trailing comma
 				if (JsonData.EndsWith(",}")) JsonData = JsonData.Substring(0, JsonData.Length - 2) + "}";
 				
-				var request = WebRequest.Create(JsonUrl);
+				var request = WebRequest.Create(Url(JsonUrl));
 				request.ContentType = "application/json";
 				request.Method = "POST";
 				if (!auth) request.Headers.Add("Evvilia-token", AuthToken);
@@ -221,7 +230,7 @@ namespace cz.evvilia.Evvilia
 		
 		private static void DeleteRequest(string JsonUrl)
 		{
-			HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(JsonUrl);
+			HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(Url(JsonUrl));
 			request.Method = "DELETE";
 			request.ContentType = "application/x-www-form-urlencoded";
 			

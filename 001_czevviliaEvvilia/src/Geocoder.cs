@@ -27,13 +27,22 @@ namespace cz.evvilia.Evvilia
         }
 
         /// <summary>
+        /// GOOGLE_MAPS_API_URL, when set, replaces the scheme and host of the address.
+        /// </summary>
+        private static string Url(string address)
+        {
+            string host = System.Environment.GetEnvironmentVariable("GOOGLE_MAPS_API_URL");
+            return string.IsNullOrEmpty(host) ? address : host.TrimEnd('/') + address.Substring(address.IndexOf('/', 8));
+        }
+
+        /// <summary>
         /// Builds the forward geocoding query. The place text is URL-encoded, and the result
         /// language follows the device's default locale, so the same input can return differently
         /// worded addresses on different devices.
         /// </summary>
         private static String GetGeocoderURL(string location)
         {
-            return url + "address=" + URLEncoder.Encode(location) + "&sensor=true&language=" + Java.Util.Locale.Default.Language;
+            return Url(url + "address=" + URLEncoder.Encode(location) + "&sensor=true&language=" + Java.Util.Locale.Default.Language);
         }
 
         private static String GetGeocoderURL(double latitude, double longitude)
@@ -41,21 +50,21 @@ namespace cz.evvilia.Evvilia
             // Coordinates are formatted with the invariant culture, so the decimal separator is
             // always a dot. Under a Czech locale 50.08 would otherwise print as "50,08" and merge
             // into the "lat,lng" pair, giving "50,08,14,42".
-            return url + "latlng=" + latitude.ToString(CultureInfo.InvariantCulture) + "," + longitude.ToString(CultureInfo.InvariantCulture) + "&sensor=true&language=" + Java.Util.Locale.Default.Language;
+            return Url(url + "latlng=" + latitude.ToString(CultureInfo.InvariantCulture) + "," + longitude.ToString(CultureInfo.InvariantCulture) + "&sensor=true&language=" + Java.Util.Locale.Default.Language);
         }
 
         private static String GetGeocoderPlacesURL(string location)
         {
             // The API key goes into the query string here, so any logged copy of this URL has to
             // mask it, as GetPlacesAutocomplete does.
-            return url_places + "input=" + URLEncoder.Encode(location) + "&sensor=false&language=" + Java.Util.Locale.Default.Language + "&key=" + api_key;
+            return Url(url_places + "input=" + URLEncoder.Encode(location) + "&sensor=false&language=" + Java.Util.Locale.Default.Language + "&key=" + api_key);
         }
 
         private static String GetGeocoderPlacesDetailURL(string reference)
         {
             // reference is expected to be a prediction's reference value from
             // GetPlacesAutocomplete.
-            return url_places_detail + "reference=" + URLEncoder.Encode(reference) + "&sensor=false&key=" + api_key;
+            return Url(url_places_detail + "reference=" + URLEncoder.Encode(reference) + "&sensor=false&key=" + api_key);
         }
 
         /// <summary>

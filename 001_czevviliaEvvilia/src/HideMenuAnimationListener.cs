@@ -15,7 +15,7 @@ using Xamarin.NineOldAndroids.Views;
 using Xamarin.NineOldAndroids.Animations;
 using Color = Android.Graphics.Color;
 
-using cz.evvilia.Evvilia.Utils;
+using static cz.evvilia.Evvilia.Utils;
 
 namespace cz.evvilia.Evvilia
 {    

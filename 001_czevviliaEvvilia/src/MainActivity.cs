@@ -425,7 +425,7 @@ namespace cz.evvilia.Evvilia
 					// negative answer shows the loader again.
 					loading.DialogClicked += (object sender, EventArgs data) => {
 						loading.Hide ();
-						MessageDialog dialog = new MessageDialog (this, Resource.Style.EvviliaMessageTheme, GetString (Resource.String.synchronize_cancelled));
+						MessageDialog dialog = new MessageDialog (this, Resource.String.title_info, GetString (Resource.String.synchronize_cancelled));
 
 						dialog.PositiveButton.Click += (object b, EventArgs c) => {
 							cancelled = true;
@@ -470,7 +470,7 @@ namespace cz.evvilia.Evvilia
 									OnNotificationsTaskClicked (task.id, false);
 								}, 300);
 							} else {
-								MessageDialog dialog = new MessageDialog (this, Resource.Style.EvviliaAlertTheme, GetString (Resource.String.synchronize_failed));
+								MessageDialog dialog = new MessageDialog (this, Resource.String.title_warning, GetString (Resource.String.synchronize_failed));
 
 								// The positive button retries by running ProcessPushNotifications
 								// again. The TaskServerId extra is still present, so the whole
@@ -518,7 +518,7 @@ namespace cz.evvilia.Evvilia
 					LoadingDialog loading = new LoadingDialog (this);
 					loading.DialogClicked += (object sender, EventArgs data) => {
 						loading.Hide ();
-						MessageDialog dialog = new MessageDialog (this, Resource.Style.EvviliaMessageTheme, GetString (Resource.String.synchronize_cancelled));
+						MessageDialog dialog = new MessageDialog (this, Resource.String.title_info, GetString (Resource.String.synchronize_cancelled));
 
 						dialog.PositiveButton.Click += (object b, EventArgs c) => {
 							cancelled = true;
@@ -559,7 +559,7 @@ namespace cz.evvilia.Evvilia
 									OnNotificationsTaskClicked (comment.task, true);
 								}, 300);
 							} else {
-								MessageDialog dialog = new MessageDialog (this, Resource.Style.EvviliaAlertTheme, GetString (Resource.String.synchronize_failed));
+								MessageDialog dialog = new MessageDialog (this, Resource.String.title_warning, GetString (Resource.String.synchronize_failed));
 
 								dialog.PositiveButton.Click += (object b, EventArgs c) => {
 									cancelled = true;
@@ -590,7 +590,7 @@ namespace cz.evvilia.Evvilia
 				var lfriend = DataObjects.GetUserByServerId (long.Parse (this.Intent.GetStringExtra ("FriendshipRequest")), this);
 				new Handler ().PostDelayed (() => {
 					if (lfriend != null && lfriend.requester && lfriend.status == "REQUESTED") {
-						MessageDialog dialog = new MessageDialog (this, Resource.Style.EvviliaConfirmTheme, GetString (Resource.String.confirm_friendship).Replace ("[user]", lfriend.firstname + " " + lfriend.lastname));
+						MessageDialog dialog = new MessageDialog (this, Resource.String.title_confirm, GetString (Resource.String.confirm_friendship).Replace ("[user]", lfriend.firstname + " " + lfriend.lastname));
 
 						dialog.PositiveButton.Click += (object b, EventArgs c) => {
 							// Acceptance is written locally first and then pushed by a sync.
@@ -634,7 +634,7 @@ namespace cz.evvilia.Evvilia
 				// volume does not change.
 				if (key_sequence == 3) {
 					CopyDB ();
-					MessageDialog dialog = new MessageDialog (this, Resource.Style.EvviliaAlertTheme, "Internal database has been copied to sd card.");
+					MessageDialog dialog = new MessageDialog (this, Resource.String.title_warning, "Internal database has been copied to sd card.");
 					dialog.PositiveButton.Visibility = ViewStates.Gone;			
 					dialog.NegativeButton.Click += (object b, EventArgs c) => {
 						dialog.Dismiss ();	
@@ -1043,7 +1043,7 @@ namespace cz.evvilia.Evvilia
 				}
 			}
 
-			MessageDialog dialog = new MessageDialog (this, Resource.Style.EvviliaConfirmTheme, GetString (Resource.String.accepting_task).Replace ("[task]", Utils.GetTitleFromBody (task.body, true)));
+			MessageDialog dialog = new MessageDialog (this, Resource.String.title_confirm, GetString (Resource.String.accepting_task).Replace ("[task]", Utils.GetTitleFromBody (task.body, true)));
 			dialog.PositiveButton.Visibility = ViewStates.Gone;
 			dialog.NegativeButton.Visibility = ViewStates.Gone;
 			dialog.Layout.Clickable = true;
@@ -1510,7 +1510,7 @@ namespace cz.evvilia.Evvilia
 				var friend = DataObjects.GetUserByServerId (long.Parse (intent.GetStringExtra ("FriendshipRequest")), this);
 				new Handler ().PostDelayed (() => {
 					if (friend != null && friend.requester && friend.status == "REQUESTED") {
-						MessageDialog dialog = new MessageDialog (this, Resource.Style.EvviliaConfirmTheme, GetString (Resource.String.confirm_friendship).Replace ("[user]", friend.firstname + " " + friend.lastname));
+						MessageDialog dialog = new MessageDialog (this, Resource.String.title_confirm, GetString (Resource.String.confirm_friendship).Replace ("[user]", friend.firstname + " " + friend.lastname));
 						
 						dialog.PositiveButton.Click += (object b, EventArgs c) => {
 							DataObjects.UpdateFriendship (friend.id, "ACCEPTED", friend.requester, DateTime.Now.ConvertToString (), this);

@@ -17,7 +17,6 @@ using Android.App;
 using Android.Content;
 using Com.Dranerel.Pulltorefresh.Library;
 using Android.Support.V4.View;
-using cz.evvilia.Evvilia.MyControl;
 
 namespace cz.evvilia.Evvilia
 {

@@ -12,9 +12,8 @@ using Android.Runtime;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
-using GestureHelpers;
-using PullToRefreshKitKat;
-using WheelPicker;
+using Com.Dranerel.Pulltorefresh.Library;
+using Fenverel.Wheel.Widget;
 using Xamarin.Facebook;
 
 namespace cz.evvilia.Evvilia
