@@ -170,9 +170,9 @@ namespace cz.evvilia.Evvilia
 			tvUserName.Text = user.firstname + " " + user.lastname;
 			tvLevelName.Text = Resources.GetString(Resource.String.UserProfileLevel).ToUpper() + " " + user.level;
 
-			if (image != null)
+			if (this.image != null)
 			{
-				ivProfilePic.SetImageBitmap(BitmapFactory.DecodeByteArray(image, 0, image.Length, Utils.GetBitmapFactoryOptions()));
+				ivProfilePic.SetImageBitmap(BitmapFactory.DecodeByteArray(this.image, 0, this.image.Length, Utils.GetBitmapFactoryOptions()));
 			}
 
 			// Experience is shown relative to the current level. For prev 1000, next 3000 and

@@ -47,13 +47,13 @@ namespace cz.evvilia.Evvilia
 		
 		private static void Synchronize(Context context, Activity activity, Action callback)
 		{
-			new System.Threading.Thread(() => {
+			new Java.Lang.Thread(() => {
 				try {
 					// A sync that is already running may have read the data before this change,
 					// so this one waits for it to end (a minute at most) and then runs its own.
 					lock (sync_lock) {
 						for (int i = 0; ExternalData.SyncInProgress && i < 600; i++)
-							System.Threading.Thread.Sleep(100);
+							Java.Lang.Thread.Sleep(100);
 						ExternalData.SynchronizeWithServer(context, activity);
 					}
 				} catch (Exception ex) {
