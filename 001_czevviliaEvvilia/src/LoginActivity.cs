@@ -20,7 +20,7 @@ using Android.Locations;
 
 namespace cz.evvilia.Evvilia
 {
-    [Activity(Label = "Login", Icon = "@drawable/icon")]
+    [Activity(Label = "Login", MainLauncher = true, Icon = "@drawable/icon")]
     public class LoginActivity : Activity
     {
         private const string SENDER_ID = "YOUR_GCM_SENDER_ID";

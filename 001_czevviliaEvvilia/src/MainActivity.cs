@@ -17,7 +17,6 @@ using Android.Support.V4.App;
 namespace cz.evvilia.Evvilia
 {
 	[Activity (Label = "Evvilia", 
-	           MainLauncher = true,
 	           Icon = "@drawable/icon",
 	           Theme="@android:style/Theme.Black.NoTitleBar",
 	           LaunchMode = Android.Content.PM.LaunchMode.SingleTop,

@@ -27,6 +27,7 @@ namespace Device
 		/// <summary>Starts the app's launcher activity and returns the first screen.</summary>
 		public string Start()
 		{
+			System.Reflection.Assembly.Load("Evvilia");
 			StandIn.Device.Launch();
 			Settle();
 			return Screen();
