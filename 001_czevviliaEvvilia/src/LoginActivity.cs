@@ -424,7 +424,7 @@ namespace cz.evvilia.Evvilia
 
         public void OnAuthSucceed()
         {
-            SessionStore.Save(new Facebook("YOUR_FACEBOOK_APP_ID"), activity);
+            SessionStore.Save(activity.mFacebook, activity);
 
             activity.RunOnUiThread(() =>
             {

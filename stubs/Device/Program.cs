@@ -36,6 +36,7 @@ namespace Device
 				if (Environment.GetEnvironmentVariable(name) == null)
 					Environment.SetEnvironmentVariable(name, "http://127.0.0.1:5080");
 			Console.WriteLine(phone.Start());
+			Console.WriteLine();
 			string line;
 			while ((line = Console.ReadLine()) != null) {
 				line = line.Trim();
@@ -45,6 +46,7 @@ namespace Device
 					break;
 				Console.WriteLine("> " + line);
 				Console.WriteLine(phone.Execute(line));
+				Console.WriteLine();
 			}
 			return 0;
 		}

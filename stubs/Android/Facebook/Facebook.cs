@@ -23,14 +23,13 @@ namespace Xamarin.Facebook
 
 namespace Xamarin.Facebook.XAndroid
 {
-	/// <summary>The app's handle on the Facebook session. The session is the device's one: every Facebook object of the
-	/// app sees the same token (so saving a fresh object saves the signed-in session).</summary>
+	/// <summary>The app's handle on a Facebook session: each object holds its own token, as the SDK's do.</summary>
 	public class Facebook
 	{
-		static readonly object sync = new object();
-		static string token;
-		static long expires;
-		static string[] granted = new string[0];
+		readonly object sync = new object();
+		string token;
+		long expires;
+		string[] granted = new string[0];
 
 		public Facebook(string appId)
 		{
@@ -58,7 +57,7 @@ namespace Xamarin.Facebook.XAndroid
 		}
 
 		/// <summary>The permissions the user granted at sign-in.</summary>
-		internal static string[] Granted
+		internal string[] Granted
 		{
 			get { lock (sync) return granted; }
 			set { lock (sync) granted = value ?? new string[0]; }
@@ -101,7 +100,7 @@ namespace Xamarin.Facebook.XAndroid
 			return context.GetSharedPreferences(Key, FileCreationMode.Private).Edit()
 				.PutString("access_token", session.AccessToken)
 				.PutLong("expires_in", session.AccessExpires)
-				.PutString("permissions", string.Join(",", Facebook.Granted))
+				.PutString("permissions", string.Join(",", session.Granted))
 				.Commit();
 		}
 
@@ -114,14 +113,13 @@ namespace Xamarin.Facebook.XAndroid
 				return false;
 			session.AccessToken = saved;
 			session.AccessExpires = prefs.GetLong("expires_in", 0);
-			Facebook.Granted = prefs.GetString("permissions", "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+			session.Granted = prefs.GetString("permissions", "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 			return session.IsSessionValid;
 		}
 
 		public static void Clear(Context context)
 		{
 			context.GetSharedPreferences(Key, FileCreationMode.Private).Edit().Clear().Commit();
-			new Facebook(null).Logout(context);
 		}
 	}
 
@@ -205,7 +203,7 @@ namespace Xamarin.Facebook.XAndroid
 				if (user == null || user.Length != 4 || user[0] != "fb")
 					listener.OnFacebookError(new FacebookError("An active access token must be used to query information about the current user."), state);
 				else if (graphPath == "me/permissions")
-					listener.OnComplete("{\"data\":[{\"installed\":1" + string.Concat(Facebook.Granted.Select(p => ",\"" + p + "\":1")) + "}]}", state);
+					listener.OnComplete("{\"data\":[{\"installed\":1" + string.Concat(facebook.Granted.Select(p => ",\"" + p + "\":1")) + "}]}", state);
 				else if (graphPath == "me") {
 					string first = System.Uri.UnescapeDataString(user[2]), last = System.Uri.UnescapeDataString(user[3]);
 					listener.OnComplete("{\"id\":\"" + user[1] + "\",\"first_name\":\"" + Json(first) + "\",\"last_name\":\"" + Json(last) + "\",\"name\":\"" + Json(first + " " + last) + "\"}", state);
