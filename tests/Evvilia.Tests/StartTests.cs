@@ -3,8 +3,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net.Http;
-using System.Text;
 using System.Text.Json.Nodes;
 using Xunit;
 
@@ -12,36 +10,6 @@ namespace Evvilia.Tests
 {
 	public class StartTests
 	{
-		static readonly HttpClient http = new HttpClient();
-
-		/// <summary>Signs a user in to the server as the Facebook stand-in's token names it; returns the session token.</summary>
-		internal static string SignIn(string facebookUser)
-		{
-			string[] p = facebookUser.Split(' ');
-			return Post("/auth", null, new JsonObject { ["accessToken"] = "fb:" + p[0] + ":" + p[1] + ":" + p[2] })["token"].ToString();
-		}
-
-		internal static JsonNode Post(string path, string token, JsonNode body)
-		{
-			var request = new HttpRequestMessage(HttpMethod.Post, Server.Url + path) { Content = new StringContent(body.ToJsonString(), Encoding.UTF8, "application/json") };
-			if (token != null)
-				request.Headers.Add("Evvilia-token", token);
-			return JsonNode.Parse(http.Send(request).Content.ReadAsStringAsync().Result);
-		}
-
-		internal static long UserId(string facebookId)
-		{
-			lock (TasksApi.Db.Users)
-				return TasksApi.Db.Users.Single(u => u.FacebookId == facebookId).Id;
-		}
-
-		/// <summary>Another user sends a task to the user.</summary>
-		internal static void SendTask(string from, string to, string body)
-		{
-			string token = SignIn(from);
-			Post("/tasks", token, new JsonObject { ["body"] = body, ["receiver"] = new JsonArray(UserId(to.Split(' ')[0])) });
-		}
-
 		[Fact]
 		public void J1_SignInWithFacebook()
 		{
@@ -75,7 +43,7 @@ namespace Evvilia.Tests
 				string id = System.Text.RegularExpressions.Regex.Match(phone.Preferences, "name=\"RegistrationId\">([^<]+)<").Groups[1].Value;
 				Assert.StartsWith("reg-", id);
 				lock (TasksApi.Db.Devices)
-					Assert.Equal(UserId("3201"), TasksApi.Db.Devices[id]);
+					Assert.Equal(Server.UserId("3201"), TasksApi.Db.Devices[id]);
 			}
 		}
 
@@ -86,7 +54,7 @@ namespace Evvilia.Tests
 				phone.Do("tap lbFacebookLogin");
 				Assert.Contains("You have not been assigned any quest yet.", phone.Screen);
 				Assert.Contains("tvUserPoints", phone.Screen);
-				SendTask("3302 Petr Svoboda", "3301 Jana Novak", "Water the plants\nin the kitchen");
+				Server.SendTask("3302 Petr Svoboda", "3301 Jana Novak", "Water the plants\nin the kitchen");
 				Assert.Contains("Water the plants | NO DEADLINE", phone.Do("pull listview_tasklist"));
 				Assert.DoesNotContain("You have not been assigned", phone.Screen);
 			}
@@ -97,9 +65,9 @@ namespace Evvilia.Tests
 		{
 			using (var phone = new Phone("3401 Jana Novak")) {
 				phone.Do("tap lbFacebookLogin");
-				SignIn("3402 Petr Svoboda");
+				Server.SignIn("3402 Petr Svoboda");
 				string token = System.Text.RegularExpressions.Regex.Match(phone.Preferences, "name=\"AccessToken\">([^<]+)<").Groups[1].Value;
-				Post("/tasks", token, new JsonObject { ["body"] = "Fix the bike", ["receiver"] = new JsonArray(UserId("3402")) });
+				Server.Post("/tasks", token, new JsonObject { ["body"] = "Fix the bike", ["receiver"] = new JsonArray(Server.UserId("3402")) });
 				phone.Do("tap ibMenu");
 				Assert.Contains("SENT QUESTS", phone.Do("tap tvMenuLine2"));
 				Assert.Contains("Fix the bike", phone.Do("pull listview_tasklist"));
@@ -112,11 +80,11 @@ namespace Evvilia.Tests
 			string data;
 			using (var phone = new Phone("3501 Jana Novak")) {
 				phone.Do("tap lbFacebookLogin");
-				SendTask("3502 Petr Svoboda", "3501 Jana Novak", "First task");
+				Server.SendTask("3502 Petr Svoboda", "3501 Jana Novak", "First task");
 				Assert.Contains("First task", phone.Do("pull listview_tasklist"));
 				data = phone.Data;
 			}
-			SendTask("3502 Petr Svoboda", "3501 Jana Novak", "Second task");
+			Server.SendTask("3502 Petr Svoboda", "3501 Jana Novak", "Second task");
 			using (var phone = new Phone("3501 Jana Novak", data, "http://127.0.0.1:9")) {
 				Assert.Contains("First task", phone.Do("pull listview_tasklist"));
 				Assert.DoesNotContain("Second task", phone.Screen);
