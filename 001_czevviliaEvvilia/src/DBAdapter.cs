@@ -891,7 +891,7 @@ namespace cz.evvilia.Evvilia
             {
                 var created = cur.GetString(0);
                 ContentValues initialValues = new ContentValues();
-                initialValues.Put("created", Extension.ConvertToString(DateTime.UtcNow));
+                initialValues.Put("created", Extension.ConvertToString(DateTime.Now));
                 db.Update("locations", initialValues, "created=?", new[] { created ?? string.Empty });
             }
             else

@@ -648,7 +648,7 @@ namespace cz.evvilia.Evvilia
 			catch (BadRequestException ex)
 			{
 				JsonObject response = (JsonObject)JsonObject.Load(new StringReader(ex.Message));
-				var srv_task = ParseTask((JsonObject)response["task"], DataStorage.GetLong("CurrentUserId", context));
+				var srv_task = ParseTask((JsonObject)response["task"], DataObjects.GetUser(DataStorage.GetLong("CurrentUserId", context), context).server_id.Value);
 				var local_task = DataObjects.GetTaskByServerId(id, context);
 				DataObjects.UpdateTask(local_task.id, srv_task.receivers, srv_task.body, srv_task.startdate, srv_task.deadline, srv_task.latitude, srv_task.longitude, srv_task.location, srv_task.updated, srv_task.dirty, srv_task.cancelled, srv_task.experience, srv_task.alarm, srv_task.originator_firstname, srv_task.originator_lastname, srv_task.originator_level, context);
 				foreach (var srv_receiver in srv_task.receivers)

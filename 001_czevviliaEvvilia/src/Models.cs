@@ -208,7 +208,7 @@ namespace cz.evvilia.Evvilia
 
 		Activity activity;
 		private List<User> users;
-		List<User> orig_users;
+		List<User> orig_users, all_users;
 		LayoutInflater mInflater;
 		List<long> selectedItems = new List<long>();
 		private Drawable nophoto;
@@ -245,6 +245,7 @@ namespace cz.evvilia.Evvilia
 			// name, so the row reads as the label alone.
 			current.firstname = activity.GetString(Resource.String.text_me);
 			current.lastname = string.Empty;
+			all_users = users;
 			//selected users
 			selectedItems = new List<long>(selected);
 
@@ -372,10 +373,10 @@ namespace cz.evvilia.Evvilia
 
 		public void FilterNames(string filter)
 		{
-			// An empty filter shows orig_users again, which has no fixed top rows. A non-empty
+			// An empty filter shows all the rows again, the fixed top rows too. A non-empty
 			// filter matches anywhere in "firstname lastname", ignoring case.
 			if (filter.Length == 0) {
-				users = this.orig_users;
+				users = this.all_users;
 				NotifyDataSetChanged();
 			} else {
 				List<User> filteredList = new List<User>();

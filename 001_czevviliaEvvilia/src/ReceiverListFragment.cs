@@ -427,13 +427,15 @@ namespace cz.evvilia.Evvilia {
 				}
 				else
 				{
-					// A change counts only when the two id sets differ in either direction.
-					// Reordering the same ids is not a change.
-					if (task.receiver.Except(adapter_receivers.GetSelectedItems()).Count() > 0 || adapter_receivers.GetSelectedItems().Except(task.receiver).Count() > 0)
+					// A change counts only when the two id sets differ in either direction, or when
+					// the task was public (its id 0 is not in task.receiver). Reordering the same ids
+					// is not a change.
+					if (task.receiver.Except(adapter_receivers.GetSelectedItems()).Count() > 0 || adapter_receivers.GetSelectedItems().Except(task.receiver).Count() > 0 || task.publictask)
 					{
 						task.receiver = adapter_receivers.GetSelectedItems();
 						// The public pseudo-receiver 0 is turned back into the publictask flag and
 						// removed from the real receiver ids.
+						task.publictask = false;
 						if (task.receiver.Contains(0))
 						{
 							task.publictask = true;

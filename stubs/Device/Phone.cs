@@ -1,5 +1,6 @@
 // Stand-in for the phone's screen and touch: carries out the typed commands on the running app and prints what the
-// screen shows (the top activity's views, list rows, dialogs, toasts, notifications, alarms and shares).
+// screen shows (the top activity's views, list rows with their texts and colours, maps with their markers, dialogs,
+// toasts, notifications, alarms and shares).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -18,7 +19,7 @@ namespace Device
 {
 	public class Phone
 	{
-		public const string Help = "commands: screen | tap ID | type ID TEXT | row ID N | back | key KEYCODE | pull ID | wait SECONDS | "
+		public const string Help = "commands: screen | tap ID | type ID TEXT | row ID N | back | key KEYCODE | pull ID | scroll ID | wait SECONDS | "
 			+ "push KEY=VALUE... | notify N | gps LAT,LNG | quit";
 
 		/// <summary>How long the phone waits for the app to settle after a command (worker threads, posted work).</summary>
@@ -58,6 +59,9 @@ namespace Device
 					break;
 				case "pull":
 					Pull(Find<View>(words[1]));
+					break;
+				case "scroll":
+					Drag(Find<View>(words[1]), 450, 50);
 					break;
 				case "wait":
 					StandIn.Device.Advance(TimeSpan.FromSeconds(double.Parse(words[1], CultureInfo.InvariantCulture)));
@@ -156,10 +160,17 @@ namespace Device
 		/// <summary>A finger put down near the top of the view, drawn down 400 pixels and lifted.</summary>
 		static void Pull(View view)
 		{
-			view.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 100, 50, 0));
+			Drag(view, 50, 450);
+		}
+
+		/// <summary>A finger put down at one height in the view, drawn to another in 8 steps and lifted (drawn up, it
+		/// scrolls the content on).</summary>
+		static void Drag(View view, int from, int to)
+		{
+			view.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 100, from, 0));
 			for (int step = 1; step <= 8; step++)
-				view.DispatchTouchEvent(MotionEvent.Obtain(0, step * 20, MotionEventActions.Move, 100, 50 + step * 50, 0));
-			view.DispatchTouchEvent(MotionEvent.Obtain(0, 200, MotionEventActions.Up, 100, 450, 0));
+				view.DispatchTouchEvent(MotionEvent.Obtain(0, step * 20, MotionEventActions.Move, 100, from + step * (to - from) / 8, 0));
+			view.DispatchTouchEvent(MotionEvent.Obtain(0, 200, MotionEventActions.Up, 100, to, 0));
 		}
 
 		// ---- the screen ----
@@ -215,10 +226,22 @@ namespace Device
 					text.Append(' ', depth * 2).AppendLine((i == rows.ChildCount / 2 ? "> " : "  ") + Flat(rows.GetChildAt(i)));
 				return;
 			}
+			if (view is Android.Gms.Maps.MapView) {
+				var map = ((Android.Gms.Maps.MapView)view).Map;
+				text.Append(' ', depth * 2).AppendLine("map at " + Point(map.CameraPosition.Target) + " zoom " + map.CameraPosition.Zoom.ToString("0.#", CultureInfo.InvariantCulture));
+				foreach (var marker in map.Markers)
+					text.Append(' ', depth * 2).AppendLine("  marker at " + Point(marker.Position));
+				return;
+			}
 			var group = view as ViewGroup;
 			if (group != null)
 				for (int i = 0; i < group.ChildCount; i++)
 					Tree(text, group.GetChildAt(i), depth);
+		}
+
+		static string Point(Android.Gms.Maps.Model.LatLng p)
+		{
+			return p.Latitude.ToString("0.0####", CultureInfo.InvariantCulture) + "," + p.Longitude.ToString("0.0####", CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>"id Type "text"" for a view with an id or text; null for a plain container.</summary>
@@ -245,8 +268,17 @@ namespace Device
 		{
 			if (view == null)
 				return "";
-			var texts = Shown(view).OfType<TextView>().Select(t => t.Text).Where(t => !string.IsNullOrEmpty(t)).Select(t => t.Replace("\n", " "));
+			var texts = Shown(view).Select(v => v is TextView ? ((TextView)v).Text : Colour(v)).Where(t => !string.IsNullOrEmpty(t)).Select(t => t.Replace("\n", " "));
 			return string.Join(" | ", texts);
+		}
+
+		/// <summary>"#rrggbb" for a view that shows a colour (a strip or a patch in a row), else null.</summary>
+		static string Colour(View view)
+		{
+			var colour = view.Background as Android.Graphics.Drawables.ColorDrawable;
+			if (colour == null || colour.Color.A == 0)
+				return null;
+			return "#" + (colour.Color.ToArgb() & 0xffffff).ToString("x6");
 		}
 
 		static string IdName(int id)

@@ -1,6 +1,7 @@
 // Stand-in for android.widget.LinearLayout, FrameLayout, RelativeLayout, ScrollView and ProgressBar: view
 // groups whose layout only changes looks (a vertical linear layout stacks its children, which gives the sizes
-// that scrolling uses), a scroll view that scrolls its one child, and a progress bar that keeps its values.
+// that scrolling uses), a scroll view that scrolls its one child (also under a finger drawn over it), and a
+// progress bar that keeps its values.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -136,6 +137,17 @@ namespace Android.Widget
 		public void SmoothScrollTo(int x, int y)
 		{
 			ScrollTo(x, y);
+		}
+
+		float lastY;
+
+		/// <summary>A finger drawn over the view scrolls the content with it (drawn up, the content moves up).</summary>
+		public override bool OnTouchEvent(MotionEvent e)
+		{
+			if (e.Action == MotionEventActions.Move)
+				ScrollTo(0, ScrollY + (int)(lastY - e.GetY()));
+			lastY = e.GetY();
+			return true;
 		}
 
 		/// <summary>Scrolls to the top (Up) or the bottom (Down) of the content.</summary>

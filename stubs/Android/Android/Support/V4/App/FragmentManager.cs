@@ -186,6 +186,7 @@ namespace Android.Support.V4.App
 				if (index < 0 || index >= backStack.Count)
 					return false;
 			}
+			var back = new List<Fragment>();
 			while (true) {
 				FragmentTransaction t;
 				lock (pending) {
@@ -196,14 +197,18 @@ namespace Android.Support.V4.App
 				}
 				foreach (FragmentTransaction.Op op in Enumerable.Reverse(t.Ops)) {
 					if (op.Command == FragmentTransaction.Op.Remove)
-						Add(op.Fragment);
+						back.Add(Add(op.Fragment, false));
 					else
 						Remove(op.Fragment, false);
 					foreach (Fragment old in op.Removed)
-						Add(old);
+						back.Add(Add(old, false));
 					op.Removed.Clear();
 				}
 			}
+			// As on Android, the fragments put back take their state once the whole pop is done, so one put back and
+			// taken out again within it (a screen between) never makes its view.
+			foreach (Fragment f in back.Where(IsAdded))
+				MoveToState(f, hostState);
 			Changed();
 			return true;
 		}
@@ -214,7 +219,7 @@ namespace Android.Support.V4.App
 				BackStackChanged(this, EventArgs.Empty);
 		}
 
-		void Add(Fragment f)
+		Fragment Add(Fragment f, bool move = true)
 		{
 			lock (pending) {
 				if (added.Contains(f))
@@ -224,7 +229,9 @@ namespace Android.Support.V4.App
 				added.Add(f);
 			}
 			f.FragmentManager = this;
-			MoveToState(f, hostState);
+			if (move)
+				MoveToState(f, hostState);
+			return f;
 		}
 
 		/// <summary>Takes the fragment out: kept for the back stack it only loses its view, else it is destroyed.</summary>
