@@ -71,7 +71,9 @@ namespace Evvilia.Tests
 		[Fact]
 		public void P2_TheModeDecidesWhichPullsRefresh()
 		{
-			var both = new PullToRefreshListView(context, PullToRefreshBase.Mode.Both);
+			var both = new PullToRefreshListView(context, PullToRefreshBase.Mode.ValueOf("BOTH"));
+			Assert.Same(PullToRefreshBase.Mode.Both, both.PullMode);
+			Assert.Equal(5, PullToRefreshBase.Mode.Values().Length);
 			var listener = new Listener();
 			both.SetOnRefreshListener((PullToRefreshBase.IOnRefreshListener2)listener);
 			Pull(both, 300);

@@ -100,7 +100,7 @@ namespace JavaLibraries
 			return Name;
 		}
 
-		protected static IntPtr ValueOf<T>(IntPtr name) where T : JavaEnum
+		internal static IntPtr ValueOf<T>(IntPtr name) where T : JavaEnum
 		{
 			string wanted = JavaVM.GetString(name);
 			T found = Values<T>().FirstOrDefault(e => e.Name == wanted);
@@ -109,7 +109,7 @@ namespace JavaLibraries
 			return found.Handle;
 		}
 
-		protected static IntPtr ValuesArray<T>() where T : JavaEnum
+		internal static IntPtr ValuesArray<T>() where T : JavaEnum
 		{
 			var jc = (JavaClassAttribute)Attribute.GetCustomAttribute(typeof(T), typeof(JavaClassAttribute), false);
 			return JavaVM.NewArray(Values<T>().Select(e => e.Handle), jc.Name);
@@ -119,6 +119,24 @@ namespace JavaLibraries
 		{
 			return typeof(T).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static)
 				.Where(f => f.FieldType == typeof(T)).Select(f => (T)f.GetValue(null)).OrderBy(e => e.Ordinal);
+		}
+	}
+
+	/// <summary>A Java enum class: its constants are its public static fields; valueOf and values() as Java has them.</summary>
+	internal abstract class JavaEnum<T> : JavaEnum where T : JavaEnum<T>
+	{
+		protected JavaEnum(string name, int ordinal) : base(name, ordinal)
+		{
+		}
+
+		public static IntPtr valueOf(IntPtr name)
+		{
+			return ValueOf<T>(name);
+		}
+
+		public static IntPtr values()
+		{
+			return ValuesArray<T>();
 		}
 	}
 }

@@ -22,7 +22,7 @@ namespace JavaLibraries.PullToRefresh
 	}
 
 	[JavaClass(Names.Package + "PullToRefreshBase$Mode")]
-	internal sealed class Mode : JavaEnum
+	internal sealed class Mode : JavaEnum<Mode>
 	{
 		public static readonly Mode DISABLED = new Mode("DISABLED", 0, false, false);
 		public static readonly Mode PULL_FROM_START = new Mode("PULL_FROM_START", 1, true, false);
@@ -70,20 +70,10 @@ namespace JavaLibraries.PullToRefresh
 			default: return PULL_FROM_START;
 			}
 		}
-
-		public static IntPtr valueOf(IntPtr name)
-		{
-			return ValueOf<Mode>(name);
-		}
-
-		public static IntPtr values()
-		{
-			return ValuesArray<Mode>();
-		}
 	}
 
 	[JavaClass(Names.Package + "PullToRefreshBase$State")]
-	internal sealed class State : JavaEnum
+	internal sealed class State : JavaEnum<State>
 	{
 		public static readonly State RESET = new State("RESET", 0);
 		public static readonly State PULL_TO_REFRESH = new State("PULL_TO_REFRESH", 1);
@@ -95,20 +85,10 @@ namespace JavaLibraries.PullToRefresh
 		State(string name, int ordinal) : base(name, ordinal)
 		{
 		}
-
-		public static IntPtr valueOf(IntPtr name)
-		{
-			return ValueOf<State>(name);
-		}
-
-		public static IntPtr values()
-		{
-			return ValuesArray<State>();
-		}
 	}
 
 	[JavaClass(Names.Package + "PullToRefreshBase$AnimationStyle")]
-	internal sealed class AnimationStyle : JavaEnum
+	internal sealed class AnimationStyle : JavaEnum<AnimationStyle>
 	{
 		public static readonly AnimationStyle ROTATE = new AnimationStyle("ROTATE", 0);
 		public static readonly AnimationStyle FLIP = new AnimationStyle("FLIP", 1);
@@ -116,36 +96,16 @@ namespace JavaLibraries.PullToRefresh
 		AnimationStyle(string name, int ordinal) : base(name, ordinal)
 		{
 		}
-
-		public static IntPtr valueOf(IntPtr name)
-		{
-			return ValueOf<AnimationStyle>(name);
-		}
-
-		public static IntPtr values()
-		{
-			return ValuesArray<AnimationStyle>();
-		}
 	}
 
 	[JavaClass(Names.Package + "PullToRefreshBase$Orientation")]
-	internal sealed class Orientation : JavaEnum
+	internal sealed class Orientation : JavaEnum<Orientation>
 	{
 		public static readonly Orientation VERTICAL = new Orientation("VERTICAL", 0);
 		public static readonly Orientation HORIZONTAL = new Orientation("HORIZONTAL", 1);
 
 		Orientation(string name, int ordinal) : base(name, ordinal)
 		{
-		}
-
-		public static IntPtr valueOf(IntPtr name)
-		{
-			return ValueOf<Orientation>(name);
-		}
-
-		public static IntPtr values()
-		{
-			return ValuesArray<Orientation>();
 		}
 	}
 
