@@ -1133,9 +1133,9 @@ namespace cz.evvilia.Evvilia
 			_db.Open();
 			int count = 0;
 
-			// Counts are taken for the current user's server id, which must be set. A null user or
-			// a null server_id throws here.
-			var rows = _db.GetNewNotificationCount (user.server_id.Value);
+			// Counts are taken for the current user's local id (notifications store local ids). A
+			// null user throws here.
+			var rows = _db.GetNewNotificationCount (user.id);
 
 			if (rows.MoveToFirst())
 				count = rows.GetInt(0);

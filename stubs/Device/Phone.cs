@@ -187,8 +187,18 @@ namespace Device
 			foreach (var alarm in StandIn.Device.Alarms)
 				text.AppendLine("alarm: " + alarm);
 			foreach (var share in StandIn.Device.Shares)
-				text.AppendLine("share: " + share);
+				text.AppendLine("share: " + Share(share));
 			return text.ToString().TrimEnd();
+		}
+
+		/// <summary>A chooser as its title and what it offers (type, subject, text); another outside intent as it is.</summary>
+		static string Share(Android.Content.Intent intent)
+		{
+			Android.Content.Intent target = intent.ChooserTarget;
+			if (target == null)
+				return intent.ToString();
+			return "\"" + intent.GetStringExtra(Android.Content.Intent.ExtraTitle) + "\" " + target.Action + " " + target.Type
+				+ " subject \"" + target.GetStringExtra(Android.Content.Intent.ExtraSubject) + "\" text \"" + target.GetStringExtra(Android.Content.Intent.ExtraText) + "\"";
 		}
 
 		static void Tree(StringBuilder text, View view, int depth)
@@ -221,7 +231,7 @@ namespace Device
 					Tree(text, group.GetChildAt(i), depth);
 		}
 
-		/// <summary>"id Type "text"" for a view with an id or text; null for a plain container.</summary>
+		/// <summary>"id Type "text"" (then "(disabled)" and a text colour other than black) for a view with an id or text; null for a plain container.</summary>
 		static string Describe(View view)
 		{
 			string id = IdName(view.Id);
@@ -238,6 +248,8 @@ namespace Device
 				line.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
 			if (!view.Enabled)
 				line.Append(" (disabled)");
+			if (view is TextView && ((TextView)view).CurrentTextColor != Android.Graphics.Color.Black.ToArgb())
+				line.Append(" #").Append((((TextView)view).CurrentTextColor & 0xffffff).ToString("x6"));
 			return line.ToString();
 		}
 

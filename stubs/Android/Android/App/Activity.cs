@@ -289,7 +289,7 @@ namespace Android.App
 				type = StandIn.Device.LauncherActivity;
 			if (type == null || !typeof(Activity).IsAssignableFrom(type)) {
 				lock (External)
-					External.Add(intent.ChooserTarget ?? intent);
+					External.Add(intent);
 				return;
 			}
 			Looper.Post(() => Deliver(type, new Intent(intent)));
