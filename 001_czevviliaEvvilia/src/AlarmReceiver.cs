@@ -51,10 +51,6 @@ namespace cz.evvilia.Evvilia
 					title = context.GetString(Resource.String.alarm_notification_text30);
 					break;
 			}
-			// Overwrites the message picked above, so only the title text from the switch reaches
-			// the notification.
-			message = title + " " + Utils.GetTitleFromBody(task.body, true);
-			
 			Dictionary<string, string> extra = new Dictionary<string, string>();
 			extra.Add("TaskId", intent.GetLongExtra("TaskId", -1).ToString());
 			Utils.CreateNotification(context, typeof(MainActivity), Resource.Drawable.ic_statusbar,

@@ -18,7 +18,7 @@ namespace Device
 {
 	public class Phone
 	{
-		public const string Help = "commands: screen | tap ID | type ID TEXT | row ID N | back | key KEYCODE | pull ID | wait SECONDS | "
+		public const string Help = "commands: screen | tap ID | type ID TEXT | row ID N (ID/K: K-th child of ID) | back | key KEYCODE | pull ID | wait SECONDS | "
 			+ "push KEY=VALUE... | notify N | gps LAT,LNG | quit";
 
 		/// <summary>How long the phone waits for the app to settle after a command (worker threads, posted work).</summary>
@@ -102,9 +102,17 @@ namespace Device
 			}
 		}
 
-		/// <summary>The first shown view with the id (by its resource name) in the top window.</summary>
+		/// <summary>The first shown view with the id (by its resource name) in the top window; "ID/K" names the
+		/// K-th child of that view (for views the app makes in code, which have no id).</summary>
 		public static T Find<T>(string id) where T : View
 		{
+			int slash = id.LastIndexOf('/');
+			if (slash > 0) {
+				View child = Find<ViewGroup>(id.Substring(0, slash)).GetChildAt(int.Parse(id.Substring(slash + 1)));
+				if (!(child is T))
+					throw new ArgumentException(id + " is not a shown " + typeof(T).Name);
+				return (T)child;
+			}
 			int value = ResourceTable.Id("Id", id);
 			if (value == 0)
 				throw new ArgumentException("no view id " + id);

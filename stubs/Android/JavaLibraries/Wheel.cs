@@ -39,7 +39,8 @@ namespace JavaLibraries
 			observer = new Observer(this);
 		}
 
-		/// <summary>The rows the wheel shows, top to bottom, the current item in the middle.</summary>
+		/// <summary>The rows the wheel shows, top to bottom, the current item in the middle (a blank view where
+		/// the adapter gives no empty item: the space the wheel leaves there).</summary>
 		internal LinearLayout ItemsLayout
 		{
 			get { return itemsLayout; }
@@ -207,8 +208,8 @@ namespace JavaLibraries
 					itemViews[index] = As<View>(view);
 				} else
 					view = (IntPtr)Call(adapter, "getEmptyItem", "(Landroid/view/View;Landroid/view/ViewGroup;)Landroid/view/View;", IntPtr.Zero, itemsLayout.Handle);
-				View v = As<View>(view);
-				if (v != null && v.Parent == null)
+				View v = As<View>(view) ?? new View(context);
+				if (v.Parent == null)
 					itemsLayout.AddView(v);
 			}
 		}

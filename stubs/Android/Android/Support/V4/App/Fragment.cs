@@ -18,6 +18,8 @@ namespace Android.Support.V4.App
 		/// <summary>0 none, 1 created, 2 view and activity created, 3 started, 4 resumed.</summary>
 		internal int State;
 		FragmentManager child;
+		/// <summary>The view hierarchy's state kept while the fragment has no view (FragmentManager.ViewState).</summary>
+		internal System.Collections.Generic.Dictionary<int, string> SavedViewState;
 
 		public Fragment()
 		{

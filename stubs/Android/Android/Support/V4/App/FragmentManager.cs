@@ -272,6 +272,9 @@ namespace Android.Support.V4.App
 					f.OnViewCreated(f.View, null);
 				}
 				f.OnActivityCreated(null);
+				if (f.View != null && f.SavedViewState != null)
+					ViewState(f.View, f.SavedViewState, false);
+				f.SavedViewState = null;
 				f.OnViewStateRestored(null);
 				f.State = 2;
 				if (f.Child != null)
@@ -306,6 +309,8 @@ namespace Android.Support.V4.App
 			if (f.State > 1 && target <= 1) {
 				if (f.Child != null)
 					f.Child.Dispatch(1);
+				if (f.View != null && f.SavedViewState == null)
+					ViewState(f.View, f.SavedViewState = new Dictionary<int, string>(), true);
 				f.OnDestroyView();
 				if (f.View != null && f.View.Parent is ViewGroup)
 					((ViewGroup)f.View.Parent).RemoveView(f.View);
@@ -321,6 +326,23 @@ namespace Android.Support.V4.App
 				f.ParentFragment = null;
 				f.State = 0;
 			}
+		}
+
+		/// <summary>Saves (or restores) what the view hierarchy keeps while a back-stacked fragment has no view: the
+		/// text of each edit box with an id (list rows keep nothing).</summary>
+		static void ViewState(View view, Dictionary<int, string> state, bool save)
+		{
+			var edit = view as Android.Widget.EditText;
+			if (edit != null && view.Id > 0) {
+				if (save)
+					state[view.Id] = edit.Text;
+				else if (state.ContainsKey(view.Id))
+					edit.Text = state[view.Id];
+			}
+			var group = view as ViewGroup;
+			if (group != null && !(view is Android.Widget.AdapterView))
+				for (int i = 0; i < group.ChildCount; i++)
+					ViewState(group.GetChildAt(i), state, save);
 		}
 	}
 
