@@ -19,8 +19,8 @@ namespace Device
 {
 	public class Phone
 	{
-		public const string Help = "commands: screen | tap ID | type ID TEXT | row ID N | back | key KEYCODE | pull ID | scroll ID | wait SECONDS | "
-			+ "push KEY=VALUE... | notify N | gps LAT,LNG | quit";
+		public const string Help = "commands: screen | tap ID | type ID TEXT | row ID N (ID/K: K-th child of ID) | back | key KEYCODE | pull ID | scroll ID | "
+			+ "wait SECONDS | push KEY=VALUE... | notify N | gps LAT,LNG | quit";
 
 		/// <summary>How long the phone waits for the app to settle after a command (worker threads, posted work).</summary>
 		public TimeSpan SettleTime = TimeSpan.FromSeconds(20);
@@ -106,9 +106,17 @@ namespace Device
 			}
 		}
 
-		/// <summary>The first shown view with the id (by its resource name) in the top window.</summary>
+		/// <summary>The first shown view with the id (by its resource name) in the top window; "ID/K" names the
+		/// K-th child of that view (for views the app makes in code, which have no id).</summary>
 		public static T Find<T>(string id) where T : View
 		{
+			int slash = id.LastIndexOf('/');
+			if (slash > 0) {
+				View child = Find<ViewGroup>(id.Substring(0, slash)).GetChildAt(int.Parse(id.Substring(slash + 1)));
+				if (!(child is T))
+					throw new ArgumentException(id + " is not a shown " + typeof(T).Name);
+				return (T)child;
+			}
 			int value = ResourceTable.Id("Id", id);
 			if (value == 0)
 				throw new ArgumentException("no view id " + id);
@@ -198,8 +206,18 @@ namespace Device
 			foreach (var alarm in StandIn.Device.Alarms)
 				text.AppendLine("alarm: " + alarm);
 			foreach (var share in StandIn.Device.Shares)
-				text.AppendLine("share: " + share);
+				text.AppendLine("share: " + Share(share));
 			return text.ToString().TrimEnd();
+		}
+
+		/// <summary>A chooser as its title and what it offers (type, subject, text); another outside intent as it is.</summary>
+		static string Share(Android.Content.Intent intent)
+		{
+			Android.Content.Intent target = intent.ChooserTarget;
+			if (target == null)
+				return intent.ToString();
+			return "\"" + intent.GetStringExtra(Android.Content.Intent.ExtraTitle) + "\" " + target.Action + " " + target.Type
+				+ " subject \"" + target.GetStringExtra(Android.Content.Intent.ExtraSubject) + "\" text \"" + target.GetStringExtra(Android.Content.Intent.ExtraText) + "\"";
 		}
 
 		static void Tree(StringBuilder text, View view, int depth)
@@ -244,7 +262,7 @@ namespace Device
 			return p.Latitude.ToString("0.0####", CultureInfo.InvariantCulture) + "," + p.Longitude.ToString("0.0####", CultureInfo.InvariantCulture);
 		}
 
-		/// <summary>"id Type "text"" for a view with an id or text; null for a plain container.</summary>
+		/// <summary>"id Type "text"" (then "(disabled)" and a text colour other than black) for a view with an id or text; null for a plain container.</summary>
 		static string Describe(View view)
 		{
 			string id = IdName(view.Id);
@@ -261,6 +279,8 @@ namespace Device
 				line.Append(" \"").Append(text.Replace("\n", "\\n")).Append('"');
 			if (!view.Enabled)
 				line.Append(" (disabled)");
+			if (view is TextView && ((TextView)view).CurrentTextColor != Android.Graphics.Color.Black.ToArgb())
+				line.Append(" #").Append((((TextView)view).CurrentTextColor & 0xffffff).ToString("x6"));
 			return line.ToString();
 		}
 
