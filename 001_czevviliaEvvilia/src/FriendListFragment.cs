@@ -190,8 +190,8 @@ namespace cz.evvilia.Evvilia
 						MessageDialog dialog2 = new MessageDialog (Activity, Resource.String.add_user, GetString (Resource.String.add_user_message).Replace ("[user]", friend.firstname + " " + friend.lastname));
 
 						dialog2.PositiveButton.Click += (object b, EventArgs c) => {
-							// This request is stored with requester false. The re-add path below
-							// stores true instead, and the REQUESTED case branches on that flag.
+							// This request is stored with requester false, as in the re-add path
+							// below; the REQUESTED case branches on that flag.
 							friend.status = "REQUESTED";
 							friend.requester = false;
 							DataObjects.UpdateFriendship(friend.id, "REQUESTED", false, DateTime.Now.ConvertToString(), Activity);
@@ -232,11 +232,11 @@ namespace cz.evvilia.Evvilia
 
 							dialog3.PositiveButton.Click += (object b, EventArgs c) => {
 								friend.status = "REQUESTED";
-								friend.requester = true;
+								friend.requester = false;
 								this.adapter.NotifyDataSetChanged();
 
 
-								DataObjects.UpdateFriendship(friend.id, "REQUESTED", true, DateTime.Now.ConvertToString(), Activity);
+								DataObjects.UpdateFriendship(friend.id, "REQUESTED", false, DateTime.Now.ConvertToString(), Activity);
 
 								Utils.Synchronize(Activity);
 

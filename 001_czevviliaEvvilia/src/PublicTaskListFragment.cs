@@ -43,7 +43,7 @@ namespace cz.evvilia.Evvilia
         {
             base.OnCreate(savedInstanceState);
             tf_header = Typeface.CreateFromAsset(Activity.Assets, "Fonts/OpenSans-Light.ttf");
-            user_id = DataStorage.GetLong("CurrentUserId", Activity);
+            user_id = DataObjects.GetUser(DataStorage.GetLong("CurrentUserId", Activity), Activity).server_id.Value;
 
             // Tasks restored from saved state skip the network load, since OnViewCreated loads
             // only when data is still null.

@@ -228,9 +228,11 @@ namespace cz.evvilia.Evvilia
 				}
 			}
 
-			// When no picture loaded, no entry was added and this lookup throws
-			// KeyNotFoundException.
-			holder.ivUser.SetImageBitmap (profile_pics [task_item.id]);
+			// When no picture loaded, no entry was added and the row shows the default face.
+			if (profile_pics.ContainsKey (task_item.id))
+				holder.ivUser.SetImageBitmap (profile_pics [task_item.id]);
+			else
+				holder.ivUser.SetImageResource (Resource.Drawable.ic_user_default);
 
 			// -1 means no points are known yet; it also shows the sync icon below.
 			if (task_item.experience != -1) {

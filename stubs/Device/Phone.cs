@@ -135,8 +135,11 @@ namespace Device
 				view = (View)((PullToRefreshBase)view).RefreshableView;
 			if (view is WheelView)
 				((WheelView)view).SetCurrentItem(position, true);
-			else if (view is AbsListView)
+			else if (view is AbsListView) {
+				// A finger scrolls the row into sight first (the list's scroll listener hears of it), then taps it.
+				((AbsListView)view).SmoothScrollToPosition(position);
 				((AbsListView)view).TapRow(position);
+			}
 			else
 				throw new ArgumentException(id + " has no rows");
 		}
