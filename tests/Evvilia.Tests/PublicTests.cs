@@ -107,7 +107,7 @@ namespace Evvilia.Tests
 				string screen = phone.Do("tap tvMenuLine3");
 				foreach (string line in new[] { "tvUserName TextView \"Alena Profilova\"", "tvLevelName TextView \"LEVEL 1\"", "tvExperiences TextView \"16/100\"",
 					"tvCompletedUser TextView \"1\"", "tvCompletedTotal TextView \"/3\"", "tvRejectedUser TextView \"1\"", "tvRejectedTotal TextView \"/3\"",
-					"tvSentUser TextView \"3\"", "tvSentTotal TextView \"/4\"", "tvPositionUser TextView \"Olga Plnicova\"" })
+					"tvSentUser TextView \"3\"", "tvSentTotal TextView \"/4\"", "tvPosition TextView \"1.\"", "tvPositionUser TextView \"Olga Plnicova\"" })
 					Assert.Contains(line, screen);
 			}
 		}
