@@ -13,11 +13,6 @@ namespace Evvilia.Tests
 	{
 		const string Bridge = "Charles Bridge, Karlův most, 110 00 Praha 1, Czechia";
 
-		static string Token(Phone phone)
-		{
-			return Regex.Match(phone.Preferences, "name=\"AccessToken\">([^<]+)<").Groups[1].Value;
-		}
-
 		/// <summary>The friend accepts the user's friendship on the server.</summary>
 		static void Befriend(string me, string friend)
 		{
@@ -28,21 +23,6 @@ namespace Evvilia.Tests
 		static long Send(string token, JsonObject task)
 		{
 			return (long)Server.Post("/tasks", token, task)["task"]["id"];
-		}
-
-		static TasksApi.TaskRow Task(string facebookId, string body)
-		{
-			long originator = Server.UserId(facebookId);
-			lock (TasksApi.Db.Tasks)
-				return TasksApi.Db.Tasks.Single(t => t.Originator == originator && t.Body == body);
-		}
-
-		/// <summary>A person reads a task before changing it or commenting on it. The app stamps its changes, syncs and
-		/// comments in whole seconds (it sends what changed after the last sync's second, and shows the newest comments
-		/// first), so the test too lets one pass.</summary>
-		static void Read()
-		{
-			Thread.Sleep(1100);
 		}
 
 		static int Count(string screen, string text)
@@ -119,7 +99,7 @@ namespace Evvilia.Tests
 				long jana = Server.UserId("4201");
 				lock (TasksApi.Db.Tasks)
 					Assert.Single(TasksApi.Db.Tasks, t => t.Originator == jana);
-				Assert.Equal(new[] { Server.UserId("4202") }, Task("4201", "Water the garden").Receivers.Select(r => r.User));
+				Assert.Equal(new[] { Server.UserId("4202") }, Server.Task("4201", "Water the garden").Receivers.Select(r => r.User));
 			}
 			using (var petr = new Phone("4202 Petr Svoboda"))
 				Assert.Contains("Water the garden", petr.Do("tap lbFacebookLogin"));
@@ -131,17 +111,17 @@ namespace Evvilia.Tests
 			using (var phone = new Phone("4301 Jana Novak")) {
 				phone.Do("tap lbFacebookLogin");
 				Server.SignIn("4302 Petr Svoboda");
-				string token = Token(phone);
+				string token = phone.Token;
 				long id = Send(token, new JsonObject { ["body"] = "Clean the car", ["receiver"] = new JsonArray(Server.UserId("4302")) });
 				phone.Do("tap ibMenu");
 				phone.Do("tap tvMenuLine2");
 				phone.Do("pull listview_tasklist");
 				phone.Do("row listview_tasklist 2");
 				phone.Do("tap ibNew");
-				Read();
+				Phone.Pause();
 				phone.Do("type etTaskDescription Clean the car today");
 				Assert.Contains("[2] Clean the car today", phone.Do("tap ibNew"));
-				Assert.Equal("Clean the car today", Task("4301", "Clean the car today").Body);
+				Assert.Equal("Clean the car today", Server.Task("4301", "Clean the car today").Body);
 				using (var petr = new Phone("4302 Petr Svoboda"))
 					Assert.Contains("Clean the car today", petr.Do("tap lbFacebookLogin"));
 
@@ -149,10 +129,10 @@ namespace Evvilia.Tests
 				Server.Post("/task/" + id, token, new JsonObject { ["body"] = "Clean the car today", ["cancelled"] = true });
 				phone.Do("row listview_tasklist 2");
 				phone.Do("tap ibNew");
-				Read();
+				Phone.Pause();
 				phone.Do("type etTaskDescription Clean the car tomorrow");
 				Assert.DoesNotContain("Clean the car", phone.Do("tap ibNew"));
-				Assert.True(Task("4301", "Clean the car today").Cancelled);
+				Assert.True(Server.Task("4301", "Clean the car today").Cancelled);
 			}
 		}
 
@@ -179,7 +159,7 @@ namespace Evvilia.Tests
 				phone.Do("row gvReceivers 4");
 				Assert.Contains("tvUsers TextView \"Receivers: 1\"", phone.Do("tap btnConfirm"));
 				phone.Do("tap btnSave");
-				TasksApi.TaskRow task = Task("4401", "Fix the roof");
+				TasksApi.TaskRow task = Server.Task("4401", "Fix the roof");
 				Assert.True(task.Public);
 				Assert.Equal(new[] { Server.UserId("4403") }, task.Receivers.Select(r => r.User));
 
@@ -189,7 +169,7 @@ namespace Evvilia.Tests
 				Assert.Contains("[0] Eva Kral | #b0b0b0", phone.Do("tap llUsers"));
 				phone.Do("back");
 				phone.Do("tap ibNew");
-				Read();
+				Phone.Pause();
 				Assert.Contains("[2] Petr Svoboda", phone.Do("tap llUsers"));
 				phone.Do("row gvReceivers 2");
 				Assert.Contains("tvUsers TextView \"Receivers: 2\"", phone.Do("tap btnConfirm"));
@@ -213,7 +193,7 @@ namespace Evvilia.Tests
 				Assert.Contains("marker at 50.0909,14.4005", s);
 				Assert.Contains("tvLocation EllipsizingTextView \"" + castle + "\"", phone.Do("tap map_fragment_button_set"));
 				phone.Do("tap btnSave");
-				TasksApi.TaskRow task = Task("4501", "Meet at the castle");
+				TasksApi.TaskRow task = Server.Task("4501", "Meet at the castle");
 				Assert.Equal(castle, task.Location);
 				Assert.Equal(50.0909, task.Latitude.Value, 4);
 				phone.Do("tap ibNew");
@@ -255,7 +235,7 @@ namespace Evvilia.Tests
 					phone.Do("scroll svTaskInfo");
 				Assert.Equal(6, Count(phone.Do("wait 1"), "tvComment TextView"));
 				Assert.Equal(6, Count(phone.Do("tap btnAddComment"), "tvComment TextView"));
-				Read();
+				Phone.Pause();
 				phone.Do("type etComment I will buy them");
 				string s = phone.Do("tap btnAddComment");
 				Assert.Contains("tvAuthor TextView \"JANA NOVAK\"", s);

@@ -71,6 +71,14 @@ namespace Evvilia.Tests
 				return TasksApi.Db.Users.Single(u => u.FacebookId == facebookId).Id;
 		}
 
+		/// <summary>The task on the server that the user sent with this body.</summary>
+		internal static TasksApi.TaskRow Task(string facebookId, string body)
+		{
+			long originator = UserId(facebookId);
+			lock (TasksApi.Db.Tasks)
+				return TasksApi.Db.Tasks.Single(t => t.Originator == originator && t.Body == body);
+		}
+
 		/// <summary>Another user sends a task to the user.</summary>
 		internal static void SendTask(string from, string to, string body)
 		{

@@ -66,7 +66,7 @@ namespace Evvilia.Tests
 			using (var phone = new Phone("3401 Jana Novak")) {
 				phone.Do("tap lbFacebookLogin");
 				Server.SignIn("3402 Petr Svoboda");
-				string token = System.Text.RegularExpressions.Regex.Match(phone.Preferences, "name=\"AccessToken\">([^<]+)<").Groups[1].Value;
+				string token = phone.Token;
 				Server.Post("/tasks", token, new JsonObject { ["body"] = "Fix the bike", ["receiver"] = new JsonArray(Server.UserId("3402")) });
 				phone.Do("tap ibMenu");
 				Assert.Contains("SENT QUESTS", phone.Do("tap tvMenuLine2"));

@@ -19,25 +19,6 @@ namespace Evvilia.Tests
 			return DateTime.ParseExact(Regex.Replace(text, " +", " "), "dd.MM.yyyy HH:mm", CultureInfo.InvariantCulture);
 		}
 
-		static string Token(Phone phone)
-		{
-			return Regex.Match(phone.Preferences, "name=\"AccessToken\">([^<]+)<").Groups[1].Value;
-		}
-
-		/// <summary>A person reads a task before acting on it. The app stamps its changes and its syncs in whole
-		/// seconds and sends only what changed after the last sync's second, so the test too lets one pass.</summary>
-		static void Read()
-		{
-			Thread.Sleep(1100);
-		}
-
-		static TasksApi.TaskRow Sent(string facebookId, string body)
-		{
-			long originator = Server.UserId(facebookId);
-			lock (TasksApi.Db.Tasks)
-				return TasksApi.Db.Tasks.Single(t => t.Originator == originator && t.Body == body);
-		}
-
 		[Fact]
 		public void J12_TheWheelsSetStartAndDeadline()
 		{
@@ -88,7 +69,7 @@ namespace Evvilia.Tests
 			using (var phone = new Phone("5141 Jana Novak")) {
 				phone.Do("tap lbFacebookLogin");
 				DateTime deadline = DateTime.Now.AddHours(3);
-				Server.Post("/tasks", Token(phone), new JsonObject { ["body"] = "Feed the cat", ["receiver"] = new JsonArray(Server.UserId("5141")),
+				Server.Post("/tasks", phone.Token, new JsonObject { ["body"] = "Feed the cat", ["receiver"] = new JsonArray(Server.UserId("5141")),
 					["deadline"] = deadline.ToString("yyyy-MM-ddTHH:mm:ss"), ["alarm"] = deadline.AddHours(-1).ToString("yyyy-MM-ddTHH:mm:ss") });
 				Assert.DoesNotContain("notification 0", phone.Do("pull listview_tasklist"));
 				Assert.Contains("notification 0: Quest reminder: 1 hour left: Feed the cat", phone.Do("wait 7260"));
@@ -104,14 +85,14 @@ namespace Evvilia.Tests
 				phone.Do("tap lbFacebookLogin");
 				Server.SendTask("5152 Petr Svoboda", "5151 Jana Novak", "Oil the bike chain");
 				phone.Do("pull listview_tasklist");
-				Read();
+				Phone.Pause();
 				phone.Do("row listview_tasklist 2");
 				Assert.Contains("Have you finished this quest?", phone.Do("tap btnTaskDone"));
 				string s = phone.Do("tap btnSet");
 				Assert.Contains("You finished the quest Oil the bike chain and earned 10 XP.", s);
 				Assert.DoesNotContain("Oil the bike chain |", s);
 			}
-			Assert.Equal("DONE", Sent("5152", "Oil the bike chain").Receivers.Single().Status);
+			Assert.Equal("DONE", Server.Task("5152", "Oil the bike chain").Receivers.Single().Status);
 			using (var phone = new Phone("5152 Petr Svoboda")) {
 				phone.Do("tap lbFacebookLogin");
 				phone.Do("tap ibMenu");
@@ -126,7 +107,7 @@ namespace Evvilia.Tests
 				phone.Do("tap lbFacebookLogin");
 				Server.SendTask("5162 Petr Svoboda", "5161 Jana Novak", "Wash the car");
 				phone.Do("pull listview_tasklist");
-				Read();
+				Phone.Pause();
 				phone.Do("row listview_tasklist 2");
 				Assert.Contains("Do you really want to reject this quest?", phone.Do("tap btnTaskReject"));
 				string s = phone.Do("tap btnSet");
@@ -137,7 +118,7 @@ namespace Evvilia.Tests
 				phone.Do("tap tvMenuLine3");
 				Assert.Contains("[1] Wash the car | Just rejected", phone.Do("tap llRejected"));
 			}
-			Assert.Equal("REJECTED", Sent("5162", "Wash the car").Receivers.Single().Status);
+			Assert.Equal("REJECTED", Server.Task("5162", "Wash the car").Receivers.Single().Status);
 		}
 
 		[Fact]
@@ -147,18 +128,18 @@ namespace Evvilia.Tests
 			using (var petr = new Phone("5172 Petr Svoboda")) {
 				jana.Do("tap lbFacebookLogin");
 				petr.Do("tap lbFacebookLogin");
-				Server.Post("/tasks", Token(petr), new JsonObject { ["body"] = "Mow the lawn", ["receiver"] = new JsonArray(Server.UserId("5171")) });
+				Server.Post("/tasks", petr.Token, new JsonObject { ["body"] = "Mow the lawn", ["receiver"] = new JsonArray(Server.UserId("5171")) });
 				Assert.Contains("Mow the lawn |", jana.Do("pull listview_tasklist"));
 				petr.Do("tap ibMenu");
 				petr.Do("tap tvMenuLine2");
 				petr.Do("pull listview_tasklist");
-				Read();
+				Phone.Pause();
 				petr.Do("row listview_tasklist 2");
 				Assert.Contains("reject this quest for all receivers?", petr.Do("tap btnTaskRejectAll"));
 				string s = petr.Do("tap btnSet");
 				Assert.Contains("The quest Mow the lawn was cancelled.", s);
 				Assert.DoesNotContain("Mow the lawn |", s);
-				Assert.True(Sent("5172", "Mow the lawn").Cancelled);
+				Assert.True(Server.Task("5172", "Mow the lawn").Cancelled);
 				Assert.DoesNotContain("Mow the lawn |", jana.Do("pull listview_tasklist"));
 				jana.Do("tap ibMenu");
 				Assert.Contains("Petr Svoboda cancelled the quest Mow the lawn", jana.Do("tap tvMenuLine5"));
