@@ -80,11 +80,16 @@ namespace Android.Runtime
 
 		internal static Instance Get(IntPtr handle)
 		{
+			return Lookup(instances, handle, "Java handle");
+		}
+
+		static T Lookup<T>(Dictionary<IntPtr, T> table, IntPtr key, string what)
+		{
 			lock (sync) {
-				Instance o;
-				if (!instances.TryGetValue(handle, out o))
-					throw new ArgumentException("Not a Java handle: 0x" + handle.ToString("x"));
-				return o;
+				T value;
+				if (!table.TryGetValue(key, out value))
+					throw new ArgumentException("Not a " + what + ": 0x" + key.ToString("x"));
+				return value;
 			}
 		}
 
@@ -204,12 +209,7 @@ namespace Android.Runtime
 
 		internal static string ClassName(IntPtr klass)
 		{
-			lock (sync) {
-				string name;
-				if (!classNames.TryGetValue(klass, out name))
-					throw new ArgumentException("Not a Java class: 0x" + klass.ToString("x"));
-				return name;
-			}
+			return Lookup(classNames, klass, "Java class");
 		}
 
 		internal static Type JavaType(string className)
@@ -305,12 +305,7 @@ namespace Android.Runtime
 
 		static Member GetMember(IntPtr id)
 		{
-			lock (sync) {
-				Member m;
-				if (!members.TryGetValue(id, out m))
-					throw new ArgumentException("Not a method or field id: 0x" + id.ToString("x"));
-				return m;
-			}
+			return Lookup(members, id, "method or field id");
 		}
 
 		// ---- signatures ----

@@ -262,6 +262,15 @@ namespace Android.Widget
 			SetSelection(position < firstVisible ? position : position - VisibleRows + 1);
 		}
 
+		/// <summary>Moves the list's data observer from the old adapter to the new one.</summary>
+		protected void Watch(IListAdapter old, IListAdapter value)
+		{
+			if (old != null)
+				old.UnregisterDataSetObserver(RowsObserver);
+			if (value != null)
+				value.RegisterDataSetObserver(RowsObserver);
+		}
+
 		protected void ReportScroll()
 		{
 			if (scrollListener != null)
@@ -301,11 +310,8 @@ namespace Android.Widget
 		{
 			get { return rows; }
 			set {
-				if (adapter != null)
-					adapter.UnregisterDataSetObserver(RowsObserver);
+				Watch(adapter, value);
 				adapter = value;
-				if (adapter != null)
-					adapter.RegisterDataSetObserver(RowsObserver);
 				rows = headers.Count + footers.Count > 0 ? new HeaderViewListAdapter(headers, footers, adapter) : adapter;
 				ReportScroll();
 			}
@@ -406,11 +412,8 @@ namespace Android.Widget
 		{
 			get { return adapter; }
 			set {
-				if (adapter != null)
-					adapter.UnregisterDataSetObserver(RowsObserver);
+				Watch(adapter, value);
 				adapter = value;
-				if (adapter != null)
-					adapter.RegisterDataSetObserver(RowsObserver);
 				ReportScroll();
 			}
 		}
