@@ -1242,6 +1242,7 @@ namespace cz.evvilia.Evvilia
 			_db.Open ();
 			_db.Clear ();
 			_db.Close ();
+			DataStorage.PutString ("LastSynchronizationDate", null, context);
 		}
 	}
 }

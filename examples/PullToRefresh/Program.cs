@@ -82,7 +82,7 @@ namespace Examples.PullToRefresh
 
 		static void Print(ListView listView)
 		{
-			for (int i = 0; i < listView.Count; i++)
+			for (int i = listView.HeaderViewsCount; i < listView.Count - listView.FooterViewsCount; i++)
 				Console.WriteLine("  " + ((TextView)listView.GetRow(i)).Text);
 		}
 	}

@@ -3,6 +3,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Threading;
 
 namespace Device
 {
@@ -37,16 +38,23 @@ namespace Device
 					Environment.SetEnvironmentVariable(name, "http://127.0.0.1:5080");
 			Console.WriteLine(phone.Start());
 			Console.WriteLine();
-			string line;
+			long shown = DateTime.UtcNow.Ticks / TimeSpan.TicksPerSecond;
+			string line, previous = "";
 			while ((line = Console.ReadLine()) != null) {
 				line = line.Trim();
 				if (line == "" || line.StartsWith("#"))
 					continue;
 				if (line == "quit")
 					break;
+				// A person reads the screen first: a command comes in a later wall-clock second than the last screen
+				// (the app stamps its changes and syncs in whole seconds); keys pressed in a row come at once.
+				while (!(line.StartsWith("key ") && previous.StartsWith("key ")) && DateTime.UtcNow.Ticks / TimeSpan.TicksPerSecond == shown)
+					Thread.Sleep(10);
 				Console.WriteLine("> " + line);
 				Console.WriteLine(phone.Execute(line));
 				Console.WriteLine();
+				shown = DateTime.UtcNow.Ticks / TimeSpan.TicksPerSecond;
+				previous = line;
 			}
 			return 0;
 		}

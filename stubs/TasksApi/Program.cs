@@ -281,7 +281,7 @@ app.MapPost("/publictasks/{id:long}/receivers", (HttpContext c, long id) =>
 {
 	var me = Me(c);
 	var t = FindTask(id);
-	if (t == null || !t.Public || t.Cancelled || t.Originator == me.Id) return Error();
+	if (t == null || !t.Public || t.Cancelled) return Error();
 	if (t.Receivers.All(r => r.User != me.Id))
 	{
 		t.Updated = Db.Now();

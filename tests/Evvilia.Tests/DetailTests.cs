@@ -118,7 +118,6 @@ namespace Evvilia.Tests
 				phone.Do("pull listview_tasklist");
 				phone.Do("row listview_tasklist 2");
 				phone.Do("tap ibNew");
-				Phone.Pause();
 				phone.Do("type etTaskDescription Clean the car today");
 				Assert.Contains("[2] Clean the car today", phone.Do("tap ibNew"));
 				Assert.Equal("Clean the car today", Server.Task("4301", "Clean the car today").Body);
@@ -129,7 +128,6 @@ namespace Evvilia.Tests
 				Server.Post("/task/" + id, token, new JsonObject { ["body"] = "Clean the car today", ["cancelled"] = true });
 				phone.Do("row listview_tasklist 2");
 				phone.Do("tap ibNew");
-				Phone.Pause();
 				phone.Do("type etTaskDescription Clean the car tomorrow");
 				Assert.DoesNotContain("Clean the car", phone.Do("tap ibNew"));
 				Assert.True(Server.Task("4301", "Clean the car today").Cancelled);
@@ -169,7 +167,6 @@ namespace Evvilia.Tests
 				Assert.Contains("[0] Eva Kral | #b0b0b0", phone.Do("tap llUsers"));
 				phone.Do("back");
 				phone.Do("tap ibNew");
-				Phone.Pause();
 				Assert.Contains("[2] Petr Svoboda", phone.Do("tap llUsers"));
 				phone.Do("row gvReceivers 2");
 				Assert.Contains("tvUsers TextView \"Receivers: 2\"", phone.Do("tap btnConfirm"));
@@ -235,7 +232,6 @@ namespace Evvilia.Tests
 					phone.Do("scroll svTaskInfo");
 				Assert.Equal(6, Count(phone.Do("wait 1"), "tvComment TextView"));
 				Assert.Equal(6, Count(phone.Do("tap btnAddComment"), "tvComment TextView"));
-				Phone.Pause();
 				phone.Do("type etComment I will buy them");
 				string s = phone.Do("tap btnAddComment");
 				Assert.Contains("tvAuthor TextView \"JANA NOVAK\"", s);

@@ -47,14 +47,6 @@ namespace Evvilia.Tests
 			get { return System.Text.RegularExpressions.Regex.Match(Preferences, "name=\"AccessToken\">([^<]+)<").Groups[1].Value; }
 		}
 
-		/// <summary>A person reads the screen before acting. The app stamps its changes, syncs and comments in whole
-		/// seconds (it sends what changed after the last sync's second, and shows the newest comments first), so a
-		/// test too lets one pass.</summary>
-		public static void Pause()
-		{
-			System.Threading.Thread.Sleep(1100);
-		}
-
 		string Read()
 		{
 			var text = new StringBuilder();

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Xunit;
 
 namespace Evvilia.Tests
@@ -164,31 +163,24 @@ namespace Evvilia.Tests
 					return phone.Do("row grid_view_friend 0");
 				};
 				Func<string> friendship = () => TasksApi.Db.FriendshipOf(TasksApi.Db.UserById(Server.UserId("6601")), TasksApi.Db.UserById(Server.UserId("6602"))).Status;
-				// A change goes to the server when it is newer than the server's, in whole seconds: each waits a second.
-				Thread.Sleep(1100);
 				Assert.Contains("Do you want to send a friend request to Jiri Pratelsky?", open(a, "Jiri Pratelsky"));
 				a.Do("tap btnSet");
 				Assert.Equal("REQUESTED", friendship());
-				Thread.Sleep(1100);
 				Assert.Contains("Do you want to accept Hana Pratelska as your friend?", open(b, "Hana Pratelska"));
 				b.Do("tap btnCancel");
 				Assert.Equal("REJECTED", friendship());
-				Thread.Sleep(1100);
 				// B asks again after rejecting: the request is B's own, so B is told to wait.
 				Assert.Contains("Do you want to send a friend request to Hana Pratelska?", b.Do("row grid_view_friend 0"));
 				b.Do("tap btnSet");
 				Assert.Contains("Your friend request has not been confirmed yet.", b.Do("row grid_view_friend 0"));
 				b.Do("tap btnCancel");
 				Assert.Equal("REQUESTED", friendship());
-				Thread.Sleep(1100);
 				Assert.Contains("Do you want to accept Jiri Pratelsky as your friend?", open(a, "Jiri Pratelsky"));
 				a.Do("tap btnSet");
 				Assert.Equal("ACCEPTED", friendship());
-				Thread.Sleep(1100);
 				Assert.Contains("Do you want to remove Hana Pratelska from your friends?", open(b, "Hana Pratelska"));
 				b.Do("tap btnSet");
 				Assert.Equal("FACEBOOK", friendship());
-				Thread.Sleep(1100);
 				Assert.Contains("Do you want to send a friend request to Jiri Pratelsky?", open(a, "Jiri Pratelsky"));
 			}
 		}

@@ -43,7 +43,6 @@ namespace Evvilia.Tests
 					Assert.Contains("tvComment TextView \"Please today\"", phone.Do("row lvNotifications 3"));
 					phone.Do("back");
 					Assert.Contains("Do you want to accept Eva Kral as your friend?", phone.Do("row lvNotifications 1"));
-					Thread.Sleep(1000); // the app's times are whole seconds: an answer must come a second after the request
 					phone.Do("tap btnSet");
 					Assert.Equal("ACCEPTED", (string)Call(url, "/friends", eva, null)[1]["friendship"]["status"]);
 					Assert.DoesNotContain("tvNotificationCount", phone.Do("tap ibMenu"));
@@ -68,7 +67,6 @@ namespace Evvilia.Tests
 					phone.Do("push entity=FRIENDSHIP event=REQUESTED id=" + Server.UserId("7203") + " firstname=Eva lastname=Kr%C3%A1l facebookid=7203"));
 				phone.Do("notify 1");
 				Assert.Contains("Eva Kral wants to be your friend. Do you accept?", phone.Do("wait 3"));
-				Thread.Sleep(1000); // as in J25
 				phone.Do("tap btnSet");
 				lock (TasksApi.Db.Users)
 					Assert.Equal("ACCEPTED", TasksApi.Db.FriendshipOf(TasksApi.Db.UserById(Server.UserId("7201")), TasksApi.Db.UserById(Server.UserId("7203"))).Status);

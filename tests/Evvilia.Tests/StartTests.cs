@@ -29,10 +29,33 @@ namespace Evvilia.Tests
 				Assert.Contains("[MainActivity]", phone.Screen);
 
 			// A session that the server refuses, and a Facebook token it refuses too, lead back to the login.
-			string prefs = Path.Combine(data, "data/data/cz.evvilia.Evvilia/shared_prefs/Evvilia.xml");
-			File.WriteAllText(prefs, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(prefs), "name=\"(AccessToken|FBAccessToken)\">[^<]*<", "name=\"$1\">refused<"));
+			LoseSession(data);
 			using (var phone = new Phone("3101 Jana Novak", data))
 				Assert.Contains("[LoginActivity]", phone.Screen);
+		}
+
+		static void LoseSession(string data)
+		{
+			string prefs = Path.Combine(data, "data/data/cz.evvilia.Evvilia/shared_prefs/Evvilia.xml");
+			File.WriteAllText(prefs, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(prefs), "name=\"(AccessToken|FBAccessToken)\">[^<]*<", "name=\"$1\">refused<"));
+		}
+
+		[Fact]
+		public void J1_AnotherUserSigningInOnThePhoneSeesTheirTasks()
+		{
+			Server.SignIn("3111 Jana Novak");
+			Server.SendTask("3112 Petr Svoboda", "3111 Jana Novak", "Feed the cat");
+			string data;
+			using (var phone = new Phone("3113 Eva Kral")) {
+				phone.Do("tap lbFacebookLogin");
+				phone.Do("pull listview_tasklist");
+				data = phone.Data;
+			}
+			LoseSession(data);
+			using (var phone = new Phone("3111 Jana Novak", data)) {
+				phone.Do("tap lbFacebookLogin");
+				Assert.Contains("Feed the cat", phone.Do("pull listview_tasklist"));
+			}
 		}
 
 		[Fact]

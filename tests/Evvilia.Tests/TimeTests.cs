@@ -85,7 +85,6 @@ namespace Evvilia.Tests
 				phone.Do("tap lbFacebookLogin");
 				Server.SendTask("5152 Petr Svoboda", "5151 Jana Novak", "Oil the bike chain");
 				phone.Do("pull listview_tasklist");
-				Phone.Pause();
 				phone.Do("row listview_tasklist 2");
 				Assert.Contains("Have you finished this quest?", phone.Do("tap btnTaskDone"));
 				string s = phone.Do("tap btnSet");
@@ -107,7 +106,6 @@ namespace Evvilia.Tests
 				phone.Do("tap lbFacebookLogin");
 				Server.SendTask("5162 Petr Svoboda", "5161 Jana Novak", "Wash the car");
 				phone.Do("pull listview_tasklist");
-				Phone.Pause();
 				phone.Do("row listview_tasklist 2");
 				Assert.Contains("Do you really want to reject this quest?", phone.Do("tap btnTaskReject"));
 				string s = phone.Do("tap btnSet");
@@ -133,7 +131,6 @@ namespace Evvilia.Tests
 				petr.Do("tap ibMenu");
 				petr.Do("tap tvMenuLine2");
 				petr.Do("pull listview_tasklist");
-				Phone.Pause();
 				petr.Do("row listview_tasklist 2");
 				Assert.Contains("reject this quest for all receivers?", petr.Do("tap btnTaskRejectAll"));
 				string s = petr.Do("tap btnSet");
