@@ -377,8 +377,14 @@ namespace cz.evvilia.Evvilia
             if (originator_level != null) ih.Bind(taskOriginatorLevelIndex, originator_level.Value);
 
             // This is the local row id, or -1 if the insert fails. Receiver rows below are linked
-            // to this value.
+            // to this value, so a failed insert ends the transaction unsaved and stores nothing.
             var id = ih.Execute();
+            ih.Close();
+            if (id == -1)
+            {
+                db.EndTransaction();
+                return id;
+            }
 
             // The receiver indexes are not cached statically, so they are looked up on every call.
             ih = new DatabaseUtils.InsertHelper(db, "user_task");
@@ -402,6 +408,7 @@ namespace cz.evvilia.Evvilia
                 ih.Bind(updatedIndex, receiver.updated);
                 ih.Execute();
             } 
+            ih.Close();
 
             db.SetTransactionSuccessful();
             db.EndTransaction();
@@ -730,7 +737,9 @@ namespace cz.evvilia.Evvilia
             ih.Bind(commentLastnameIndex, lastname);
             ih.Bind(commentFacebookidIndex, facebook_id);
 
-            return ih.Execute();
+            var id = ih.Execute();
+            ih.Close();
+            return id;
         }
 
         /// <summary>
@@ -843,6 +852,7 @@ namespace cz.evvilia.Evvilia
             if (originatorfacebookid != null) ih.Bind(notificationOriginatorFacebookidIndex, originatorfacebookid);
             if (originatorname != null) ih.Bind(notificationOriginatorNameIndex, originatorname);
             ih.Execute();
+            ih.Close();
         }
 
         /// <summary>
@@ -903,6 +913,7 @@ namespace cz.evvilia.Evvilia
                 initialValues.Put("created", Extension.ConvertToString(DateTime.Now));
                 db.Insert("locations", null, initialValues);
             }
+            cur.Close();
         }
 
         /// <summary>

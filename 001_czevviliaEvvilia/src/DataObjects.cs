@@ -421,14 +421,15 @@ namespace cz.evvilia.Evvilia
 						};
 			}
 
-			// On a miss this returns before rows is closed and before _db is closed, so the cursor
-			// and the connection stay open. GetTaskByServerId closes them before its null check.
-			if (task == null)
-				return null;
-			
 			rows.Close();
 			rows.Deactivate();
-            rows.Dispose();
+			rows.Dispose();
+
+			// On a miss the cursor is closed above and the connection here, as GetTaskByServerId does.
+			if (task == null) {
+				_db.Close();
+				return null;
+			}
 			
 			rows = _db.GetTaskReceivers (new List<long>(){ task.id });
 			

@@ -32,11 +32,26 @@ namespace cz.evvilia.Evvilia
 		private const string DATABASE_CREATE_2_v9 =
 		"\n\t\tCREATE TABLE tasks (\n\t\t\tid integer primary key autoincrement,\n\t\t\tserver_id integer,\n\t\t\toriginator integer NOT NULL,\n\t\t\tcreated text NOT NULL,\n\t\t\ttitle text NOT NULL,\n\t\t\tdescription text NOT NULL,\n\t\t\tstartDate text,\n\t\t\tdeadline text,\n\t\t\tlongitude double precision,\n\t\t\tlatitude double precision,\n\t\t\tfinalized text,\n\t\t\tupdated text NOT NULL,\n\t\t\tmodified integer NOT NULL,\n\t\t\treminder integer,\n\t\t\tdirty integer NOT NULL,\n\t\t\tcancelled integer NOT NULL,\n\t\t\tlocation text,\n\t\t\texperience integer NOT NULL\n\t\t\t);";
 		
+		private const string DATABASE_CREATE_2_v3 =
+		"\n\t\tCREATE TABLE tasks (\n\t\t\tid integer primary key autoincrement,\n\t\t\tserver_id integer,\n\t\t\toriginator integer NOT NULL,\n\t\t\tcreated text NOT NULL,\n\t\t\ttitle text NOT NULL,\n\t\t\tdescription text NOT NULL,\n\t\t\tstartDate text,\n\t\t\tdeadline text,\n\t\t\tlongitude double precision,\n\t\t\tlatitude double precision,\n\t\t\tfinalized text,\n\t\t\tupdated text NOT NULL,\n\t\t\tmodified integer NOT NULL,\n\t\t\tisnew integer NOT NULL\n\t\t\t);";
+		
+		private const string DATABASE_CREATE_2_v5 =
+		"\n\t\tCREATE TABLE tasks (\n\t\t\tid integer primary key autoincrement,\n\t\t\tserver_id integer,\n\t\t\toriginator integer NOT NULL,\n\t\t\tcreated text NOT NULL,\n\t\t\ttitle text NOT NULL,\n\t\t\tdescription text NOT NULL,\n\t\t\tstartDate text,\n\t\t\tdeadline text,\n\t\t\tlongitude double precision,\n\t\t\tlatitude double precision,\n\t\t\tfinalized text,\n\t\t\tupdated text NOT NULL,\n\t\t\tmodified integer NOT NULL,\n\t\t\treminder integer,\n\t\t\tdirty integer NOT NULL,\n\t\t\tcancelled integer NOT NULL,\n\t\t\tlocation text\n\t\t\t);";
+		
+		private const string DATABASE_CREATE_2_v10 =
+		"\n\t\tCREATE TABLE tasks (\n\t\t\tid integer primary key autoincrement,\n\t\t\tserver_id integer,\n\t\t\toriginator integer NOT NULL,\n\t\t\tcreated text NOT NULL,\n\t\t\tbody text NOT NULL,\n\t\t\tstartDate text,\n\t\t\tdeadline text,\n\t\t\tlongitude double precision,\n\t\t\tlatitude double precision,\n\t\t\tfinalized text,\n\t\t\tupdated text NOT NULL,\n\t\t\tmodified integer NOT NULL,\n\t\t\talarm text,\n\t\t\tdirty integer NOT NULL,\n\t\t\tcancelled integer NOT NULL,\n\t\t\tlocation text,\n\t\t\texperience integer NOT NULL\n\t\t\t);";
+		
 		private const string DATABASE_CREATE_3 =
 		"\n\t\tCREATE TABLE comments (\n\t\t\tid integer primary key autoincrement,\n\t\t\tserver_id integer,\n\t\t\ttask integer NOT NULL,\n\t\t\tauthor integer NOT NULL,\n\t\t\tcreated text NOT NULL,\n\t\t\tbody text NOT NULL,\n\t\t\tfirstname text,\n\t\t\tlastname text,\n\t\t\tfacebookid text\n\t\t\t)";
 		
+		private const string DATABASE_CREATE_3_v1 =
+		"\n\t\tCREATE TABLE comments (\n\t\t\tid integer primary key autoincrement,\n\t\t\tserver_id integer,\n\t\t\ttask integer NOT NULL,\n\t\t\tauthor integer NOT NULL,\n\t\t\tcreated text NOT NULL,\n\t\t\tbody text NOT NULL\n\t\t\t)";
+		
 		private const string DATABASE_CREATE_4 =
 		"\n\t\tCREATE TABLE notifications (\n\t\t\tid integer NOT NULL,\n\t\t\toriginator integer,\n\t\t\tevent text NOT NULL,\n\t\t\tentitytype text,\n\t\t\tentityid integer,\n\t\t\tcreated text NOT NULL,\n\t\t\tisnew integer NOT NULL,\n\t\t\toriginatorfacebookid text,\n\t\t\toriginatorname text\n\t\t\t)";
+		
+		private const string DATABASE_CREATE_4_v2 =
+		"\n\t\tCREATE TABLE notifications (\n\t\t\tid integer NOT NULL,\n\t\t\toriginator integer,\n\t\t\tevent text NOT NULL,\n\t\t\tentitytype text,\n\t\t\tentityid integer,\n\t\t\tcreated text NOT NULL,\n\t\t\tisnew integer NOT NULL\n\t\t\t)";
 		
 		private const string DATABASE_CREATE_5 =
 		"\n\t\tCREATE TABLE user_task (\n\t\t\treceiver integer NOT NULL,\n\t\t\ttask integer NOT NULL,\n\t\t\tstatus text NOT NULL,\n\t\t\tupdated text NOT NULL\n\t\t\t)";
@@ -75,19 +90,20 @@ namespace cz.evvilia.Evvilia
 		{
 			// Each block below handles one version and runs for every older stored version, so a
 			// version 1 database passes through all of them in order. A later block relies on the
-			// columns an earlier one left behind.
+			// columns an earlier one left behind, so each block creates its tables in the layout of
+			// its own version, not the current one.
 			if(oldVersion == 1){
 				db.ExecSQL("ALTER TABLE tasks ADD isnew integer NOT NULL DEFAULT 0");
-				db.ExecSQL(DATABASE_CREATE_3);
+				db.ExecSQL(DATABASE_CREATE_3_v1);
 			}
 			if(oldVersion <= 2){
-				db.ExecSQL(DATABASE_CREATE_4);
+				db.ExecSQL(DATABASE_CREATE_4_v2);
 			}
 			if(oldVersion <= 3){
 				db.ExecSQL(DATABASE_CREATE_5);
 				db.ExecSQL("INSERT INTO user_task SELECT receiver, id, status, updated from tasks");
 				db.ExecSQL("ALTER TABLE tasks RENAME TO tasks_old");
-				db.ExecSQL(DATABASE_CREATE_2);
+				db.ExecSQL(DATABASE_CREATE_2_v3);
 				db.ExecSQL("INSERT INTO tasks(id,server_id,originator,title,description,startdate,deadline,latitude,longitude,created,finalized,updated,modified,isnew) select id,server_id,originator,title,description,startdate,deadline,latitude,longitude,created,finalized,updated,modified,isnew from tasks_old");
 				db.ExecSQL("DROP TABLE tasks_old");
 			}
@@ -124,9 +140,7 @@ namespace cz.evvilia.Evvilia
 										null, 
 										null, 
 										null);
-						if (ucursor != null) {
-							ucursor.MoveToFirst();
-							
+						if (ucursor != null && ucursor.MoveToFirst()) {
 							// insert modified user_task data
 							ContentValues v = new ContentValues();
 							v.Put("receiver", ucursor.GetLong (1));
@@ -175,12 +189,13 @@ namespace cz.evvilia.Evvilia
 										null, 
 										null, 
 										null);
-						if (ucursor != null) {
-							ucursor.MoveToFirst();
+						if (ucursor != null && ucursor.MoveToFirst()) {
 							ContentValues v = new ContentValues();
 							v.Put("author", ucursor.GetLong (1));
 							db.Update("comments", v, "id=" + id, null);
 						}
+						ucursor.Close();
+						ucursor.Dispose();
 					}while(cursor.MoveToNext());
 				}
 				cursor.Close();
@@ -189,7 +204,7 @@ namespace cz.evvilia.Evvilia
 			
 			if(oldVersion <= 5){
 				db.ExecSQL("ALTER TABLE tasks RENAME TO tasks_old");
-				db.ExecSQL(DATABASE_CREATE_2);
+				db.ExecSQL(DATABASE_CREATE_2_v5);
 				// The old isnew value is carried into dirty, and every copied task starts with
 				// cancelled set to 0.
 				db.ExecSQL("INSERT INTO tasks(id,server_id,originator,title,description,startdate,deadline,latitude,longitude,created,finalized,updated,modified,dirty,cancelled) select id,server_id,originator,title,description,startdate,deadline,latitude,longitude,created,finalized,updated,modified,isnew,0 from tasks_old");
@@ -267,7 +282,7 @@ namespace cz.evvilia.Evvilia
 			
 			if(oldVersion <= 10){
 				db.ExecSQL("ALTER TABLE tasks RENAME TO tasks_old");
-				db.ExecSQL(DATABASE_CREATE_2);
+				db.ExecSQL(DATABASE_CREATE_2_v10);
 				// Title and description merge into body, joined by a newline byte (x'0A'); an
 				// empty description gives the title alone. The alarm is set ten minutes before the
 				// deadline, so a deadline of 12:30:00 gives 12:20:00, and a null deadline gives a

@@ -46,8 +46,9 @@ namespace cz.evvilia.Evvilia
             this.context = context;
             this.min = min;
             this.max = max;
-            // Whole days only, because the cast truncates: 7.5 days between min and max gives 7.
-            daysCount = (int)(max - min).TotalDays;
+            // Calendar days between the two dates, whatever their times of day: min on the 1st at
+            // 15:00 and max on the 8th at 10:00 give 7.
+            daysCount = (int)(max.Date - min.Date).TotalDays;
 
             ItemTextResource = Resource.Id.tv_text_chooser_item;
 

@@ -233,10 +233,13 @@ namespace cz.evvilia.Evvilia
 			HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(Url(JsonUrl));
 			request.Method = "DELETE";
 			request.ContentType = "application/x-www-form-urlencoded";
+			request.Headers.Add("Evvilia-token", AuthToken);
 			
-			var response = (HttpWebResponse)request.GetResponse();
-			if (response.StatusCode == HttpStatusCode.OK)
+			using (var response = (HttpWebResponse)request.GetResponse())
 			{
+				if (response.StatusCode == HttpStatusCode.OK)
+				{
+				}
 			}
 		}
 		
@@ -485,19 +488,8 @@ namespace cz.evvilia.Evvilia
 				publictask = task.ContainsKey("publictask") ? (bool)task["publictask"] : false
 			};
 
-			//public task update
-			if (publictask)
-			{
-				// A public task keeps the server id in server_id and gets -1 as its local id, so
-				// it is not mistaken for a stored row.
-				t.server_id = t.id;
-				t.id = -1;
-				t.originator_server_id = t.originator;
-				t.originator = 0;
-			}
-
-			// This must run after the public block because it sets originator from the payload.
-			// The publictask branch reads originator before this point.
+			// This must run before the public block because it sets originator from the payload,
+			// which the publictask branch reads.
 			if (task["originator"] is System.Json.JsonObject)
 			{
 				JsonObject orig = (JsonObject)task["originator"];
@@ -519,6 +511,17 @@ namespace cz.evvilia.Evvilia
 				t.originator_lastname = (string)orig["lastname"];
 				JsonObject game = (JsonObject)orig["game"];
 				t.originator_level = (int)game["level"];
+			}
+
+			//public task update
+			if (publictask)
+			{
+				// A public task keeps the server id in server_id and gets -1 as its local id, so
+				// it is not mistaken for a stored row. Its originator is known by server id only.
+				t.server_id = t.id;
+				t.id = -1;
+				t.originator_server_id = t.originator;
+				t.originator = 0;
 			}
 			
 			//receivers to send away
@@ -635,6 +638,7 @@ namespace cz.evvilia.Evvilia
 				// That copy overwrites the local task, and each server receiver is updated or
 				// added locally. Local changes are dropped in favour of the server version.
 				var res = PostRequest(UPDATE_TASK + id, json, false, true);
+				if (res == null) return;
 				
 				JsonObject response = (JsonObject)JsonObject.Load(new StringReader(res));
 				
@@ -683,6 +687,7 @@ namespace cz.evvilia.Evvilia
 				// Only status is serialized here, because null fields are ignored. The 400
 				// handling is the same as in the full update.
 				var res = PostRequest(UPDATE_TASK + id, json, false, true);
+				if (res == null) return;
 				
 				JsonObject response = (JsonObject)JsonObject.Load(new StringReader(res));
 				
@@ -695,7 +700,7 @@ namespace cz.evvilia.Evvilia
 			catch (BadRequestException ex)
 			{
 				JsonObject response = (JsonObject)JsonObject.Load(new StringReader(ex.Message));
-				var srv_task = ParseTask((JsonObject)response["task"], DataStorage.GetLong("CurrentUserId", context));
+				var srv_task = ParseTask((JsonObject)response["task"], DataObjects.GetUser(DataStorage.GetLong("CurrentUserId", context), context).server_id.Value);
 				var local_task = DataObjects.GetTaskByServerId(id, context);
 				DataObjects.UpdateTask(local_task.id, srv_task.receivers, srv_task.body, srv_task.startdate, srv_task.deadline, srv_task.latitude, srv_task.longitude, srv_task.location, srv_task.updated, srv_task.dirty, srv_task.cancelled, srv_task.experience, srv_task.alarm, srv_task.originator_firstname, srv_task.originator_lastname, srv_task.originator_level, context);
 				foreach (var receiver in srv_task.receivers)
@@ -730,6 +735,7 @@ namespace cz.evvilia.Evvilia
 			try
 			{
 				var res = PostRequest(UPDATE_TASK + id, json, false, true);
+				if (res == null) return;
 				
 				JsonObject response = (JsonObject)JsonObject.Load(new StringReader(res));
 				
@@ -742,7 +748,7 @@ namespace cz.evvilia.Evvilia
 			catch (BadRequestException ex)
 			{
 				JsonObject response = (JsonObject)JsonObject.Load(new StringReader(ex.Message));
-				var srv_task = ParseTask((JsonObject)response["task"], DataStorage.GetLong("CurrentUserId", context));
+				var srv_task = ParseTask((JsonObject)response["task"], DataObjects.GetUser(DataStorage.GetLong("CurrentUserId", context), context).server_id.Value);
 				var local_task = DataObjects.GetTaskByServerId(id, context);
 				DataObjects.UpdateTask(local_task.id, srv_task.receivers, srv_task.body, srv_task.startdate, srv_task.deadline, srv_task.latitude, srv_task.longitude, srv_task.location, srv_task.updated, srv_task.dirty, srv_task.cancelled, srv_task.experience, srv_task.alarm, srv_task.originator_firstname, srv_task.originator_lastname, srv_task.originator_level, context);
 				foreach (var receiver in srv_task.receivers)
@@ -1223,12 +1229,12 @@ namespace cz.evvilia.Evvilia
 				var local_server_ids = local_tasks.Where(l => l.server_id != null).Select(l => (long)l.server_id).ToList();
 				// Tasks changed locally but absent from the since-based page are fetched by id, so
 				// their server state is still compared.
-				var unknown_ids = local_server_ids.Except(server_tasks.Select(t => t.id)).ToList();
+				// A failed fetch (null server_tasks) leaves unknown_ids null and ends the sync below.
+				var unknown_ids = server_tasks == null ? null : local_server_ids.Except(server_tasks.Select(t => t.id)).ToList();
 				if (unknown_ids != null && unknown_ids.Any())
 				{
-					// If server_tasks is null here the call throws, because the null check comes
-					// below it.
-					server_tasks.AddRange(GetTasks((long)current.server_id, unknown_ids));
+					// A failed first chunk adds nothing, as a failed later chunk does.
+					server_tasks.AddRange(GetTasks((long)current.server_id, unknown_ids) ?? new List<Task>());
 				}
 				
 				//Update Tasks
@@ -1397,6 +1403,9 @@ namespace cz.evvilia.Evvilia
 								return;
 							};
 							
+							// A task not yet on the server takes its comments on a later sync.
+							if (task.server_id == null) continue;
+							
 							long? server_id = AddComment((long)task.server_id, comment.body);
 							if (server_id != null)
 							{
@@ -1454,6 +1463,12 @@ namespace cz.evvilia.Evvilia
 
 				//currentuser experience
 				var server_user = GetUser();
+				if (server_user == null)
+				{
+					SyncInProgress = false;
+					DataObjects.EndTransaction(context);
+					return;
+				}
 				// The server's copy of the current user, with its fresh experience, replaces the
 				// local row under the local id.
 				server_user.id = current.id;
@@ -1528,8 +1543,16 @@ namespace cz.evvilia.Evvilia
 				}
 				
 			}
+			catch (Exception ex)
+			{
+				// Any other failure ends the transaction unsaved, as the early returns do, so the
+				// next sync can run.
+				DataObjects.EndTransaction(context);
+				Log("ERROR", ex.Message + "\n\n" + ex.StackTrace);
+			}
 			
-			// Normal completion and the failed re-authentication path both reach this point.
+			// Normal completion, the failed re-authentication path and any other failure reach this
+			// point.
 			SyncInProgress = false;
 			
 		}

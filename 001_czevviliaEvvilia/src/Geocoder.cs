@@ -295,6 +295,8 @@ namespace cz.evvilia.Evvilia
             catch (Exception e)
             {
                 Console.WriteLine(e.Message);
+                // A failed request is an error too, told apart from no matches by null.
+                return null;
             }
             finally
             {

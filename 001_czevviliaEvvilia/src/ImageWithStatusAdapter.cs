@@ -55,13 +55,12 @@ namespace cz.evvilia.Evvilia
 			{  
 				imageView = new ImageView (mContext);
 
-				// The padding is already converted to pixels and is then added to 33 and converted
-				// again, so the height is 33 plus a pixel count treated as dp.
+				// The height is the 33 dp image plus the padding, which is already in pixels.
 				var paddingBottom = Utils.ConvertToPixelFromDp (2, mContext.Resources);
 
 				imageView.LayoutParameters = new AbsListView.LayoutParams (
 						Utils.ConvertToPixelFromDp (33, mContext.Resources),
-						Utils.ConvertToPixelFromDp (33 + paddingBottom, mContext.Resources));
+						Utils.ConvertToPixelFromDp (33, mContext.Resources) + paddingBottom);
 				imageView.SetScaleType (ImageView.ScaleType.FitStart);
 				// Bottom padding leaves a strip of the status background colour visible below the
 				// image.

@@ -75,15 +75,14 @@ namespace cz.evvilia.Evvilia
 
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) {
 			// State is restored only when no task was set through CurrentTask. Location comes back
-			// with just its name, without coordinates or reference.
+			// whole, with its name, reference and coordinates.
 			if (task == null && savedInstanceState != null) {
 				task = JsonConvert.DeserializeObject<Task> (savedInstanceState.GetString ("task"));
 				task_edit_mode = savedInstanceState.GetBoolean ("task_edit_mode");
 				TaskChanged = savedInstanceState.GetBoolean ("task_changed");
 
 				if (savedInstanceState.ContainsKey ("location")) {
-					location = new cz.evvilia.Evvilia.Location ();
-					location.location = savedInstanceState.GetString ("location");
+					location = JsonConvert.DeserializeObject<cz.evvilia.Evvilia.Location> (savedInstanceState.GetString ("location"));
 				}
 
 
@@ -160,7 +159,7 @@ namespace cz.evvilia.Evvilia
 			outState.PutBoolean ("task_edit_mode", task_edit_mode);
 			outState.PutBoolean ("task_changed", TaskChanged);
 			if (location != null) {
-				outState.PutString ("location", location.location);
+				outState.PutString ("location", JsonConvert.SerializeObject (location));
 			}
 
 			outState.PutInt ("type", (int)Type);
@@ -171,9 +170,11 @@ namespace cz.evvilia.Evvilia
 
 		public void OnButtonSetClicked () {
 
-			// Select mode needs location to have latitude and longitude values, or the .Value
-			// calls throw.
+			// In Select mode a tap before the place's coordinates have arrived does nothing.
 			if (Type != LocationMapType.Confirm) {
+				if (location.latitude == null || location.longitude == null) {
+					return;
+				}
 				AssignPlaceToTask ();
 
 				DataObjects.AddLocation(location.location, location.latitude.Value, location.longitude.Value, Activity);
@@ -224,6 +225,8 @@ namespace cz.evvilia.Evvilia
 			loc_client.Disconnect ();
 			loc_client.Dispose ();
 			loc_client = null;
+			// The map belongs to this view: the next view gets its own, and InitMap runs for it.
+			mvMap = null;
 
 			base.OnDestroyView ();
 		}
@@ -233,7 +236,7 @@ namespace cz.evvilia.Evvilia
 			base.OnResume ();
 
 			// The map can still be null here. Returning early skips MyLocationEnabled, and InitMap
-			// runs only once, when the map is first obtained.
+			// runs only once for each view, when its map is first obtained.
 			if (mvMap == null) {
 				var mapFragment = ChildFragmentManager.FindFragmentByTag ("map") as SupportMapFragment;
 
@@ -292,6 +295,10 @@ namespace cz.evvilia.Evvilia
 
 				// The zoom is kept 3 levels below the maximum, for example 21 becomes 18.
 				mvMap.AnimateCamera (CameraUpdateFactory.NewLatLngZoom (latLng, mvMap.MaxZoomLevel - 3));
+
+				if (Type == LocationMapType.Confirm) {
+					StartUpdateThread ();
+				}
 			} else {
 				tvMessage.Visibility = ViewStates.Gone;
 				tvLocation.Text = location.location;
@@ -303,12 +310,14 @@ namespace cz.evvilia.Evvilia
 					new Java.Lang.Thread (() => {
 
 						Location place = Geocoder.GetPlaceDetail (location.reference);
-						if (place != null) {
+						// The screen may have been left while the lookup ran.
+						var activity = Activity;
+						if (place != null && activity != null) {
 
 							location.latitude = place.latitude;
 							location.longitude = place.longitude;
 
-							Activity.RunOnUiThread (() => {
+							activity.RunOnUiThread (() => {
 								var latLng = new LatLng (location.latitude.Value, location.longitude.Value);
 
 								var markerOpt1 = new MarkerOptions ();

@@ -153,9 +153,8 @@ namespace cz.evvilia.Evvilia {
 			// Only one lookup runs at a time. Text typed while a lookup is in flight does not
 			// start another one, and the results are not refreshed for it.
 			if (lvLocation != null && lvLocation.Adapter != null && !geocoding_in_progress && etSearch.Text.Length > 3) {
+				geocoding_in_progress = true;
 				new Java.Lang.Thread (delegate() {
-					geocoding_in_progress = true;
-
 					try {
 						// Runs on a background thread while reading the live field text, so the
 						// query can differ from the text that triggered the callback.
@@ -178,12 +177,14 @@ namespace cz.evvilia.Evvilia {
 					catch (Java.IO.IOException ex) {
 						Console.WriteLine (ex.Message);
 
-						Activity.RunOnUiThread (delegate {
-							Utils.HideKeyboard (listener.TopEditText, Activity);
+						if (Activity != null) {
+							Activity.RunOnUiThread (delegate {
+								Utils.HideKeyboard (listener.TopEditText, Activity);
 
-							Toast t = Toast.MakeText (Activity, Resource.String.error_location_select, ToastLength.Long);
-							t.Show ();
-						});
+								Toast t = Toast.MakeText (Activity, Resource.String.error_location_select, ToastLength.Long);
+								t.Show ();
+							});
+						}
 						
 						geocoding_in_progress = false;
 					}
@@ -200,9 +201,9 @@ namespace cz.evvilia.Evvilia {
 		{
 			string ret = string.Empty;
 
-			// Joins the address lines with ", " up to but not including MaxAddressLineIndex. For
-			// example, an index of 2 joins lines 0 and 1, and an index of 0 gives an empty string.
-			for (int i = 0; i <= address.MaxAddressLineIndex-1; i++) {
+			// Joins the address lines with ", " up to and including MaxAddressLineIndex. For
+			// example, an index of 2 joins lines 0, 1 and 2, and an index of 0 gives line 0 alone.
+			for (int i = 0; i <= address.MaxAddressLineIndex; i++) {
 				if (i > 0) {
 					ret += ", ";
 				}

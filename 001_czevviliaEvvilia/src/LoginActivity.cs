@@ -96,6 +96,10 @@ namespace cz.evvilia.Evvilia
             // can fall back to manual login.
             if (current_user == -1)
             {
+                // The login layout is shown first, so a restored session's loading animation replaces
+                // it rather than being hidden by it.
+                InitLogin();
+
                 if (SessionStore.Restore(mFacebook, this))
                 {
                     lbFacebookLogin.Visibility = ViewStates.Gone;
@@ -108,8 +112,6 @@ namespace cz.evvilia.Evvilia
                 SessionEvents.AddAuthListener(new AuthListener(this));
 
                 lbFacebookLogin.Init(this, mFacebook, permissions);
-
-                InitLogin();
             }
             else
             {

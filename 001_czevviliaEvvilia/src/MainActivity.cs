@@ -632,8 +632,7 @@ namespace cz.evvilia.Evvilia
 				// When the sequence is complete, the key is consumed and not passed on, so the
 				// volume does not change.
 				if (key_sequence == 3) {
-					CopyDB ();
-					MessageDialog dialog = new MessageDialog (this, Resource.String.title_warning, "Internal database has been copied to sd card.");
+					MessageDialog dialog = new MessageDialog (this, Resource.String.title_warning, CopyDB () ? "Internal database has been copied to sd card." : "Internal database could not be copied to sd card.");
 					dialog.PositiveButton.Visibility = ViewStates.Gone;			
 					dialog.NegativeButton.Click += (object b, EventArgs c) => {
 						dialog.Dismiss ();	
@@ -656,13 +655,16 @@ namespace cz.evvilia.Evvilia
 		}
 
 		/// <summary>
-		/// This copies the app's private database file byte for byte to the root of external
-		/// storage. Failures are logged and not shown to the user.
+		/// This copies the app's private database file byte for byte to the app's own folder on
+		/// external storage, which other apps cannot read. Failures are logged, and false tells
+		/// the caller that nothing was copied.
 		/// </summary>
-		private void CopyDB ()
+		private bool CopyDB ()
 		{
+			FileChannel src = null, dst = null;
+			bool copied = false;
 			try {
-				Java.IO.File sd = Android.OS.Environment.ExternalStorageDirectory;
+				Java.IO.File sd = GetExternalFilesDir (null);
 				Java.IO.File data = Android.OS.Environment.DataDirectory;
 
 				if (sd.CanWrite ()) {
@@ -675,22 +677,29 @@ namespace cz.evvilia.Evvilia
 					Java.IO.File backupDB = new Java.IO.File (sd, sourcePath);
 
 					if (currentDB.Exists ()) {
-						FileChannel src = new Java.IO.FileInputStream (currentDB).Channel;
-						FileChannel dst = new Java.IO.FileOutputStream (backupDB).Channel;
+						src = new Java.IO.FileInputStream (currentDB).Channel;
+						dst = new Java.IO.FileOutputStream (backupDB).Channel;
 						// One TransferFrom call copies the whole file, from position 0 for
 						// src.Size() bytes.
 						dst.TransferFrom (src, 0, src.Size ());
-						src.Close ();
-						dst.Close ();
-						src.Dispose ();
-						dst.Dispose ();
+						copied = true;
 					}
 					currentDB.Dispose ();
 					backupDB.Dispose ();
 				}
 			} catch (System.Exception ex) {
 				ExternalData.Log ("ERROR", ex.Message + "\n\n" + ex.StackTrace);
+			} finally {
+				if (src != null) {
+					src.Close ();
+					src.Dispose ();
+				}
+				if (dst != null) {
+					dst.Close ();
+					dst.Dispose ();
+				}
 			}
+			return copied;
 		}
 
 		protected override void OnResume ()
@@ -797,9 +806,9 @@ namespace cz.evvilia.Evvilia
 			tvUserPointsNext.PaintFlags = tvUserPoints.PaintFlags | PaintFlags.SubpixelText;
 			// Progress is the share of the way from the previous level threshold to the next one,
 			// scaled to 0..100. Example: prev 200, next 500, experience 350 gives (150 * 100) /
-			// 300 = 50. If next equals prev, this divides by zero, and the result is only in range
-			// while experience lies between prev and next.
-			pbUserPoints.Progress = (int)((user.experience - user.prev) * 100 / (user.next - user.prev));
+			// 300 = 50. The result is only in range while experience lies between prev and next.
+			// Thresholds not yet filled from the server (both -1 after an upgrade) give 0.
+			pbUserPoints.Progress = user.next == user.prev ? 0 : (int)((user.experience - user.prev) * 100 / (user.next - user.prev));
 			// Max is set after Progress, so Progress is written while Max still holds whatever the
 			// layout gave it.
 			pbUserPoints.Max = 100;
@@ -1486,7 +1495,13 @@ namespace cz.evvilia.Evvilia
 				intent.RemoveExtra ("TaskId");
 			} 
 			if (intent.HasExtra ("TaskServerId")) {
-				long task_server_id = long.Parse (intent.GetStringExtra ("TaskServerId"));
+				long task_server_id;
+				// The id comes as a long or as a string, as in ProcessPushNotifications.
+				if (intent.Extras.Get ("TaskServerId") is Java.Lang.Long) {
+					task_server_id = intent.Extras.GetLong ("TaskServerId");
+				} else {
+					task_server_id = long.Parse (intent.GetStringExtra ("TaskServerId"));
+				}
 				var task = DataObjects.GetTaskByServerId (task_server_id, this);
 				if (task != null) {
 					new Handler ().PostDelayed (() => {
@@ -1496,7 +1511,12 @@ namespace cz.evvilia.Evvilia
 				intent.RemoveExtra ("TaskServerId");
 			}
 			if (intent.HasExtra ("CommentServerId")) {
-				long comment_server_id = long.Parse (intent.GetStringExtra ("CommentServerId"));
+				long comment_server_id;
+				if (intent.Extras.Get ("CommentServerId") is Java.Lang.Long) {
+					comment_server_id = intent.Extras.GetLong ("CommentServerId");
+				} else {
+					comment_server_id = long.Parse (intent.GetStringExtra ("CommentServerId"));
+				}
 				var comment = DataObjects.GetCommentByServerId (comment_server_id, this);
 				if (comment != null) {
 					new Handler ().PostDelayed (() => {

@@ -461,7 +461,7 @@ namespace cz.evvilia.Evvilia
 			mins.Cyclic = true;
 			layout.AddView(mins,time_lp);
 
-			SetDate(init, false);
+			SetDate(date, false);
 
 			day.ScrollingFinished += (object sender, Fenverel.Wheel.Widget.ScrollingFinishedEventArgs e) => {
 				GetDate();
@@ -643,6 +643,7 @@ namespace cz.evvilia.Evvilia
 		private string facebookid;
 		private string title;
 		private Java.Util.Timer timer = new Java.Util.Timer();
+		private System.Threading.ManualResetEvent stopped = new System.Threading.ManualResetEvent(false);
 
 		public DataStoreService() {}
 
@@ -669,6 +670,9 @@ namespace cz.evvilia.Evvilia
 			} else {
 				CreateDevice(intent.GetStringExtra("registrationId"));
 			}
+			// The service ends when this returns, so a scheduled retry is waited for here, until
+			// StopService ends the retries.
+			if (attempt_count > 0) stopped.WaitOne();
 		}
 
 		/// <summary>
@@ -692,6 +696,7 @@ namespace cz.evvilia.Evvilia
 		private void StopService()
 		{
 			StopSelf();
+			stopped.Set();
 		}
 
 		public class timerTask : Java.Util.TimerTask
@@ -740,7 +745,12 @@ namespace cz.evvilia.Evvilia
 									DataStorage.PutString("AccessToken",token,service);
 									//retry server registration
 									ExternalData.RegisterDevice(service.registration_id);
-								} 
+								}
+								else
+								{
+									// Without a new token the registration is tried again later.
+									throw;
+								}
 							} 
 						}
 						catch 
@@ -806,7 +816,12 @@ namespace cz.evvilia.Evvilia
 							DataStorage.PutString("AccessToken",token,this);
 							//retry server registration
 							ExternalData.RegisterDevice(registration_id);
-						} 
+						}
+						else
+						{
+							// Without a new token the registration is tried again later.
+							throw;
+						}
 					} 
 				}
 				catch 

@@ -21,8 +21,17 @@ namespace cz.evvilia.Evvilia {
 			this.view = view;
 		}
 
+		// The framework re-creates the fragment with this one after a rotation or a restore.
+		public MyListViewFragment ()
+		{
+		}
+
 		public override View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
+			// A re-created fragment has no list handed in, so it makes its own.
+			if (this.view == null) {
+				this.view = new PullToRefreshListView (Activity);
+			}
 			return this.view;
 		}
 

@@ -230,12 +230,10 @@ namespace cz.evvilia.Evvilia
 					{
 						DataStorage.StoreFile (s + ".jpg", picture, activity);
 
-						// This dictionary is written from the download thread while GetView reads
-						// it on the UI thread, with no lock around either.
-						profile_pics_nofriends.Add (s, picture);
-
+						// The dictionary is written on the UI thread, where GetView reads it.
 						activity.RunOnUiThread (() =>
 						{
+							profile_pics_nofriends.Add (s, picture);
 							NotifyDataSetChanged ();
 						});
 					}

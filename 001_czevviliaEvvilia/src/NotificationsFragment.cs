@@ -134,7 +134,7 @@ namespace cz.evvilia.Evvilia
 
 							if (user == null)
 							{
-								return;
+								break;
 							}
 
 							// The dialog is offered only when the other user sent the request and

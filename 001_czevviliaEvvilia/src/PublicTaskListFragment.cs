@@ -239,8 +239,14 @@ namespace cz.evvilia.Evvilia
                             }
                         }
                     }
-                    // After the login redirect, Activity may already be null here.
-                    Activity.RunOnUiThread(delegate()
+                    // After the login redirect, or when the screen was left meanwhile, Activity is
+                    // null here and there is nothing to show.
+                    var activity = Activity;
+                    if (activity == null)
+                    {
+                        return;
+                    }
+                    activity.RunOnUiThread(delegate()
                         {
                             ListView list = (ListView)lvTaskList.RefreshableView;
                             if (data == null)
@@ -436,9 +442,11 @@ namespace cz.evvilia.Evvilia
         public void InitData(List<Task> data)
         {
             tasks = data;
+            // The thread reads a copy, since pages loaded later join the list itself.
+            var first_page = new List<Task>(data);
             new Java.Lang.Thread(new Runnable(() =>
                 {
-                    foreach (Task task in data)
+                    foreach (Task task in first_page)
                     {
                         // An id is queued only if it has no cached picture and is not already
                         // queued. Known users are skipped because GetView loads their pictures.
@@ -474,8 +482,13 @@ namespace cz.evvilia.Evvilia
         /// </summary>
         public void LoadNewData()
         {
+            // With no page to load, the fragment is told at once, so the footer goes away and
+            // paging is not blocked.
             if (endOfListReached)
+            {
+                fragment.OnNextDataLoaded();
                 return;
+            }
             var lastTask = tasks.LastOrDefault();
             if (lastTask != null)
             {
@@ -490,7 +503,6 @@ namespace cz.evvilia.Evvilia
                             {
                                 endOfListReached = true;
                             }
-                            tasks.AddRange(moreTasks);
                             foreach (Task task in moreTasks)
                             {
                                 if (!profile_pics.ContainsKey(task.originator) &&
@@ -512,13 +524,26 @@ namespace cz.evvilia.Evvilia
                             {
                                 DownloadFacebookPics();
                             }
+                            // The page joins the list on the UI thread, where the list reads it.
                             activity.RunOnUiThread(delegate()
                                 {
+                                    tasks.AddRange(moreTasks);
                                     NotifyDataSetChanged();
                                     fragment.OnNextDataLoaded();
                                 });
                         }
+                        else
+                        {
+                            activity.RunOnUiThread(delegate()
+                                {
+                                    fragment.OnNextDataLoaded();
+                                });
+                        }
                     })).Start();
+            }
+            else
+            {
+                fragment.OnNextDataLoaded();
             }
         }
 

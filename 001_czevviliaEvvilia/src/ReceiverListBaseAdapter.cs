@@ -56,23 +56,23 @@ namespace cz.evvilia.Evvilia
 				selectedItems = selected_items;
 			}
 
-			// Profile pictures load on a background thread, with the adapter refreshed on the UI
-			// thread after each one; this thread and GetView both touch the shared profile_pics
-			// dictionary.
+			// Profile pictures missing now load on a background thread. Each one is added to the
+			// shared profile_pics dictionary on the UI thread, where GetView reads it, and the
+			// adapter is refreshed there.
+			var missing = receivers.Where (r => !profile_pics.ContainsKey (r.facebookid)).ToList ();
 			var thread = new Java.Lang.Thread (() => {
 				try {
-					foreach (var item in receivers) {
-						if (!profile_pics.ContainsKey (item.facebookid)) {
-							var picture = Utils.DownloadFile (Utils.GetFBProfilePictureUrl (item.facebookid));
-							if (picture != null) {
-								profile_pics.Add (item.facebookid, BitmapFactory.DecodeByteArray (picture, 0, picture.Length, Utils.GetBitmapFactoryOptions()));
+					foreach (var item in missing) {
+						var picture = Utils.DownloadFile (Utils.GetFBProfilePictureUrl (item.facebookid));
+						var bitmap = picture == null ? null : BitmapFactory.DecodeByteArray (picture, 0, picture.Length, Utils.GetBitmapFactoryOptions());
+						// Refreshes even when a download fails; exceptions from a view that is
+						// already gone are ignored.
+						activity.RunOnUiThread (() => {
+							if (bitmap != null && !profile_pics.ContainsKey (item.facebookid)) {
+								profile_pics.Add (item.facebookid, bitmap);
 							}
-							// Refreshes even when a download fails; exceptions from a view that is
-							// already gone are ignored.
-							activity.RunOnUiThread (() => {
-								try { NotifyDataSetChanged (); } catch {}
-							});
-						}
+							try { NotifyDataSetChanged (); } catch {}
+						});
 					}
 				} catch { }
 			});

@@ -301,8 +301,10 @@ namespace cz.evvilia.Evvilia {
 								foreach (User u in friends) {
 									// Skips anyone already on the task unless they appear in
 									// deleted_receivers. Those entries are re-added below with
-									// status "NEW", and everyone else is added as "AVAILABLE".
-									if (task.receiver.Contains ((long)u.server_id) && !deleted_receivers.Contains ((long)u.server_id))
+									// status "NEW", and everyone else is added as "AVAILABLE". A
+									// receiver the server already lists is skipped as well, even
+									// when the stored copy of the task does not hold them yet.
+									if (task.receiver.Contains ((long)u.server_id) && !deleted_receivers.Contains ((long)u.server_id) || receivers.Any (r => r.id == u.server_id))
 										continue;
 
 									// load profile pic
@@ -356,7 +358,15 @@ namespace cz.evvilia.Evvilia {
 							});
 						}
 					}
-					catch {}
+					catch {
+						// A failure shows the server error in place of the list, as a failed download does.
+						if (Activity != null) {
+							Activity.RunOnUiThread (delegate {
+								view_progress.Visibility = ViewStates.Gone;
+								Toast.MakeText (Activity, Resource.String.error_server, ToastLength.Long).Show ();
+							});
+						}
+					}
 				});
 
 				bg_thread.Start ();
@@ -461,17 +471,18 @@ namespace cz.evvilia.Evvilia {
 				ReceiverListBaseAdapter adapter_receivers = (ReceiverListBaseAdapter)gvReceivers.Adapter;
 				List<long> selected = adapter_receivers.GetSelectedItems();
 
-				// Only the count is compared, so swapping one receiver for another does not set
-				// TaskChanged here.
-				if (selected.Count != task.receivers.Count)
+				// A change counts when the two id sets differ in either direction, so swapping one
+				// receiver for another counts too.
+				if (selected.Except (task.receiver).Any () || task.receiver.Except (selected).Any ())
 					TaskChanged = true;
 
 				task.receiver = selected;
+				// Entries of ids deselected now are dropped, so they are not saved.
+				task.receivers.RemoveAll (r => !selected.Contains (r.id));
 
 				foreach (long id in selected)
 				{
 					// Newly selected ids get an OPEN receiver entry stamped with the current time.
-					// Deselected ids keep their existing entries in task.receivers.
 					if (!task.receivers.Where(r => r.id == id).Any())
 					{
 						task.receivers.Add(new Receiver { id = id, status = "OPEN", updated = DateTime.Now.ConvertToString () });

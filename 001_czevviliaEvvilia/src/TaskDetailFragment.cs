@@ -364,9 +364,9 @@ namespace cz.evvilia.Evvilia
 		}
 
 		/// <summary>
-		/// Resolves task.receiver (local user ids) to users, skipping ids with no stored user. A
-		/// new private task with no receivers defaults to the current user, both in the id list and
-		/// the resolved list.
+		/// Resolves task.receiver (server user ids of a stored task) to users, skipping ids with no
+		/// stored user. A new private task with no receivers defaults to the current user, both in
+		/// the id list and the resolved list.
 		/// </summary>
 		public void BindReceivers ()
 		{
@@ -788,7 +788,8 @@ namespace cz.evvilia.Evvilia
 					this.svTaskInfo.HitBottom -= new global::cz.evvilia.Evvilia.MyScrollView.HitBottomHandler (this.OnHitBottom);
 				} catch {
 				}
-				this.etTaskDescription.Text = string.Empty;
+				// The editor shows the body typed so far, so showing the new task again keeps it.
+				this.etTaskDescription.Text = this.task.body;
 				this.tvTaskDescription.Text = string.Empty;
 				this.etTaskDescription.Visibility = global::Android.Views.ViewStates.Visible;
 				this.tvTaskDescription.Visibility = global::Android.Views.ViewStates.Gone;
@@ -934,22 +935,23 @@ namespace cz.evvilia.Evvilia
 				int count = max_icons - list.Count;
 				new global::Java.Lang.Thread (delegate {
 					try {
-						// This runs off the UI thread. adapter.AddImage is called there, and only
-						// the redraw is posted to the UI thread.
+						// This runs off the UI thread. adapter.AddImage and the redraw are posted
+						// to the UI thread, where the grid reads the adapter.
 						global::System.Collections.Generic.List<long> loc_receivers = this.receiver.Where (r => r.server_id.HasValue).Select (r => r.server_id.Value).ToList ();
 						global::System.Collections.Generic.List<global::cz.evvilia.Evvilia.ReceiverInfo> receivers = global::cz.evvilia.Evvilia.ExternalData.GetReceiverInfo ((long)this.task.server_id);
 						receivers = receivers.Where (r => !loc_receivers.Contains (r.id)).Take (count).ToList ();
 						foreach (global::cz.evvilia.Evvilia.ReceiverInfo current in receivers) {
 							image = cz.evvilia.Evvilia.Utils.DownloadFile (cz.evvilia.Evvilia.Utils.GetFBProfilePictureUrl (current.facebookid));
 							if (image != null) {
-								if ((int)this.gvUsers.Tag == tag) {
-									adapter.AddImage (new global::cz.evvilia.Evvilia.BitmapWithStatus {
-										image = global::Android.Graphics.BitmapFactory.DecodeByteArray (image, 0, image.Length, cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()),
-										status = current.status
-									});
-								}
+								global::cz.evvilia.Evvilia.BitmapWithStatus item = new global::cz.evvilia.Evvilia.BitmapWithStatus {
+									image = global::Android.Graphics.BitmapFactory.DecodeByteArray (image, 0, image.Length, cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()),
+									status = current.status
+								};
 								this.Activity.RunOnUiThread (delegate {
 									try {
+										if ((int)this.gvUsers.Tag == tag) {
+											adapter.AddImage (item);
+										}
 										adapter.NotifyDataSetChanged ();
 									} catch {
 									}
@@ -968,16 +970,17 @@ namespace cz.evvilia.Evvilia
 				new global::Java.Lang.Thread (delegate {
 					try {
 						global::System.Collections.Generic.List<global::cz.evvilia.Evvilia.ReceiverInfo> ext_receivers = global::cz.evvilia.Evvilia.ExternalData.GetReceiverInfo ((long)this.task.server_id);
-						this.task.receiver = ext_receivers.Select (r => r.id).ToList ();
-						foreach (global::cz.evvilia.Evvilia.ReceiverInfo current in ext_receivers) {
-							global::cz.evvilia.Evvilia.Receiver newReceiver = new global::cz.evvilia.Evvilia.Receiver ();
-							newReceiver.id = current.id;
-							newReceiver.status = current.status;
-							this.task.receivers.Add (newReceiver);
-						}
 						int num = 0;
+						// The task's lists change on the UI thread, where the screen reads them.
 						this.Activity.RunOnUiThread (delegate {
 							try {
+								this.task.receiver = ext_receivers.Select (r => r.id).ToList ();
+								foreach (global::cz.evvilia.Evvilia.ReceiverInfo current in ext_receivers) {
+									global::cz.evvilia.Evvilia.Receiver newReceiver = new global::cz.evvilia.Evvilia.Receiver ();
+									newReceiver.id = current.id;
+									newReceiver.status = current.status;
+									this.task.receivers.Add (newReceiver);
+								}
 								this.tvUsers.Text = this.GetText (2131427620) + ": " + ext_receivers.Count;
 								if (ext_receivers.Count > 0) {
 									((ImageView)this.ibUsersMore).SetImageResource (2130837613);
@@ -988,14 +991,15 @@ namespace cz.evvilia.Evvilia
 						foreach (global::cz.evvilia.Evvilia.ReceiverInfo current2 in ext_receivers) {
 							image = cz.evvilia.Evvilia.Utils.DownloadFile (cz.evvilia.Evvilia.Utils.GetFBProfilePictureUrl (current2.facebookid));
 							if (image != null) {
-								if ((int)this.gvUsers.Tag == tag) {
-									adapter.AddImage (new global::cz.evvilia.Evvilia.BitmapWithStatus {
-										image = global::Android.Graphics.BitmapFactory.DecodeByteArray (image, 0, image.Length, cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()),
-										status = current2.status
-									});
-								}
+								global::cz.evvilia.Evvilia.BitmapWithStatus item = new global::cz.evvilia.Evvilia.BitmapWithStatus {
+									image = global::Android.Graphics.BitmapFactory.DecodeByteArray (image, 0, image.Length, cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()),
+									status = current2.status
+								};
 								this.Activity.RunOnUiThread (delegate {
 									try {
+										if ((int)this.gvUsers.Tag == tag) {
+											adapter.AddImage (item);
+										}
 										adapter.NotifyDataSetChanged ();
 									} catch {
 									}
@@ -1055,6 +1059,8 @@ namespace cz.evvilia.Evvilia
 				} catch {
 				}
 			}
+			// The counter follows the page bound, so a restart at page 0 restarts the paging too.
+			this.comments_page = page;
 			int commentsByTaskIdCount = global::cz.evvilia.Evvilia.DataObjects.GetCommentsByTaskIdCount ((long)this.task.id, this.Activity);
 			System.Collections.Generic.List<global::cz.evvilia.Evvilia.Comment> commentsByTaskId = global::cz.evvilia.Evvilia.DataObjects.GetCommentsByTaskId ((long)this.task.id, this.Activity, page, 5);
 			this.RenderComments (commentsByTaskId);
@@ -1099,8 +1105,8 @@ namespace cz.evvilia.Evvilia
 		}
 
 		/// <summary>
-		/// comments_page is reset to 0 only in Init. The comment bindings elsewhere restart at page
-		/// 0 without resetting it.
+		/// comments_page is the page BindComments bound last, so each scroll to the bottom loads the
+		/// page after it.
 		/// </summary>
 		void OnHitBottom (object sender, global::System.EventArgs e)
 		{
@@ -1136,7 +1142,7 @@ namespace cz.evvilia.Evvilia
 				} catch (global::cz.evvilia.Evvilia.UnauthorizedException) {
 					string text = null;
 					try {
-						text = cz.evvilia.Evvilia.ExternalData.Authenticate (DataStorage.GetString ("FBAccessToken", Activity), out user);
+						text = cz.evvilia.Evvilia.ExternalData.Authenticate (DataStorage.GetString ("FBAccessToken", Activity), out global::cz.evvilia.Evvilia.User auth_user);
 					} catch (cz.evvilia.Evvilia.UnauthorizedException) {
 					} catch (Exception ex) {
 						cz.evvilia.Evvilia.ExternalData.Log ("ERROR", ex.Message + "\n\n" + ex.StackTrace);
@@ -1439,12 +1445,12 @@ namespace cz.evvilia.Evvilia
 				try {
 					if (ExternalData.AcceptPublicTask ((long)task.server_id)) {
 						Activity.RunOnUiThread (() => {
-							loading.Hide ();
+							loading.Dismiss ();
 							listener.OnTaskDetailButtonAcceptClicked (task);
 						});
 					} else {
 						Activity.RunOnUiThread (() => {
-							loading.Hide ();
+							loading.Dismiss ();
 							var message = new MessageDialog (Activity, 2131427498, GetString (2131427630));
 							message.PositiveButton.Visibility = ViewStates.Gone;
 							message.NegativeButton.Visibility = ViewStates.Gone;
@@ -1469,10 +1475,10 @@ namespace cz.evvilia.Evvilia
 				} catch (UnauthorizedException) {
 					// On an authorization failure, the user re-authenticates with the stored
 					// Facebook token and tries once more. If no token is returned, the loading
-					// dialog stays open.
+					// dialog closes and the failure is shown.
 					string text = null;
 					try {
-						text = ExternalData.Authenticate (DataStorage.GetString ("FBAccessToken", Activity), out user);
+						text = ExternalData.Authenticate (DataStorage.GetString ("FBAccessToken", Activity), out User auth_user);
 					} catch (UnauthorizedException) {
 					} catch (Exception ex) {
 						ExternalData.Log ("ERROR", ex.Message + "\n\n" + ex.StackTrace);
@@ -1482,12 +1488,12 @@ namespace cz.evvilia.Evvilia
 						ExternalData.AuthToken = text;
 						if (ExternalData.AcceptPublicTask ((long)task.server_id)) {
 							Activity.RunOnUiThread (() => {
-								loading.Hide ();
+								loading.Dismiss ();
 								listener.OnTaskDetailButtonAcceptClicked (task);
 							});
 						} else {
 							Activity.RunOnUiThread (() => {
-								loading.Hide ();
+								loading.Dismiss ();
 								var message = new MessageDialog (Activity, 2131427498, GetString (2131427630));
 								message.PositiveButton.Visibility = ViewStates.Gone;
 								message.NegativeButton.Visibility = ViewStates.Gone;
@@ -1509,6 +1515,11 @@ namespace cz.evvilia.Evvilia
 								}, 3000);
 							});
 						}
+					} else {
+						Activity.RunOnUiThread (() => {
+							loading.Dismiss ();
+							Toast.MakeText (Activity, GetString (2131427630), ToastLength.Long).Show ();
+						});
 					}
 				}
 			}).Start ();

@@ -99,9 +99,9 @@ namespace cz.evvilia.Evvilia
 					var updated = data[i].receivers.Where (r => r.id == user.server_id.Value).Select (r => r.updated).FirstOrDefault ();
 					time = Utils.GetHistoryTimeText(updated.ConvertToDateTime(), type, resources);
 				} else {
-					// For sent tasks the most recently updated receiver sets the time; a task with
-					// no receivers throws here.
-					var updated = data [i].receivers.OrderByDescending(r => r.updated.ConvertToDateTime()).FirstOrDefault().updated;
+					// For sent tasks the most recently updated receiver sets the time; for a task with
+					// no receivers the default value is converted.
+					var updated = data [i].receivers.OrderByDescending(r => r.updated.ConvertToDateTime()).FirstOrDefault()?.updated;
 					time = Utils.GetHistoryTimeText(updated.ConvertToDateTime(), type, resources);
 				}
 

@@ -161,8 +161,10 @@ namespace Evvilia.Tests
 				Assert.True(task.Public);
 				Assert.Equal(new[] { Server.UserId("4403") }, task.Receivers.Select(r => r.User));
 
+				Befriend("4401", "4404 Karel Novy");
 				phone.Do("tap ibMenu");
 				phone.Do("tap tvMenuLine2");
+				phone.Do("pull listview_tasklist");
 				phone.Do("row listview_tasklist 2");
 				Assert.Contains("[0] Eva Kral | #b0b0b0", phone.Do("tap llUsers"));
 				phone.Do("back");
@@ -170,8 +172,33 @@ namespace Evvilia.Tests
 				Assert.Contains("[2] Petr Svoboda", phone.Do("tap llUsers"));
 				phone.Do("row gvReceivers 2");
 				Assert.Contains("tvUsers TextView \"Receivers: 2\"", phone.Do("tap btnConfirm"));
+				// Karel instead of Petr, before saving: only Karel is added.
+				Assert.Contains("[3] Karel Novy", phone.Do("tap llUsers"));
+				phone.Do("row gvReceivers 2");
+				phone.Do("row gvReceivers 3");
+				Assert.Contains("tvUsers TextView \"Receivers: 2\"", phone.Do("tap btnConfirm"));
 				phone.Do("tap ibNew");
-				Assert.Equal(new[] { Server.UserId("4403"), Server.UserId("4402") }, task.Receivers.Select(r => r.User));
+				Assert.Equal(new[] { Server.UserId("4403"), Server.UserId("4404") }, task.Receivers.Select(r => r.User));
+			}
+		}
+
+		[Fact]
+		public void J9_AFriendWhoTookMyPublicTaskMeanwhileIsListedOnce()
+		{
+			using (var phone = new Phone("4411 Jana Novak")) {
+				phone.Do("tap lbFacebookLogin");
+				Befriend("4411", "4412 Petr Svoboda");
+				long id = Send(phone.Token, new JsonObject { ["body"] = "Lend the ladder", ["publictask"] = true });
+				phone.Do("tap ibMenu");
+				phone.Do("tap tvMenuLine2");
+				phone.Do("pull listview_tasklist");
+				// Petr takes the task while the phone's copy still has no receivers.
+				Server.Post("/publictasks/" + id + "/receivers", Server.SignIn("4412 Petr Svoboda"), new JsonObject());
+				phone.Do("row listview_tasklist 2");
+				phone.Do("tap ibNew");
+				string s = phone.Do("tap llUsers");
+				Assert.Contains("[0] Petr Svoboda | #b0b0b0", s);
+				Assert.Equal(1, Count(s, "Petr Svoboda"));
 			}
 		}
 
@@ -236,6 +263,11 @@ namespace Evvilia.Tests
 				string s = phone.Do("tap btnAddComment");
 				Assert.Contains("tvAuthor TextView \"JANA NOVAK\"", s);
 				Assert.Contains("tvComment TextView \"I will buy them\"", s);
+				// The list starts again at its first page, and the next page follows it.
+				Assert.Equal(5, Count(s, "tvComment TextView"));
+				for (int i = 0; i < 4; i++)
+					phone.Do("scroll svTaskInfo");
+				Assert.Equal(7, Count(phone.Do("wait 1"), "tvComment TextView"));
 				lock (TasksApi.Db.Comments) {
 					Assert.Equal(7, TasksApi.Db.Comments.Count(c => c.Task == id));
 					Assert.Contains(TasksApi.Db.Comments, c => c.Task == id && c.Author == Server.UserId("4701") && c.Body == "I will buy them");

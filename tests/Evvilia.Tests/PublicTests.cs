@@ -1,6 +1,7 @@
 // Jobs J19-J24 of the app (public tasks, accepting one, the profile, the task history, the friends board, managing
 // friends), run on the device as a user starts it, against the server replacement.
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -93,6 +94,29 @@ namespace Evvilia.Tests
 				phone.Do("tap btnTaskAccept");
 				Assert.Contains("No connection. Public quests cannot be loaded.", phone.Do("tap btnSet"));
 				Assert.Contains("tvTaskDescription TextView \"Sweep the yard\"", phone.Screen);
+			}
+		}
+
+		[Fact]
+		public void J20_AFriendsPublicTaskIsNotMineToCancel()
+		{
+			// A server of its own: the friend is user 1, and so the friend's server id is the phone user's local id.
+			string url = SocialTests.FreeUrl();
+			using (Process server = SocialTests.OwnServer(url)) {
+				try {
+					string petr = SocialTests.Call(url, "/auth", null, new JsonObject { ["accessToken"] = "fb:6212:Petr:Zadavatel" })["token"].ToString();
+					using (var phone = new Phone("6211 Hana Prijemcova", null, url)) {
+						phone.Do("tap lbFacebookLogin");
+						SocialTests.Call(url, "/tasks", petr, new JsonObject { ["body"] = "Lend a ladder", ["publictask"] = true });
+						phone.Do("tap ibMenu");
+						string s = phone.Do("row lvTaskList " + RowOf(phone.Do("tap tvMenuLine8"), "Lend a ladder"));
+						Assert.Contains("tvOriginator TextView \"Petr Zadavatel\"", s);
+						Assert.Contains("btnTaskAccept Button", s);
+						Assert.DoesNotContain("btnTaskRejectAll", s);
+					}
+				} finally {
+					server.Kill();
+				}
 			}
 		}
 

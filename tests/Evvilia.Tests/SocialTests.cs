@@ -21,12 +21,8 @@ namespace Evvilia.Tests
 			// A server of its own, so that the ids are known: the friend is user 1, the phone's user 2 (and so the
 			// friend's row on the phone has the local id that equals the user's server id).
 			string url = FreeUrl();
-			var start = new ProcessStartInfo("dotnet") { UseShellExecute = false };
-			foreach (string arg in new[] { Path.Combine(AppContext.BaseDirectory, "TasksApi.dll"), "--urls", url })
-				start.ArgumentList.Add(arg);
-			Process server = Process.Start(start);
+			Process server = OwnServer(url);
 			try {
-				WaitFor(url);
 				string petr = Call(url, "/auth", null, new JsonObject { ["accessToken"] = "fb:7102:Petr:Svoboda" })["token"].ToString();
 				using (var phone = new Phone("7101 Jana Novak", null, url)) {
 					phone.Do("tap lbFacebookLogin");
@@ -136,7 +132,8 @@ namespace Evvilia.Tests
 				phone.Do("tap lbFacebookLogin");
 				Server.SendTask("7502 Petr Svoboda", "7501 Jana Novak", "Mow the lawn");
 				phone.Do("pull listview_tasklist");
-				string copy = Path.Combine(phone.Data, "sdcard", "Evvilia");
+				// The copy stays in the app's own folder on the card, out of other apps' reach.
+				string copy = Path.Combine(phone.Data, "sdcard", "Android", "data", "cz.evvilia.Evvilia", "files", "Evvilia");
 				phone.Do("key VolumeUp");
 				phone.Do("key VolumeUp");
 				Assert.False(File.Exists(copy));
@@ -145,6 +142,7 @@ namespace Evvilia.Tests
 				byte[] bytes = File.ReadAllBytes(copy);
 				Assert.StartsWith("SQLite format 3", Encoding.ASCII.GetString(bytes, 0, 15));
 				Assert.Contains("Mow the lawn", Encoding.UTF8.GetString(bytes));
+				Assert.False(File.Exists(Path.Combine(phone.Data, "sdcard", "Evvilia")));
 			}
 		}
 
@@ -156,7 +154,19 @@ namespace Evvilia.Tests
 				return TasksApi.Db.Tasks.FindLast(t => t.Originator == from).Id;
 		}
 
-		static string FreeUrl()
+		/// <summary>A server replacement of the test's own, in its own process and started empty, so that its ids are
+		/// known.</summary>
+		internal static Process OwnServer(string url)
+		{
+			var start = new ProcessStartInfo("dotnet") { UseShellExecute = false };
+			foreach (string arg in new[] { Path.Combine(AppContext.BaseDirectory, "TasksApi.dll"), "--urls", url })
+				start.ArgumentList.Add(arg);
+			Process server = Process.Start(start);
+			WaitFor(url);
+			return server;
+		}
+
+		internal static string FreeUrl()
 		{
 			var probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();
@@ -181,7 +191,7 @@ namespace Evvilia.Tests
 		static readonly HttpClient http = new HttpClient();
 
 		/// <summary>A request to a server of the test's own: POST with a body, GET without.</summary>
-		static JsonNode Call(string url, string path, string token, JsonNode body)
+		internal static JsonNode Call(string url, string path, string token, JsonNode body)
 		{
 			var request = new HttpRequestMessage(body == null ? HttpMethod.Get : HttpMethod.Post, url + path);
 			if (body != null)

@@ -84,6 +84,50 @@ namespace Evvilia.Tests
 		}
 
 		[Fact]
+		public void J3_TasksStoredByAVersion2DatabaseShowAfterItsUpgrade()
+		{
+			string data;
+			using (var phone = new Phone("3311 Jana Novak")) {
+				phone.Do("tap lbFacebookLogin");
+				data = phone.Data;
+			}
+			// The phone's database as version 2 of the app left it: receivers and authors by local user id, one of
+			// each with no user row.
+			string file = Path.Combine(data, "data/data/cz.evvilia.Evvilia/databases/Evvilia");
+			foreach (string old in Directory.GetFiles(Path.GetDirectoryName(file), "Evvilia*"))
+				File.Delete(old);
+			using (var db = new Microsoft.Data.Sqlite.SqliteConnection("Data Source=" + file + ";Pooling=False")) {
+				db.Open();
+				var sql = db.CreateCommand();
+				sql.CommandText = @"CREATE TABLE users (id integer primary key autoincrement, server_id integer, facebook_id text, firstname text NOT NULL,
+						lastname text NOT NULL, status text NOT NULL, requester integer NOT NULL, updated_user text NOT NULL, updated_friendship text NOT NULL);
+					CREATE TABLE tasks (id integer primary key autoincrement, server_id integer, originator integer NOT NULL, receiver integer NOT NULL,
+						created text NOT NULL, title text NOT NULL, description text NOT NULL, startDate text, deadline text, longitude double precision,
+						latitude double precision, status text NOT NULL, finalized text, updated text NOT NULL, modified integer NOT NULL,
+						isnew integer NOT NULL DEFAULT 0);
+					CREATE TABLE comments (id integer primary key autoincrement, server_id integer, task integer NOT NULL, author integer NOT NULL,
+						created text NOT NULL, body text NOT NULL);
+					INSERT INTO users VALUES (1, $me, '3311', 'Jana', 'Novak', 'ME', 0, '2013-01-01T00:00:00', '');
+					INSERT INTO tasks VALUES (1, 933101, 1, 1, '2013-01-01T00:00:00', 'Rake the leaves', 'in the garden', NULL, NULL, NULL, NULL, 'OPEN',
+						NULL, '2013-01-01T00:00:00', 0, 1);
+					INSERT INTO tasks VALUES (2, 933102, 1, 99, '2013-01-01T00:00:00', 'Sent to nobody', '', NULL, NULL, NULL, NULL, 'OPEN', NULL,
+						'2013-01-01T00:00:00', 0, 0);
+					INSERT INTO comments VALUES (1, 933101, 1, 1, '2013-01-02T00:00:00', 'Rake it today');
+					INSERT INTO comments VALUES (2, 933102, 1, 99, '2013-01-03T00:00:00', 'Who is it from?');
+					PRAGMA user_version = 2;";
+				sql.Parameters.AddWithValue("$me", Server.UserId("3311"));
+				sql.ExecuteNonQuery();
+			}
+			using (var phone = new Phone("3311 Jana Novak", data)) {
+				Assert.Contains("Rake the leaves", phone.Screen);
+				string s = phone.Do("row listview_tasklist 2");
+				Assert.Contains("tvTaskDescription TextView \"Rake the leaves\\nin the garden\"", s);
+				Assert.Contains("tvAuthor TextView \"JANA NOVAK\"", s);
+				Assert.Contains("tvComment TextView \"Rake it today\"", s);
+			}
+		}
+
+		[Fact]
 		public void J4_TheSentListShowsTasksISent()
 		{
 			using (var phone = new Phone("3401 Jana Novak")) {

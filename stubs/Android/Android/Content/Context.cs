@@ -147,6 +147,15 @@ namespace Android.Content
 			get { return new Java.IO.File(Path.GetDirectoryName(StandIn.Device.InFolder("files", "x"))); }
 		}
 
+		/// <summary>The app's own folder on external storage, &lt;device&gt;/sdcard/Android/data/&lt;package&gt;/files (created;
+		/// the type names a subfolder).</summary>
+		public virtual Java.IO.File GetExternalFilesDir(string type)
+		{
+			string path = Path.Combine(StandIn.Device.Root, "sdcard", "Android", "data", StandIn.Device.Package, "files", type ?? "");
+			Directory.CreateDirectory(path);
+			return new Java.IO.File(path);
+		}
+
 		public virtual Java.IO.File GetDatabasePath(string name)
 		{
 			return new Java.IO.File(StandIn.Device.DatabasePath(name));
