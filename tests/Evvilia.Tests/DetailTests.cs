@@ -183,6 +183,26 @@ namespace Evvilia.Tests
 		}
 
 		[Fact]
+		public void J9_EverybodyUntickedAgainLeavesTheNewTaskPrivate()
+		{
+			using (var phone = new Phone("4421 Jana Novak")) {
+				phone.Do("tap lbFacebookLogin");
+				phone.Do("tap ibNew");
+				phone.Do("type etTaskDescription Water the lawn");
+				phone.Do("tap llUsers");
+				phone.Do("row gvReceivers 0");
+				phone.Do("tap btnConfirm");
+				phone.Do("tap llUsers");
+				phone.Do("row gvReceivers 0");
+				phone.Do("tap btnConfirm");
+				phone.Do("tap btnSave");
+				TasksApi.TaskRow task = Server.Task("4421", "Water the lawn");
+				Assert.False(task.Public);
+				Assert.Equal(new[] { Server.UserId("4421") }, task.Receivers.Select(r => r.User));
+			}
+		}
+
+		[Fact]
 		public void J9_AFriendWhoTookMyPublicTaskMeanwhileIsListedOnce()
 		{
 			using (var phone = new Phone("4411 Jana Novak")) {
