@@ -1,6 +1,6 @@
 // Java half of the pull-to-refresh library (002, com/dranerel/pulltorefresh/library): the pull state machine
 // driven by touches, the loading layouts and their proxy, the list and web view variants, and the extras, as
-// the bindings in 002_ComDranerelPulltorefreshLibrary call them.
+// the bindings in PullToRefresh call them.
 using System;
 using System.Collections.Generic;
 using System.Linq;

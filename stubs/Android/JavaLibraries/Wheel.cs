@@ -1,5 +1,5 @@
 // Java half of the wheel library (003, fenverel/wheel/widget; its signatures also say kankan/wheel/widget):
-// the wheel view and its adapters, as the bindings in 003_FenverelWheelWidget call them.
+// the wheel view and its adapters, as the bindings in WheelPicker call them.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
