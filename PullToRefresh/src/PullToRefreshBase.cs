@@ -615,8 +615,7 @@ namespace Com.Dranerel.Pulltorefresh.Library
             TypedArray attributes = Java.Lang.Object.GetObject<TypedArray>(native_p2, JniHandleOwnership.DoNotTransfer);
             // The managed result becomes a new local reference that Java receives as the return
             // value. A null layout from an override gives a zero handle, which Java sees as null.
-            IntPtr result = JNIEnv.ToLocalJniHandle(__this.CreateLoadingLayout(context, mode, attributes));
-            return result;
+            return JNIEnv.ToLocalJniHandle(__this.CreateLoadingLayout(context, mode, attributes));
         }
 
         [Register("createLoadingLayout", "(Landroid/content/Context;Lcom/dranerel/pulltorefresh/library/PullToRefreshBase$Mode;Landroid/content/res/TypedArray;)Lcom/dranerel/pulltorefresh/library/internal/LoadingLayout;", "GetCreateLoadingLayout_Landroid_content_Context_Lcom_dranerel_pulltorefresh_library_PullToRefreshBase_Mode_Landroid_content_res_TypedArray_Handler")]
@@ -698,8 +697,7 @@ namespace Com.Dranerel.Pulltorefresh.Library
             PullToRefreshBase __this = Java.Lang.Object.GetObject<PullToRefreshBase>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             Context context = Java.Lang.Object.GetObject<Context>(native_p0, JniHandleOwnership.DoNotTransfer);
             IAttributeSet attrs = Java.Lang.Object.GetObject<IAttributeSet>(native_p1, JniHandleOwnership.DoNotTransfer);
-            IntPtr result = JNIEnv.ToLocalJniHandle(__this.CreateRefreshableView(context, attrs));
-            return result;
+            return JNIEnv.ToLocalJniHandle(__this.CreateRefreshableView(context, attrs));
         }
 
         /// <summary>
