@@ -104,7 +104,7 @@ namespace Com.Dranerel.Pulltorefresh.Library {
 			// instead of waiting for the garbage collector. Java may still keep the string it
 			// received.
 			global::Java.Lang.String jp0 = p0 == null ? null : new global::Java.Lang.String (p0);
-			SetPullLabel ((global::Java.Lang.ICharSequence) jp0);
+			SetPullLabel (jp0);
 			// Only a string created here is disposed. A null label has nothing to release.
 			if (jp0 != null)
 				jp0.Dispose ();
@@ -160,7 +160,7 @@ namespace Com.Dranerel.Pulltorefresh.Library {
 			// A null label stays null, and a created string is disposed after the call, as in
 			// SetPullLabel(string).
 			global::Java.Lang.String jp0 = p0 == null ? null : new global::Java.Lang.String (p0);
-			SetPullLabel ((global::Java.Lang.ICharSequence) jp0, p1);
+			SetPullLabel (jp0, p1);
 			if (jp0 != null)
 				jp0.Dispose ();
 		}
@@ -234,7 +234,7 @@ namespace Com.Dranerel.Pulltorefresh.Library {
 			// A null label is passed through, and a created Java string is disposed once the call
 			// returns.
 			global::Java.Lang.String jp0 = p0 == null ? null : new global::Java.Lang.String (p0);
-			SetRefreshingLabel ((global::Java.Lang.ICharSequence) jp0);
+			SetRefreshingLabel (jp0);
 			if (jp0 != null)
 				jp0.Dispose ();
 		}
@@ -280,7 +280,7 @@ namespace Com.Dranerel.Pulltorefresh.Library {
 		{
 			// This wraps and disposes a temporary Java string around the two-argument call.
 			global::Java.Lang.String jp0 = p0 == null ? null : new global::Java.Lang.String (p0);
-			SetRefreshingLabel ((global::Java.Lang.ICharSequence) jp0, p1);
+			SetRefreshingLabel (jp0, p1);
 			if (jp0 != null)
 				jp0.Dispose ();
 		}
@@ -330,7 +330,7 @@ namespace Com.Dranerel.Pulltorefresh.Library {
 		{
 			// Null stays null, and a created string is released right after the call.
 			global::Java.Lang.String jp0 = p0 == null ? null : new global::Java.Lang.String (p0);
-			SetReleaseLabel ((global::Java.Lang.ICharSequence) jp0);
+			SetReleaseLabel (jp0);
 			if (jp0 != null)
 				jp0.Dispose ();
 		}
@@ -376,7 +376,7 @@ namespace Com.Dranerel.Pulltorefresh.Library {
 		{
 			// The temporary Java string lives only for the duration of the call.
 			global::Java.Lang.String jp0 = p0 == null ? null : new global::Java.Lang.String (p0);
-			SetReleaseLabel ((global::Java.Lang.ICharSequence) jp0, p1);
+			SetReleaseLabel (jp0, p1);
 			if (jp0 != null)
 				jp0.Dispose ();
 		}
