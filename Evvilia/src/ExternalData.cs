@@ -1295,15 +1295,15 @@ namespace cz.evvilia.Evvilia
 								if (r != null)
 								{
 									//receiver exists in local DB and in Server DB
-									DateTime localReceiverUpdated = Extension.ConvertToDateTime(r.updated);
-									DateTime remoteReceiverUpdated = Extension.ConvertToDateTime(receiver.updated);
+									DateTime remoteReceiverUpdated = Extension.ConvertToDateTime(r.updated);
+									DateTime localReceiverUpdated = Extension.ConvertToDateTime(receiver.updated);
 
-									if (localReceiverUpdated > remoteReceiverUpdated)
+									if (remoteReceiverUpdated > localReceiverUpdated)
 									{
 										//update database
 										DataObjects.UpdateReceiver(db.id, receiver.id, r.status, r.updated, context);
 									}
-									else if (localReceiverUpdated < remoteReceiverUpdated)
+									else if (remoteReceiverUpdated < localReceiverUpdated)
 									{
 										//update server
 										if (receiver.id == (long)current.server_id)
