@@ -1246,16 +1246,16 @@ namespace cz.evvilia.Evvilia
 						// server_tasks is stored once.
 						if (!task_ids.Contains(task.id))
 						{
-							long new_id = 0;
+							long originator_id = 0;
 							// Originator 0 is used when the originator is not among the known
 							// local users.
 							var originator = users.Where(u => u.server_id == task.originator).FirstOrDefault();
 							if (originator != null)
 							{
-								new_id = originator.id;
+								originator_id = originator.id;
 							}
 							//add
-							DataObjects.AddTask(task.id, new_id, task.receivers, task.body, task.startdate, task.deadline, task.latitude, task.longitude, task.location, task.created, task.finalized, task.updated == null ? Extension.ConvertToString(DateTime.Now) : task.updated, task.dirty, task.cancelled, task.experience, task.alarm, task.publictask, task.originator_facebookid, task.originator_firstname, task.originator_lastname, task.originator_level, context);
+							DataObjects.AddTask(task.id, originator_id, task.receivers, task.body, task.startdate, task.deadline, task.latitude, task.longitude, task.location, task.created, task.finalized, task.updated == null ? Extension.ConvertToString(DateTime.Now) : task.updated, task.dirty, task.cancelled, task.experience, task.alarm, task.publictask, task.originator_facebookid, task.originator_firstname, task.originator_lastname, task.originator_level, context);
 							task_ids.Add(task.id);
 						}
 						else
