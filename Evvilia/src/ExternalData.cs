@@ -98,9 +98,7 @@ namespace cz.evvilia.Evvilia
 				{
 					using (Stream stream = response.GetResponseStream())
 					{
-						JsonArray array = (JsonArray)JsonArray.Load(stream);
-						
-						return array;
+						return (JsonArray)JsonArray.Load(stream);
 					}
 				}
 			}
@@ -139,9 +137,7 @@ namespace cz.evvilia.Evvilia
 				{
 					using (Stream stream = response.GetResponseStream())
 					{
-						JsonObject jValue = (JsonObject)JsonObject.Load(stream);
-						
-						return jValue;
+						return (JsonObject)JsonObject.Load(stream);
 					}
 				}
 			}
@@ -189,8 +185,7 @@ namespace cz.evvilia.Evvilia
 				    var httpResponse = request.GetResponse();
 				    using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
 				    {
-				        var result = streamReader.ReadToEnd();
-				        return result;
+				        return streamReader.ReadToEnd();
 				    }
 				}
 			}
@@ -584,8 +579,7 @@ namespace cz.evvilia.Evvilia
 			var json = JsonConvert.SerializeObject(task, 
 				new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore});
 
-			string url = ADD_TASK;
-			var res = PostRequest(url, json, false, false);
+			var res = PostRequest(ADD_TASK, json, false, false);
 			
 			// Outputs are preset so that a null or failed response leaves updated null and
 			// experience -1.
