@@ -668,13 +668,11 @@ namespace cz.evvilia.Evvilia
 				Java.IO.File data = Android.OS.Environment.DataDirectory;
 
 				if (sd.CanWrite ()) {
-					// Despite their names, destinationPath is the source under the data directory
-					// and sourcePath is the file name on external storage.
-					string destinationPath = "//data//cz.evvilia.Evvilia//databases//Evvilia";
-					string sourcePath = "Evvilia";
+					string currentDBPath = "//data//cz.evvilia.Evvilia//databases//Evvilia";
+					string backupDBPath = "Evvilia";
 
-					Java.IO.File currentDB = new Java.IO.File (data, destinationPath);
-					Java.IO.File backupDB = new Java.IO.File (sd, sourcePath);
+					Java.IO.File currentDB = new Java.IO.File (data, currentDBPath);
+					Java.IO.File backupDB = new Java.IO.File (sd, backupDBPath);
 
 					if (currentDB.Exists ()) {
 						src = new Java.IO.FileInputStream (currentDB).Channel;
