@@ -173,7 +173,7 @@ namespace cz.evvilia.Evvilia
 						} else { 
 							rlfragment.TaskEditMode = true;
 							rlfragment.BindReceivers ();
-							((ImageView)ibNew).SetImageResource (Resource.Drawable.circle_button_option_on_50);
+							ibNew.SetImageResource (Resource.Drawable.circle_button_option_on_50);
 						}
 						return;
 					}
@@ -196,7 +196,7 @@ namespace cz.evvilia.Evvilia
 							} else { 
 								dfragment.TaskEditMode = true;
 								dfragment.Init ();
-								((ImageView)ibNew).SetImageResource (Resource.Drawable.circle_button_option_on_50);
+								ibNew.SetImageResource (Resource.Drawable.circle_button_option_on_50);
 							}
 						} else {
 							OnTaskCreate (null, null);
@@ -836,7 +836,7 @@ namespace cz.evvilia.Evvilia
 						TaskDetailFragment tdfragment = (TaskDetailFragment)fragment;
 						tdfragment.CurrentTask = task;
 						tdfragment.ShowComments = false;
-						((ImageView)ibNew).SetImageResource (Resource.Drawable.circle_button_option_on_50);
+						ibNew.SetImageResource (Resource.Drawable.circle_button_option_on_50);
 						tdfragment.TaskChanged = false;
 						tdfragment.BindReceivers ();
 						tdfragment.Init();
@@ -1244,9 +1244,9 @@ namespace cz.evvilia.Evvilia
 				// shows the current edit state.
 				if (task.receivers.Where (r => r.status == "OPEN").Count () > 0 && task.originator == current_user) {
 					if (tdfragment.TaskEditMode) {
-						((ImageView)ibNew).SetImageResource (Resource.Drawable.circle_button_option_on_50);
+						ibNew.SetImageResource (Resource.Drawable.circle_button_option_on_50);
 					} else {
-						((ImageView)ibNew).SetImageResource (Resource.Drawable.circle_button_option_50);
+						ibNew.SetImageResource (Resource.Drawable.circle_button_option_50);
 					}
 				}
 			} else if (IsInBackStack ("TaskDetail")) {
