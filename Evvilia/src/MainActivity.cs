@@ -382,8 +382,7 @@ namespace cz.evvilia.Evvilia
 			// not numeric makes long.Parse throw.
 			if (this.Intent.HasExtra ("TaskId")) {
 				long task_id;
-				Java.Lang.Object l = this.Intent.Extras.Get ("TaskId");
-				if (l is Java.Lang.Long) {
+				if (this.Intent.Extras.Get ("TaskId") is Java.Lang.Long) {
 					task_id = this.Intent.Extras.GetLong ("TaskId");
 				} else {
 					task_id = long.Parse (this.Intent.GetStringExtra ("TaskId"));
@@ -400,8 +399,7 @@ namespace cz.evvilia.Evvilia
 			}
 			if (this.Intent.HasExtra ("TaskServerId")) {
 				long task_server_id;
-				Java.Lang.Object l = this.Intent.Extras.Get ("TaskServerId");
-				if (l is Java.Lang.Long) {
+				if (this.Intent.Extras.Get ("TaskServerId") is Java.Lang.Long) {
 					task_server_id = this.Intent.Extras.GetLong ("TaskServerId");
 				} else {
 					task_server_id = long.Parse (this.Intent.GetStringExtra ("TaskServerId"));
@@ -500,8 +498,7 @@ namespace cz.evvilia.Evvilia
 			// sync, cancel and retry follow the same steps as for task server ids.
 			if (this.Intent.HasExtra ("CommentServerId")) {
 				long comment_server_id;
-				Java.Lang.Object l = this.Intent.Extras.Get ("CommentServerId");
-				if (l is Java.Lang.Long) {
+				if (this.Intent.Extras.Get ("CommentServerId") is Java.Lang.Long) {
 					comment_server_id = this.Intent.Extras.GetLong ("CommentServerId");
 				} else {
 					comment_server_id = long.Parse (this.Intent.GetStringExtra ("CommentServerId"));
@@ -1481,8 +1478,7 @@ namespace cz.evvilia.Evvilia
 			
 			if (intent.HasExtra ("TaskId")) {
 				long task_id;
-				Java.Lang.Object l = intent.Extras.Get ("TaskId");
-				if (l is Java.Lang.Long) {
+				if (intent.Extras.Get ("TaskId") is Java.Lang.Long) {
 					task_id = intent.Extras.GetLong ("TaskId");
 				} else {
 					task_id = long.Parse (intent.GetStringExtra ("TaskId"));
