@@ -265,15 +265,15 @@ namespace cz.evvilia.Evvilia
                     return;
                 }
 
-                long loguser_fbid = DataStorage.GetLong("CurrentUserId", this);
-                long new_loguser_fbid;
+                long loguser_id = DataStorage.GetLong("CurrentUserId", this);
+                long new_loguser_id;
 
                 // If the stored user has the same Facebook id, local data is kept and MainActivity
                 // starts without adding the user or syncing. A different user, or a missing
                 // record, wipes the database before the new user is added.
-                if (loguser_fbid != -1)
+                if (loguser_id != -1)
                 {
-                    User loguser_data = DataObjects.GetUser(loguser_fbid, this);
+                    User loguser_data = DataObjects.GetUser(loguser_id, this);
                     
                     if (loguser_data != null)
                     {
@@ -298,9 +298,9 @@ namespace cz.evvilia.Evvilia
                     }
                 }
 
-                new_loguser_fbid = DataObjects.AddUser(user, this);
+                new_loguser_id = DataObjects.AddUser(user, this);
                 // The user is read back after insert so that user.id comes from the database.
-                user = DataObjects.GetUser(new_loguser_fbid, this);
+                user = DataObjects.GetUser(new_loguser_id, this);
                 DataStorage.PutLong("CurrentUserId", user.id, this);
                 DataStorage.PutString("CurrentUserFB", user.facebookid, this);
                 DataStorage.PutString("CurrentUserName", user.firstname + " " + user.lastname, this);
