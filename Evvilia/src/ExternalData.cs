@@ -98,9 +98,7 @@ namespace cz.evvilia.Evvilia
 				{
 					using (Stream stream = response.GetResponseStream())
 					{
-						JsonArray array = (JsonArray)JsonArray.Load(stream);
-						
-						return array;
+						return (JsonArray)JsonArray.Load(stream);
 					}
 				}
 			}
@@ -139,9 +137,7 @@ namespace cz.evvilia.Evvilia
 				{
 					using (Stream stream = response.GetResponseStream())
 					{
-						JsonObject jValue = (JsonObject)JsonObject.Load(stream);
-						
-						return jValue;
+						return (JsonObject)JsonObject.Load(stream);
 					}
 				}
 			}
@@ -189,8 +185,7 @@ namespace cz.evvilia.Evvilia
 				    var httpResponse = request.GetResponse();
 				    using (var streamReader = new StreamReader(httpResponse.GetResponseStream()))
 				    {
-				        var result = streamReader.ReadToEnd();
-				        return result;
+				        return streamReader.ReadToEnd();
 				    }
 				}
 			}
@@ -584,8 +579,7 @@ namespace cz.evvilia.Evvilia
 			var json = JsonConvert.SerializeObject(task, 
 				new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore});
 
-			string url = ADD_TASK;
-			var res = PostRequest(url, json, false, false);
+			var res = PostRequest(ADD_TASK, json, false, false);
 			
 			// Outputs are preset so that a null or failed response leaves updated null and
 			// experience -1.
@@ -1246,16 +1240,16 @@ namespace cz.evvilia.Evvilia
 						// server_tasks is stored once.
 						if (!task_ids.Contains(task.id))
 						{
-							long new_id = 0;
+							long originator_id = 0;
 							// Originator 0 is used when the originator is not among the known
 							// local users.
 							var originator = users.Where(u => u.server_id == task.originator).FirstOrDefault();
 							if (originator != null)
 							{
-								new_id = originator.id;
+								originator_id = originator.id;
 							}
 							//add
-							DataObjects.AddTask(task.id, new_id, task.receivers, task.body, task.startdate, task.deadline, task.latitude, task.longitude, task.location, task.created, task.finalized, task.updated == null ? Extension.ConvertToString(DateTime.Now) : task.updated, task.dirty, task.cancelled, task.experience, task.alarm, task.publictask, task.originator_facebookid, task.originator_firstname, task.originator_lastname, task.originator_level, context);
+							DataObjects.AddTask(task.id, originator_id, task.receivers, task.body, task.startdate, task.deadline, task.latitude, task.longitude, task.location, task.created, task.finalized, task.updated == null ? Extension.ConvertToString(DateTime.Now) : task.updated, task.dirty, task.cancelled, task.experience, task.alarm, task.publictask, task.originator_facebookid, task.originator_firstname, task.originator_lastname, task.originator_level, context);
 							task_ids.Add(task.id);
 						}
 						else
@@ -1295,15 +1289,15 @@ namespace cz.evvilia.Evvilia
 								if (r != null)
 								{
 									//receiver exists in local DB and in Server DB
-									DateTime localReceiverUpdated = Extension.ConvertToDateTime(r.updated);
-									DateTime remoteReceiverUpdated = Extension.ConvertToDateTime(receiver.updated);
+									DateTime remoteReceiverUpdated = Extension.ConvertToDateTime(r.updated);
+									DateTime localReceiverUpdated = Extension.ConvertToDateTime(receiver.updated);
 
-									if (localReceiverUpdated > remoteReceiverUpdated)
+									if (remoteReceiverUpdated > localReceiverUpdated)
 									{
 										//update database
 										DataObjects.UpdateReceiver(db.id, receiver.id, r.status, r.updated, context);
 									}
-									else if (localReceiverUpdated < remoteReceiverUpdated)
+									else if (remoteReceiverUpdated < localReceiverUpdated)
 									{
 										//update server
 										if (receiver.id == (long)current.server_id)

@@ -74,7 +74,7 @@ namespace cz.evvilia.Evvilia
 
 			SetContentView (Resource.Layout.MainActivity);
 
-			tf_text = Typeface.CreateFromAsset (this.Assets, "Fonts/OpenSans-Light.ttf");
+			tf_text = Typeface.CreateFromAsset (this.Assets, Fonts.Normal);
 			tf_level = Typeface.CreateFromAsset (this.Assets, "Fonts/Montserrat-Regular.ttf");
 
 			tvUserPoints = FindViewById<TextView> (Resource.Id.tvUserPoints);
@@ -173,7 +173,7 @@ namespace cz.evvilia.Evvilia
 						} else { 
 							rlfragment.TaskEditMode = true;
 							rlfragment.BindReceivers ();
-							((ImageView)ibNew).SetImageResource (Resource.Drawable.circle_button_option_on_50);
+							ibNew.SetImageResource (Resource.Drawable.circle_button_option_on_50);
 						}
 						return;
 					}
@@ -196,7 +196,7 @@ namespace cz.evvilia.Evvilia
 							} else { 
 								dfragment.TaskEditMode = true;
 								dfragment.Init ();
-								((ImageView)ibNew).SetImageResource (Resource.Drawable.circle_button_option_on_50);
+								ibNew.SetImageResource (Resource.Drawable.circle_button_option_on_50);
 							}
 						} else {
 							OnTaskCreate (null, null);
@@ -382,8 +382,7 @@ namespace cz.evvilia.Evvilia
 			// not numeric makes long.Parse throw.
 			if (this.Intent.HasExtra ("TaskId")) {
 				long task_id;
-				Java.Lang.Object l = this.Intent.Extras.Get ("TaskId");
-				if (l is Java.Lang.Long) {
+				if (this.Intent.Extras.Get ("TaskId") is Java.Lang.Long) {
 					task_id = this.Intent.Extras.GetLong ("TaskId");
 				} else {
 					task_id = long.Parse (this.Intent.GetStringExtra ("TaskId"));
@@ -400,8 +399,7 @@ namespace cz.evvilia.Evvilia
 			}
 			if (this.Intent.HasExtra ("TaskServerId")) {
 				long task_server_id;
-				Java.Lang.Object l = this.Intent.Extras.Get ("TaskServerId");
-				if (l is Java.Lang.Long) {
+				if (this.Intent.Extras.Get ("TaskServerId") is Java.Lang.Long) {
 					task_server_id = this.Intent.Extras.GetLong ("TaskServerId");
 				} else {
 					task_server_id = long.Parse (this.Intent.GetStringExtra ("TaskServerId"));
@@ -500,8 +498,7 @@ namespace cz.evvilia.Evvilia
 			// sync, cancel and retry follow the same steps as for task server ids.
 			if (this.Intent.HasExtra ("CommentServerId")) {
 				long comment_server_id;
-				Java.Lang.Object l = this.Intent.Extras.Get ("CommentServerId");
-				if (l is Java.Lang.Long) {
+				if (this.Intent.Extras.Get ("CommentServerId") is Java.Lang.Long) {
 					comment_server_id = this.Intent.Extras.GetLong ("CommentServerId");
 				} else {
 					comment_server_id = long.Parse (this.Intent.GetStringExtra ("CommentServerId"));
@@ -668,13 +665,11 @@ namespace cz.evvilia.Evvilia
 				Java.IO.File data = Android.OS.Environment.DataDirectory;
 
 				if (sd.CanWrite ()) {
-					// Despite their names, destinationPath is the source under the data directory
-					// and sourcePath is the file name on external storage.
-					string destinationPath = "//data//cz.evvilia.Evvilia//databases//Evvilia";
-					string sourcePath = "Evvilia";
+					string currentDBPath = "//data//cz.evvilia.Evvilia//databases//Evvilia";
+					string backupDBPath = "Evvilia";
 
-					Java.IO.File currentDB = new Java.IO.File (data, destinationPath);
-					Java.IO.File backupDB = new Java.IO.File (sd, sourcePath);
+					Java.IO.File currentDB = new Java.IO.File (data, currentDBPath);
+					Java.IO.File backupDB = new Java.IO.File (sd, backupDBPath);
 
 					if (currentDB.Exists ()) {
 						src = new Java.IO.FileInputStream (currentDB).Channel;
@@ -838,7 +833,7 @@ namespace cz.evvilia.Evvilia
 						TaskDetailFragment tdfragment = (TaskDetailFragment)fragment;
 						tdfragment.CurrentTask = task;
 						tdfragment.ShowComments = false;
-						((ImageView)ibNew).SetImageResource (Resource.Drawable.circle_button_option_on_50);
+						ibNew.SetImageResource (Resource.Drawable.circle_button_option_on_50);
 						tdfragment.TaskChanged = false;
 						tdfragment.BindReceivers ();
 						tdfragment.Init();
@@ -1246,9 +1241,9 @@ namespace cz.evvilia.Evvilia
 				// shows the current edit state.
 				if (task.receivers.Where (r => r.status == "OPEN").Count () > 0 && task.originator == current_user) {
 					if (tdfragment.TaskEditMode) {
-						((ImageView)ibNew).SetImageResource (Resource.Drawable.circle_button_option_on_50);
+						ibNew.SetImageResource (Resource.Drawable.circle_button_option_on_50);
 					} else {
-						((ImageView)ibNew).SetImageResource (Resource.Drawable.circle_button_option_50);
+						ibNew.SetImageResource (Resource.Drawable.circle_button_option_50);
 					}
 				}
 			} else if (IsInBackStack ("TaskDetail")) {
@@ -1483,8 +1478,7 @@ namespace cz.evvilia.Evvilia
 			
 			if (intent.HasExtra ("TaskId")) {
 				long task_id;
-				Java.Lang.Object l = intent.Extras.Get ("TaskId");
-				if (l is Java.Lang.Long) {
+				if (intent.Extras.Get ("TaskId") is Java.Lang.Long) {
 					task_id = intent.Extras.GetLong ("TaskId");
 				} else {
 					task_id = long.Parse (intent.GetStringExtra ("TaskId"));
