@@ -249,7 +249,7 @@ namespace cz.evvilia.Evvilia
 			//selected users
 			selectedItems = new List<long>(selected);
 
-			mInflater = (LayoutInflater)LayoutInflater.From(activity);
+			mInflater = LayoutInflater.From(activity);
 
 			this.profile_pics = profile_pics;
 			nophoto = activity.Resources.GetDrawable(Resource.Drawable.no_photo);	
@@ -527,7 +527,7 @@ namespace cz.evvilia.Evvilia
 
 		public SelectLocationAddressAdapter(Context context, List<Location> data)
 		{
-			mInflater = (LayoutInflater)LayoutInflater.From(context);
+			mInflater = LayoutInflater.From(context);
 			this.data = data;
 			tf_text = Android.Graphics.Typeface.CreateFromAsset(context.Assets, "Fonts/OpenSans-Light.ttf");
 		}
