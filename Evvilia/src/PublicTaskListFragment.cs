@@ -68,7 +68,7 @@ namespace cz.evvilia.Evvilia
             footer = new LinearLayout(Activity);
             var progressbar = new ProgressBar(Activity, null, Android.Resource.Attribute.ProgressBarStyleSmall);
             progressbar.Indeterminate = true;
-            var lp = new LinearLayout.LayoutParams(-1, -1);
+            var lp = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
             lp.Gravity = GravityFlags.Center;
             var margin = Utils.ConvertToPixelFromDp(5, Activity.Resources);
             lp.SetMargins(0, margin, 0, margin);
@@ -286,16 +286,12 @@ namespace cz.evvilia.Evvilia
 
         string GetEmptyMessage()
         {
-            string message = null;
-            message = GetString(Resource.String.NoPublicTasks);
-            return message;
+            return GetString(Resource.String.NoPublicTasks);
         }
 
         string GetNoConnectionMessage()
         {
-            string message = null;
-            message = GetString(Resource.String.NoConnection);
-            return message;
+            return GetString(Resource.String.NoConnection);
         }
 
         public override void OnDetach()
@@ -304,7 +300,7 @@ namespace cz.evvilia.Evvilia
             base.OnDetach();
         }
 
-        public void OnRefresh(PullToRefreshBase b)
+        public void OnRefresh(PullToRefreshBase refreshView)
         {
             RefreshOnPull(lvTaskList);
         }
@@ -340,7 +336,6 @@ namespace cz.evvilia.Evvilia
         public void OnNextDataLoaded()
         {
             isLoading = false;
-            ListView list = (ListView)lvTaskList.RefreshableView;
             footer.Visibility = ViewStates.Gone;
         }
 
@@ -367,7 +362,7 @@ namespace cz.evvilia.Evvilia
             // The count includes the header, the footer and the two PullToRefresh rows, so it
             // equals 30n + 4 only when a full 30-task page was appended. For example, 64 items
             // means 60 tasks. A short page stops triggering here.
-            if (totalItemCount > 0 && (totalItemCount - 4) % 30 == 0)
+            if (totalItemCount > 0 && (totalItemCount - 4) % ExternalData.MAX_ROWS == 0)
             {
                 var lastInScreen = visibleItemCount + firstVisibleItem;
                 if (lastInScreen >= totalItemCount)
@@ -499,7 +494,7 @@ namespace cz.evvilia.Evvilia
                         if (moreTasks != null)
                         {
                             // Pages hold 30 tasks, so a shorter page means no more tasks remain.
-                            if (moreTasks.Count < 30)
+                            if (moreTasks.Count < ExternalData.MAX_ROWS)
                             {
                                 endOfListReached = true;
                             }
