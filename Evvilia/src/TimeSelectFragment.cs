@@ -186,8 +186,8 @@ namespace cz.evvilia.Evvilia
 
 			// The day wheel takes the remaining width. The hour and minute wheels only wrap their
 			// content.
-			var layout2 = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, 1f);
-			wheel_group_1.AddView(start_day, layout2);
+			var day_lp = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, 1f);
+			wheel_group_1.AddView(start_day, day_lp);
 
 			// Start hour wheel
 			start_hours = new WheelView(Activity);
@@ -201,8 +201,8 @@ namespace cz.evvilia.Evvilia
 
 			start_hours.Cyclic = true; // Fix
 
-			var layout3 = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
-			wheel_group_1.AddView(start_hours, layout3);
+			var time_lp = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
+			wheel_group_1.AddView(start_hours, time_lp);
 
 			// Start minute wheel
 			start_mins = new WheelView(Activity);
@@ -221,15 +221,15 @@ namespace cz.evvilia.Evvilia
 
 			start_mins.Cyclic = true; // Fix
 
-			wheel_group_1.AddView(start_mins, layout3);
+			wheel_group_1.AddView(start_mins, time_lp);
 
 			// End day wheel
 			end_day = new WheelView(Activity);
 			end_day.VisibleItems = 3;
 			end_day.ViewAdapter = new DayArrayAdapter(Activity, end_min, end_max);
 
-			layout2 = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, 1f);
-			wheel_group_2.AddView(end_day, layout2);
+			day_lp = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, 1f);
+			wheel_group_2.AddView(end_day, day_lp);
 
 			// End hour wheel
 			end_hours = new WheelView(Activity);
@@ -243,8 +243,8 @@ namespace cz.evvilia.Evvilia
 
 			end_hours.Cyclic = true;
 
-			layout3 = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
-			wheel_group_2.AddView(end_hours, layout3);
+			time_lp = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
+			wheel_group_2.AddView(end_hours, time_lp);
 
 			// End minute wheel
 			end_mins = new WheelView(Activity);
@@ -263,7 +263,7 @@ namespace cz.evvilia.Evvilia
 
 			end_mins.Cyclic = true; // Fix
 
-			wheel_group_2.AddView(end_mins, layout3);
+			wheel_group_2.AddView(end_mins, time_lp);
 
 			// Sets values for wheels
 			SetStartDate(start_init, false);
@@ -348,38 +348,38 @@ namespace cz.evvilia.Evvilia
 			};
 
 			// WheelView ScrollEvent
-			start_day.ScrollingFinished += (b, c) => { 
+			start_day.ScrollingFinished += (sender, e) => { 
 				GetStartDate();
 
 				startdate = start_date;
 				tvStartDate.Text = start_date.ToShortDateStringWithZeros() + " " + start_date.ToString("HH:mm");
 			};
 
-			start_hours.ScrollingFinished += (b, c) => { 
+			start_hours.ScrollingFinished += (sender, e) => { 
 				GetStartDate(); 
 				startdate = start_date;
 				tvStartDate.Text = start_date.ToShortDateStringWithZeros() + " " + start_date.ToString("HH:mm");
 			};
 
-			start_mins.ScrollingFinished += (b, c) => { 
+			start_mins.ScrollingFinished += (sender, e) => { 
 				GetStartDate(); 
 				startdate = start_date;
 				tvStartDate.Text = start_date.ToShortDateStringWithZeros() + " " + start_date.ToString("HH:mm");
 			};
 
-			end_day.ScrollingFinished += (b, c) => { 
+			end_day.ScrollingFinished += (sender, e) => { 
 				GetEndDate(); 
 				deadline = end_date;
 				tvDeadline.Text = end_date.ToShortDateStringWithZeros() + " " + end_date.ToString("HH:mm");
 			};
 
-			end_hours.ScrollingFinished += (b, c) => { 
+			end_hours.ScrollingFinished += (sender, e) => { 
 				GetEndDate(); 
 				deadline = end_date;
 				tvDeadline.Text = end_date.ToShortDateStringWithZeros() + " " + end_date.ToString("HH:mm");
 			};
 
-			end_mins.ScrollingFinished += (b, c) => { 
+			end_mins.ScrollingFinished += (sender, e) => { 
 				GetEndDate(); 
 				deadline = end_date;
 				tvDeadline.Text = end_date.ToShortDateStringWithZeros() + " " + end_date.ToString("HH:mm");
@@ -441,8 +441,7 @@ namespace cz.evvilia.Evvilia
 		{
 			// The whole task is stored as JSON so that OnCreate can rebuild it after the process
 			// is recreated.
-			var TaskJson = JsonConvert.SerializeObject(task);
-			outState.PutString("task", TaskJson);
+			outState.PutString("task", JsonConvert.SerializeObject(task));
 			outState.PutBoolean("task_edit_mode", task_edit_mode);
 			outState.PutBoolean("task_changed", TaskChanged);
 			base.OnSaveInstanceState(outState);
