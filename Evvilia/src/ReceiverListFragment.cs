@@ -164,8 +164,7 @@ namespace cz.evvilia.Evvilia {
 
 		public override void OnSaveInstanceState (Bundle outState)
 		{
-			String _task = JsonConvert.SerializeObject (task);
-			outState.PutString ("task", _task);
+			outState.PutString ("task", JsonConvert.SerializeObject (task));
 			outState.PutBoolean ("task_edit_mode", task_edit_mode);
 			outState.PutBoolean ("task_changed", TaskChanged);
 
@@ -251,8 +250,7 @@ namespace cz.evvilia.Evvilia {
 								Activity.RunOnUiThread (delegate {
 									view_progress.Visibility = ViewStates.Gone;
 
-									Toast t = Toast.MakeText (Activity, Resource.String.error_server, ToastLength.Long);
-									t.Show ();
+									Toast.MakeText (Activity, Resource.String.error_server, ToastLength.Long).Show ();
 								});
 							}
 
