@@ -154,8 +154,7 @@ namespace cz.evvilia.Evvilia
 
 		public override void OnSaveInstanceState (Bundle outState)
 		{
-			var json = JsonConvert.SerializeObject (task);
-			outState.PutString ("task", json);
+			outState.PutString ("task", JsonConvert.SerializeObject (task));
 			outState.PutBoolean ("task_edit_mode", task_edit_mode);
 			outState.PutBoolean ("task_changed", TaskChanged);
 			if (location != null) {
@@ -183,14 +182,14 @@ namespace cz.evvilia.Evvilia
 			} else {
 				MessageDialog dialog = new MessageDialog (Activity, Resource.String.add_user, Resource.String.delete_location_message);
 
-				dialog.PositiveButton.Click += (object b, EventArgs c) => {
+				dialog.PositiveButton.Click += (object sender, EventArgs e) => {
 					listener.OnLocationMapLocationConfirmed ();
 					dialog.Dismiss();
 					dialog.Dispose();
 					dialog = null;
 				};
 
-				dialog.NegativeButton.Click += (object b, EventArgs c) => {
+				dialog.NegativeButton.Click += (object sender, EventArgs e) => {
 					dialog.Dismiss ();
 					dialog.Dispose ();
 					dialog = null;
@@ -205,9 +204,9 @@ namespace cz.evvilia.Evvilia
 		{
 			base.OnAttach (activity);
 
-			var a = activity as ILocationMapFragmentListener;
-			if (a != null) {
-				listener = a;
+			var activityListener = activity as ILocationMapFragmentListener;
+			if (activityListener != null) {
+				listener = activityListener;
 			}
 		}
 
@@ -417,9 +416,7 @@ namespace cz.evvilia.Evvilia
 				place_loc.Latitude = task.latitude.Value;
 				place_loc.Longitude = task.longitude.Value;
 
-				var distance = point_loc.DistanceTo (place_loc);
-
-				return (int) distance;
+				return (int) point_loc.DistanceTo (place_loc);
 			}
 
 			return -1;
