@@ -139,9 +139,9 @@ namespace cz.evvilia.Evvilia
 						// Disabling the list stops a second tap from opening another task while
 						// this one opens. Nothing in this class turns it back on.
 						listView.Enabled = false;
-						TaskItem typProjektu = (TaskItem)badapter.GetItem(e.Position - 2);
+						TaskItem taskItem = (TaskItem)badapter.GetItem(e.Position - 2);
 
-						listener.OnTaskClicked(typProjektu.id);
+						listener.OnTaskClicked(taskItem.id);
 					}
 				}
 			};
@@ -327,7 +327,7 @@ namespace cz.evvilia.Evvilia
         }
 
 		//REFRESH V LISTE
-		public void OnRefresh(PullToRefreshBase b)
+		public void OnRefresh(PullToRefreshBase refreshView)
         {
             RefreshOnPull(lvTaskList);
         }
