@@ -44,50 +44,50 @@ namespace cz.evvilia.Evvilia
 
 			// Notifications whose event or entity type is not handled are dropped by the inner
 			// continue statements, so Count can be smaller than the input list.
-			foreach (var n1 in data)
+			foreach (var notification in data)
 			{
 				var n = new NotificationItem ();
 
 				var originator_name = string.Empty;
 
-				if (n1.originator != null)
+				if (notification.originator != null)
 				{
 					// A null name makes every branch choose the variant string without "[user]",
 					// so the user's own actions read impersonally.
-					if (n1.originator != currentUserId)
-						originator_name = n1.originator_name;
+					if (notification.originator != currentUserId)
+						originator_name = notification.originator_name;
 					else
 						originator_name = null;
-					n.originator = n1.originator;
+					n.originator = notification.originator;
 				}
-				else if (n1.originatorfacebookid != null)
+				else if (notification.originatorfacebookid != null)
 				{
-					originator_name = n1.originator_name;
+					originator_name = notification.originator_name;
 
 					// Each Facebook id is loaded or queued at most once, even when several
 					// notifications share it.
-					if (!profile_pics_nofriends.ContainsKey (n1.originatorfacebookid) && !fb_ids_to_download.Contains (n1.originatorfacebookid))
+					if (!profile_pics_nofriends.ContainsKey (notification.originatorfacebookid) && !fb_ids_to_download.Contains (notification.originatorfacebookid))
 					{
 						// Ids with no stored file are queued for the background download started
 						// after the loop.
-						var pp = DataStorage.LoadFile (n1.originatorfacebookid + ".jpg", activity, true);
+						var pp = DataStorage.LoadFile (notification.originatorfacebookid + ".jpg", activity, true);
 						if (pp != null)
-							profile_pics_nofriends.Add (n1.originatorfacebookid, pp);
+							profile_pics_nofriends.Add (notification.originatorfacebookid, pp);
 						else
-							fb_ids_to_download.Add (n1.originatorfacebookid);
+							fb_ids_to_download.Add (notification.originatorfacebookid);
 					}
 				}
 
-				n.created = n1.created;
-				n.isnew = n1.isnew;
-				n.facebookid = n1.originatorfacebookid;
+				n.created = notification.created;
+				n.isnew = notification.isnew;
+				n.facebookid = notification.originatorfacebookid;
 
-				switch (n1.eventtype)
+				switch (notification.eventtype)
 				{
 					// Task and comment branches read entityid.Value, so an event of those kinds
 					// with a null entityid throws here.
 					case "CREATED":
-						switch (n1.entitytype)
+						switch (notification.entitytype)
 						{
 							case "TASK":
 								if (originator_name != null)
@@ -95,7 +95,7 @@ namespace cz.evvilia.Evvilia
 								else
 									n.title = activity.GetString (Resource.String.Notifications_NewTask);
 
-								n.text = Utils.GetTitleFromBody (DataObjects.GetTaskNameByTaskServerId (n1.entityid.Value, activity), true);
+								n.text = Utils.GetTitleFromBody (DataObjects.GetTaskNameByTaskServerId (notification.entityid.Value, activity), true);
 								break;
 							case "COMMENT":
 								if (originator_name != null)
@@ -103,7 +103,7 @@ namespace cz.evvilia.Evvilia
 								else
 									n.title = activity.GetString (Resource.String.Notifications_NewComment);
 
-								n.text = Utils.GetTitleFromBody (DataObjects.GetTaskNameByCommentServerId (n1.entityid.Value, activity), true);
+								n.text = Utils.GetTitleFromBody (DataObjects.GetTaskNameByCommentServerId (notification.entityid.Value, activity), true);
 								break;
 							case "ACCOUNT":
 								if (originator_name != null)
@@ -118,20 +118,20 @@ namespace cz.evvilia.Evvilia
 						}
 						break;
 					case "DONE":
-						if (n1.entitytype == "TASK")
+						if (notification.entitytype == "TASK")
 						{
 							if (originator_name != null)
 								n.title = activity.GetString (Resource.String.Notifications_TaskDone_User).Replace ("[user]", originator_name);
 							else
 								n.title = activity.GetString (Resource.String.Notifications_TaskDone);
 
-							n.text = Utils.GetTitleFromBody (DataObjects.GetTaskNameByTaskServerId (n1.entityid.Value, activity), true);
+							n.text = Utils.GetTitleFromBody (DataObjects.GetTaskNameByTaskServerId (notification.entityid.Value, activity), true);
 						}
 						else
 							continue;
 						break;
 					case "REJECTED":
-						switch (n1.entitytype)
+						switch (notification.entitytype)
 						{
 							case "TASK":
 								if (originator_name != null)
@@ -139,12 +139,12 @@ namespace cz.evvilia.Evvilia
 								else
 									n.title = activity.GetString (Resource.String.Notifications_RejectedTask);
 
-								n.text = Utils.GetTitleFromBody (DataObjects.GetTaskNameByTaskServerId (n1.entityid.Value, activity), true);
+								n.text = Utils.GetTitleFromBody (DataObjects.GetTaskNameByTaskServerId (notification.entityid.Value, activity), true);
 								break;
 							case "FRIENDSHIP":
-								if (n1.entityid != null)
+								if (notification.entityid != null)
 								{
-									var friend = DataObjects.GetUserByServerId (n1.entityid.Value, activity);
+									var friend = DataObjects.GetUserByServerId (notification.entityid.Value, activity);
 
 									if (friend != null)
 										n.title = activity.GetString (Resource.String.Notifications_RejectFriend).Replace ("[user]", friend.firstname + " " + friend.lastname);
@@ -160,7 +160,7 @@ namespace cz.evvilia.Evvilia
 						}
 						break;
 					case "ACCEPTED":
-						if (n1.entitytype == "FRIENDSHIP")
+						if (notification.entitytype == "FRIENDSHIP")
 						{
 							// Unlike the other branches this one has no fallback string, and
 							// Replace receives originator_name as it is, including null for the
@@ -172,20 +172,20 @@ namespace cz.evvilia.Evvilia
 							continue;
 						break;
 					case "UPDATED":
-						if (n1.entitytype == "TASK")
+						if (notification.entitytype == "TASK")
 						{
 							if (originator_name != null)
 								n.title = activity.GetString (Resource.String.Notifications_TaskUpdated_User).Replace ("[user]", originator_name);
 							else
 								n.title = activity.GetString (Resource.String.Notifications_TaskUpdated);
 
-							n.text = Utils.GetTitleFromBody (DataObjects.GetTaskNameByTaskServerId (n1.entityid.Value, activity), true);
+							n.text = Utils.GetTitleFromBody (DataObjects.GetTaskNameByTaskServerId (notification.entityid.Value, activity), true);
 						}
 						else
 							continue;
 						break;
 					case "REQUESTED":
-						if (n1.entitytype == "FRIENDSHIP")
+						if (notification.entitytype == "FRIENDSHIP")
 						{
 							n.title = activity.GetString (Resource.String.Notifications_FriendRequest).Replace ("[user]", originator_name);
 							n.text = string.Empty;
@@ -194,14 +194,14 @@ namespace cz.evvilia.Evvilia
 							continue;
 						break;
 					case "CANCELLED":
-						if (n1.entitytype == "TASK")
+						if (notification.entitytype == "TASK")
 						{
 							if (originator_name != null)
 								n.title = activity.GetString (Resource.String.Notifications_CancelledTask_User).Replace ("[user]", originator_name);
 							else
 								n.title = activity.GetString (Resource.String.Notifications_CancelledTask);
 
-							n.text = Utils.GetTitleFromBody (DataObjects.GetTaskNameByTaskServerId (n1.entityid.Value, activity), true);
+							n.text = Utils.GetTitleFromBody (DataObjects.GetTaskNameByTaskServerId (notification.entityid.Value, activity), true);
 						}
 						else
 							continue;
@@ -210,9 +210,9 @@ namespace cz.evvilia.Evvilia
 						continue;
 				}
 
-				n.eventtype = n1.eventtype;
-				n.entitytype = n1.entitytype;
-				n.entityid = n1.entityid;
+				n.eventtype = notification.eventtype;
+				n.entitytype = notification.entitytype;
+				n.entityid = notification.entityid;
 
 				this.data.Add (n);
 			}
