@@ -53,40 +53,40 @@ namespace cz.evvilia.Evvilia
 
             if (task.deadline != null)
             {
-                DateTime dt10 = task.deadline.ConvertToDateTime();
+                DateTime deadline = task.deadline.ConvertToDateTime();
                 // An offset is offered only if deadline minus offset is still in the future.
                 // Deadline 14:00 at 13:40 offers only 10 minutes, because 13:50 is later than now
                 // and 13:30 is not.
-                if (dt10.AddMinutes(-10) > DateTime.Now)
+                if (deadline.AddMinutes(-10) > DateTime.Now)
                     data.Add(GetString(Resource.String.alarm_add_10_minutes));
             }
 
 
             if (task.deadline != null)
             {
-                DateTime dt30 = task.deadline.ConvertToDateTime();
-                if (dt30.AddMinutes(-30) > DateTime.Now)
+                DateTime deadline = task.deadline.ConvertToDateTime();
+                if (deadline.AddMinutes(-30) > DateTime.Now)
                     data.Add(GetString(Resource.String.alarm_add_30_minutes));
             }
 
             if (task.deadline != null)
             {
-                DateTime dt1 = task.deadline.ConvertToDateTime();
-                if (dt1.AddHours(-1) > DateTime.Now)
+                DateTime deadline = task.deadline.ConvertToDateTime();
+                if (deadline.AddHours(-1) > DateTime.Now)
                     data.Add(GetString(Resource.String.alarm_add_1_hour));
             }
 
             if (task.deadline != null)
             {
-                DateTime dt3 = task.deadline.ConvertToDateTime();
-                if (dt3.AddHours(-2) > DateTime.Now)
+                DateTime deadline = task.deadline.ConvertToDateTime();
+                if (deadline.AddHours(-2) > DateTime.Now)
                     data.Add(GetString(Resource.String.alarm_add_3_hours));
             }
 
             if (task.deadline != null)
             {
-                DateTime dt24 = task.deadline.ConvertToDateTime();
-                if (dt24.AddDays(-1) > DateTime.Now)
+                DateTime deadline = task.deadline.ConvertToDateTime();
+                if (deadline.AddDays(-1) > DateTime.Now)
                     data.Add(GetString(Resource.String.alarm_add_1_day));
             }
 
