@@ -181,7 +181,7 @@ namespace cz.evvilia.Evvilia
 			// to three other known receivers, sent tasks up to four receivers.
 			if(!profile_pics.ContainsKey(task_item.id))
 			{
-				List<long> take_js;
+				List<long> users_srv_ids;
 				if(type != TaskHistoryType.Sent)
 				{
 					User originator = users.Where (u => u.id == task_item.originator).FirstOrDefault ();
@@ -193,16 +193,16 @@ namespace cz.evvilia.Evvilia
 
 					// Intersect keeps only receivers found in the local user list, as only those
 					// have picture files.
-					take_js = task_item.receiver.Intersect (user_server_ids).Take (3).ToList ();
+					users_srv_ids = task_item.receiver.Intersect (user_server_ids).Take (3).ToList ();
 					if (originator != null)// przeniesienie originatora na poczatek
-						take_js.Insert (0, originator.server_id.Value);
+						users_srv_ids.Insert (0, originator.server_id.Value);
 				} else {
-					take_js = task_item.receiver.Intersect (user_server_ids).Take (4).ToList ();
+					users_srv_ids = task_item.receiver.Intersect (user_server_ids).Take (4).ToList ();
 				}
 
 				List<byte[]> pics = new List<byte[]>();
 
-				foreach(long id in take_js)
+				foreach(long id in users_srv_ids)
 				{
 					User user = users.Where(u => u.server_id == id).FirstOrDefault();
 					if (user != null) {
