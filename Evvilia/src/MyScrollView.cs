@@ -20,7 +20,7 @@ namespace cz.evvilia.Evvilia
 
         protected override void OnScrollChanged(int l, int t, int oldl, int oldt) {
             // Measures against the last child; a ScrollView normally holds just one.
-            View view = (View) GetChildAt(ChildCount - 1);
+            View view = GetChildAt(ChildCount - 1);
             // Zero only when the scroll is exactly at the end: child bottom 2000, height 800 and
             // ScrollY 1200 give 0.
             int diff = (view.Bottom - (Height + ScrollY));
