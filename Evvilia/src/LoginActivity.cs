@@ -64,7 +64,7 @@ namespace cz.evvilia.Evvilia
             this.tvLoading = (TextView)FindViewById(Resource.Id.tvLoading);
             this.tvVersion = (TextView)FindViewById(Resource.Id.tvVersion);
 
-            Typeface tf = Typeface.CreateFromAsset(this.Assets, Fonts.Normal);
+            Typeface tf = Typeface.CreateFromAsset(this.Assets, "Fonts/OpenSans-Light.ttf");
             tvLoading.SetTypeface(tf, TypefaceStyle.Normal);
             tvLoading.PaintFlags = tvLoading.PaintFlags | PaintFlags.UnderlineText;
 

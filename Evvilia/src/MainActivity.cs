@@ -74,7 +74,7 @@ namespace cz.evvilia.Evvilia
 
 			SetContentView (Resource.Layout.MainActivity);
 
-			tf_text = Typeface.CreateFromAsset (this.Assets, Fonts.Normal);
+			tf_text = Typeface.CreateFromAsset (this.Assets, "Fonts/OpenSans-Light.ttf");
 			tf_level = Typeface.CreateFromAsset (this.Assets, "Fonts/Montserrat-Regular.ttf");
 
 			tvUserPoints = FindViewById<TextView> (Resource.Id.tvUserPoints);
