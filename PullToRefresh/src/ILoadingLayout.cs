@@ -110,7 +110,6 @@ namespace Com.Dranerel.Pulltorefresh.Library {
 		/// </summary>
 		static void n_SetLastUpdatedLabel_Ljava_lang_CharSequence_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
 		{
-			// The same borrowed-handle rule applies as in the last-updated label callback.
 			global::Com.Dranerel.Pulltorefresh.Library.ILoadingLayout __this = global::Java.Lang.Object.GetObject<global::Com.Dranerel.Pulltorefresh.Library.ILoadingLayout> (jnienv, native__this, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
 			global::Java.Lang.ICharSequence p0 = global::Java.Lang.Object.GetObject<global::Java.Lang.ICharSequence> (native_p0, global::Android.Runtime.JniHandleOwnership.DoNotTransfer);
 			// Dispatches to whatever managed type implements the interface, which may be a user
