@@ -181,50 +181,50 @@ namespace cz.evvilia.Evvilia
 			// The inflater is kept for RenderComments, which inflates comment rows after this call
 			// returns.
 			this.inflater = inflater;
-			this.view = inflater.Inflate (2130903112, container, false);
+			this.view = inflater.Inflate (Resource.Layout.TaskDetailFragment, container, false);
 			this.tf_text = global::Android.Graphics.Typeface.CreateFromAsset (this.Activity.Assets, "Fonts/OpenSans-Light.ttf");
 			this.last_comment_id = null;
-			this.svTaskInfo = (global::cz.evvilia.Evvilia.MyScrollView)this.view.FindViewById (2131099848);
-			this.btnSave = (global::Android.Widget.Button)this.view.FindViewById (2131099882);
-			this.btnTaskDone = (global::Android.Widget.Button)this.view.FindViewById (2131099883);
-			this.btnTaskReject = (global::Android.Widget.Button)this.view.FindViewById (2131099884);
-			this.btnTaskRejectAll = (global::Android.Widget.Button)this.view.FindViewById (2131099886);
-			this.btnTaskAccept = (global::Android.Widget.Button)this.view.FindViewById (2131099885);
-			this.tvPageHeader = (global::Android.Widget.TextView)this.view.FindViewById (2131099732);
-			this.tvLocation = (global::cz.evvilia.Evvilia.EllipsizingTextView)this.view.FindViewById (2131099803);
-			this.llAlarm = (global::Android.Widget.LinearLayout)this.view.FindViewById (2131099867);
-			this.tvAlarm = (global::Android.Widget.TextView)this.view.FindViewById (2131099869);
-			this.vwAlarmLine = this.view.FindViewById (2131099871);
-			this.llLocation = (global::Android.Widget.LinearLayout)this.view.FindViewById (2131099731);
-			this.vwLocationLine = this.view.FindViewById (2131099866);
-			this.etTaskDescription = (global::Android.Widget.EditText)this.view.FindViewById (2131099857);
-			this.tvTaskDescription = (global::Android.Widget.TextView)this.view.FindViewById (2131099858);
-			this.tvInterval = (global::Android.Widget.TextView)this.view.FindViewById (2131099862);
-			this.llUsers = (global::Android.Widget.LinearLayout)this.view.FindViewById (2131099872);
-			this.tvUsers = (global::Android.Widget.TextView)this.view.FindViewById (2131099874);
-			this.ivUserProfilePic = (global::Android.Widget.ImageView)this.view.FindViewById (2131099890);
-			this.gvUsers = (global::cz.evvilia.Evvilia.MyGridView)this.view.FindViewById (2131099876);
-			this.llReward = (global::Android.Widget.LinearLayout)this.view.FindViewById (2131099877);
-			this.tvTaskReward = (global::Android.Widget.TextView)this.view.FindViewById (2131099879);
-			this.ivRewardNotSynced = (global::Android.Widget.ImageView)this.view.FindViewById (2131099854);
-			this.vwRewardLine = this.view.FindViewById (2131099880);
-			this.tvCommentsHeader = (global::Android.Widget.TextView)this.view.FindViewById (2131099887);
-			this.vwCommentsLine = this.view.FindViewById (2131099888);
-			this.llComments = (global::Android.Widget.LinearLayout)this.view.FindViewById (2131099893);
-			this.llAddComment = (global::Android.Widget.LinearLayout)this.view.FindViewById (2131099889);
-			this.etComment = (global::Android.Widget.EditText)this.view.FindViewById (2131099891);
-			this.btnAddComment = (global::Android.Widget.ImageButton)this.view.FindViewById (2131099892);
-			this.llButtons = (global::Android.Widget.LinearLayout)this.view.FindViewById (2131099881);
-			this.llInterval = (global::Android.Widget.LinearLayout)this.view.FindViewById (2131099860);
-			this.ibIntervalMore = (global::Android.Widget.ImageButton)this.view.FindViewById (2131099863);
-			this.ibAlarmMore = (global::Android.Widget.ImageButton)this.view.FindViewById (2131099870);
-			this.ibUsersMore = (global::Android.Widget.ImageButton)this.view.FindViewById (2131099875);
-			this.ibVoiceRecognition = (global::Android.Widget.ImageButton)this.view.FindViewById (2131099855);
-			this.rlOriginator = (global::Android.Widget.RelativeLayout)this.view.FindViewById (2131099849);
-			this.tvOriginator = (global::Android.Widget.TextView)this.view.FindViewById (2131099851);
-			this.ivOriginator = (global::Android.Widget.ImageView)this.view.FindViewById (2131099850);
-			this.tvOriginatorLevel = (global::Android.Widget.TextView)this.view.FindViewById (2131099852);
-			this.tvTaskExp = (global::Android.Widget.TextView)this.view.FindViewById (2131099853);
+			this.svTaskInfo = (global::cz.evvilia.Evvilia.MyScrollView)this.view.FindViewById (Resource.Id.svTaskInfo);
+			this.btnSave = (global::Android.Widget.Button)this.view.FindViewById (Resource.Id.btnSave);
+			this.btnTaskDone = (global::Android.Widget.Button)this.view.FindViewById (Resource.Id.btnTaskDone);
+			this.btnTaskReject = (global::Android.Widget.Button)this.view.FindViewById (Resource.Id.btnTaskReject);
+			this.btnTaskRejectAll = (global::Android.Widget.Button)this.view.FindViewById (Resource.Id.btnTaskRejectAll);
+			this.btnTaskAccept = (global::Android.Widget.Button)this.view.FindViewById (Resource.Id.btnTaskAccept);
+			this.tvPageHeader = (global::Android.Widget.TextView)this.view.FindViewById (Resource.Id.tvPageHeader);
+			this.tvLocation = (global::cz.evvilia.Evvilia.EllipsizingTextView)this.view.FindViewById (Resource.Id.tvLocation);
+			this.llAlarm = (global::Android.Widget.LinearLayout)this.view.FindViewById (Resource.Id.llAlarm);
+			this.tvAlarm = (global::Android.Widget.TextView)this.view.FindViewById (Resource.Id.tvAlarm);
+			this.vwAlarmLine = this.view.FindViewById (Resource.Id.vwAlarmLine);
+			this.llLocation = (global::Android.Widget.LinearLayout)this.view.FindViewById (Resource.Id.llLocation);
+			this.vwLocationLine = this.view.FindViewById (Resource.Id.vwLocationLine);
+			this.etTaskDescription = (global::Android.Widget.EditText)this.view.FindViewById (Resource.Id.etTaskDescription);
+			this.tvTaskDescription = (global::Android.Widget.TextView)this.view.FindViewById (Resource.Id.tvTaskDescription);
+			this.tvInterval = (global::Android.Widget.TextView)this.view.FindViewById (Resource.Id.tvInterval);
+			this.llUsers = (global::Android.Widget.LinearLayout)this.view.FindViewById (Resource.Id.llUsers);
+			this.tvUsers = (global::Android.Widget.TextView)this.view.FindViewById (Resource.Id.tvUsers);
+			this.ivUserProfilePic = (global::Android.Widget.ImageView)this.view.FindViewById (Resource.Id.ivUserProfilePic);
+			this.gvUsers = (global::cz.evvilia.Evvilia.MyGridView)this.view.FindViewById (Resource.Id.gvUsers);
+			this.llReward = (global::Android.Widget.LinearLayout)this.view.FindViewById (Resource.Id.llReward);
+			this.tvTaskReward = (global::Android.Widget.TextView)this.view.FindViewById (Resource.Id.tvTaskReward);
+			this.ivRewardNotSynced = (global::Android.Widget.ImageView)this.view.FindViewById (Resource.Id.ivRewardNotSynced);
+			this.vwRewardLine = this.view.FindViewById (Resource.Id.vwRewardLine);
+			this.tvCommentsHeader = (global::Android.Widget.TextView)this.view.FindViewById (Resource.Id.tvCommentsHeader);
+			this.vwCommentsLine = this.view.FindViewById (Resource.Id.vwCommentsLine);
+			this.llComments = (global::Android.Widget.LinearLayout)this.view.FindViewById (Resource.Id.llComments);
+			this.llAddComment = (global::Android.Widget.LinearLayout)this.view.FindViewById (Resource.Id.llAddComment);
+			this.etComment = (global::Android.Widget.EditText)this.view.FindViewById (Resource.Id.etComment);
+			this.btnAddComment = (global::Android.Widget.ImageButton)this.view.FindViewById (Resource.Id.btnAddComment);
+			this.llButtons = (global::Android.Widget.LinearLayout)this.view.FindViewById (Resource.Id.llButtons);
+			this.llInterval = (global::Android.Widget.LinearLayout)this.view.FindViewById (Resource.Id.llInterval);
+			this.ibIntervalMore = (global::Android.Widget.ImageButton)this.view.FindViewById (Resource.Id.ibIntervalMore);
+			this.ibAlarmMore = (global::Android.Widget.ImageButton)this.view.FindViewById (Resource.Id.ibAlarmMore);
+			this.ibUsersMore = (global::Android.Widget.ImageButton)this.view.FindViewById (Resource.Id.ibUsersMore);
+			this.ibVoiceRecognition = (global::Android.Widget.ImageButton)this.view.FindViewById (Resource.Id.ibVoiceRecognition);
+			this.rlOriginator = (global::Android.Widget.RelativeLayout)this.view.FindViewById (Resource.Id.rlOriginator);
+			this.tvOriginator = (global::Android.Widget.TextView)this.view.FindViewById (Resource.Id.tvOriginator);
+			this.ivOriginator = (global::Android.Widget.ImageView)this.view.FindViewById (Resource.Id.ivOriginator);
+			this.tvOriginatorLevel = (global::Android.Widget.TextView)this.view.FindViewById (Resource.Id.tvOriginatorLevel);
+			this.tvTaskExp = (global::Android.Widget.TextView)this.view.FindViewById (Resource.Id.tvTaskExp);
 			// Init runs at the end of this method. Until it finishes, text set on the description
 			// does not switch the screen into save mode.
 			this.initialized = false;
@@ -312,12 +312,12 @@ namespace cz.evvilia.Evvilia
 			// gets the third.
 			if (this.task.id == 0L || ((this.task.receivers.Where (r => r.status == "OPEN").Count () > 0 || this.task.publictask) && this.task.originator == this.user.id)) {
 				if (this.task.id == 0L || this.TaskEditMode) {
-					((global::cz.evvilia.Evvilia.MainActivity)this.Activity).SetTopButtons (2130837596, 2130837633);
+					((global::cz.evvilia.Evvilia.MainActivity)this.Activity).SetTopButtons (Resource.Drawable.button_back_selector, Resource.Drawable.button_save_selector);
 				} else {
-					((global::cz.evvilia.Evvilia.MainActivity)this.Activity).SetTopButtons (2130837596, 2130837603);
+					((global::cz.evvilia.Evvilia.MainActivity)this.Activity).SetTopButtons (Resource.Drawable.button_back_selector, Resource.Drawable.button_edit_selector);
 				}
 			} else {
-				((global::cz.evvilia.Evvilia.MainActivity)this.Activity).SetTopButtons (2130837596, 2130837615);
+				((global::cz.evvilia.Evvilia.MainActivity)this.Activity).SetTopButtons (Resource.Drawable.button_back_selector, Resource.Drawable.button_new_selector);
 			}
 			// Scrolling is posted so it runs after layout, when vwCommentsLine.Top is known. It
 			// lands 10dp above the comments divider.
@@ -345,7 +345,7 @@ namespace cz.evvilia.Evvilia
 			// Asks for confirmation only while Save is visible and something was entered: body
 			// text, a full coordinate pair, or any change.
 			if (this.btnSave.Visibility == global::Android.Views.ViewStates.Visible && (this.etTaskDescription.Text != string.Empty || (this.task.latitude.HasValue && this.task.longitude.HasValue) || this.TaskChanged)) {
-				MessageDialog dialog = new MessageDialog (Activity, 2131427497, 2131427548);
+				MessageDialog dialog = new MessageDialog (Activity, Resource.String.title_warning, Resource.String.message_really_back);
 				dialog.PositiveButton.Click += (sender, e) => {
 					this.listener.OnTaskDetailButtonBackClicked ();
 					dialog.Dismiss ();
@@ -423,9 +423,9 @@ namespace cz.evvilia.Evvilia
 		/// </summary>
 		void ButtonTaskDone (object sender, global::System.EventArgs e)
 		{
-			MessageDialog message = new MessageDialog (Activity, 2131427615, 2131427501);
-			((TextView)message.PositiveButton).SetText (2131427616);
-			((TextView)message.NegativeButton).SetText (2131427617);
+			MessageDialog message = new MessageDialog (Activity, Resource.String.title_confirm, Resource.String.message_finish_task);
+			((TextView)message.PositiveButton).SetText (Resource.String.button_yes);
+			((TextView)message.NegativeButton).SetText (Resource.String.button_no);
 			message.PositiveButton.Click += delegate(object b, System.EventArgs c) {
 				FinishTask ();
 				message.Dismiss ();
@@ -446,9 +446,9 @@ namespace cz.evvilia.Evvilia
 		/// </summary>
 		void ButtonTaskReject (object sender, global::System.EventArgs e)
 		{
-			MessageDialog message = new MessageDialog (Activity, 2131427615, 2131427499);
-			((TextView)message.PositiveButton).SetText (2131427616);
-			((TextView)message.NegativeButton).SetText (2131427617);
+			MessageDialog message = new MessageDialog (Activity, Resource.String.title_confirm, Resource.String.message_reject_task);
+			((TextView)message.PositiveButton).SetText (Resource.String.button_yes);
+			((TextView)message.NegativeButton).SetText (Resource.String.button_no);
 			message.PositiveButton.Click += delegate(object b, System.EventArgs c) {
 				// Requires the current user to have a server id, because Value throws on null.
 				DataObjects.UpdateReceiver(task.id, user.server_id.Value, "REJECTED", Extension.ConvertToString(DateTime.Now), Activity);
@@ -459,11 +459,11 @@ namespace cz.evvilia.Evvilia
 				// experience -1 means no reward is known, so the message without the experience
 				// figure is used.
 				if (task.experience != -1) {
-					text = GetString (2131427550).Replace ("[task]", Utils.GetTitleFromBody (task.body, true)).Replace ("[experience]", task.experience.ToString ());
+					text = GetString (Resource.String.message_task_rejected).Replace ("[task]", Utils.GetTitleFromBody (task.body, true)).Replace ("[experience]", task.experience.ToString ());
 				} else {
-					text = GetString (2131427567).Replace ("[task]", Utils.GetTitleFromBody (task.body, true));
+					text = GetString (Resource.String.message_task_rejected_not_synced).Replace ("[task]", Utils.GetTitleFromBody (task.body, true));
 				}
-				message = new MessageDialog (Activity, 2131427498, text);
+				message = new MessageDialog (Activity, Resource.String.title_info, text);
 				message.PositiveButton.Visibility = ViewStates.Gone;
 				message.NegativeButton.Visibility = ViewStates.Gone;
 				message.Layout.Clickable = true;
@@ -476,7 +476,7 @@ namespace cz.evvilia.Evvilia
 						message = null;
 					}
 				};
-				message.Image.SetImageResource (2130837592);
+				message.Image.SetImageResource (Resource.Drawable.brokentrophy);
 				message.Show ();
 				new Handler ().PostDelayed (delegate {
 					if (message != null) {
@@ -500,9 +500,9 @@ namespace cz.evvilia.Evvilia
 		/// </summary>
 		void ButtonTaskRejectAll (object sender, global::System.EventArgs e)
 		{
-			MessageDialog message = new MessageDialog (Activity, 2131427615, 2131427500);
-			((TextView)message.PositiveButton).SetText (2131427616);
-			((TextView)message.NegativeButton).SetText (2131427617);
+			MessageDialog message = new MessageDialog (Activity, Resource.String.title_confirm, Resource.String.message_reject_all_task);
+			((TextView)message.PositiveButton).SetText (Resource.String.button_yes);
+			((TextView)message.NegativeButton).SetText (Resource.String.button_no);
 			message.PositiveButton.Click += delegate(object b, System.EventArgs c) {
 				// For the originator, the task is reloaded from local storage before the update.
 				// The body still comes from the edit field.
@@ -513,7 +513,7 @@ namespace cz.evvilia.Evvilia
 				message.Dismiss ();
 				message.Dispose ();
 				message = null;
-				message = new MessageDialog (Activity, 2131427498, GetString (2131427551).Replace ("[task]", Utils.GetTitleFromBody (task.body, true)));
+				message = new MessageDialog (Activity, Resource.String.title_info, GetString (Resource.String.message_task_cancelled).Replace ("[task]", Utils.GetTitleFromBody (task.body, true)));
 				message.PositiveButton.Visibility = ViewStates.Gone;
 				message.NegativeButton.Visibility = ViewStates.Gone;
 				message.Layout.Clickable = true;
@@ -524,7 +524,7 @@ namespace cz.evvilia.Evvilia
 						message = null;
 					}
 				};
-				message.Image.SetImageResource (2130837592);
+				message.Image.SetImageResource (Resource.Drawable.brokentrophy);
 				message.Show ();
 				new Handler ().PostDelayed (delegate {
 					if (message != null) {
@@ -545,9 +545,9 @@ namespace cz.evvilia.Evvilia
 
 		void ButtonTaskAccept (object sender, global::System.EventArgs e)
 		{
-			MessageDialog message = new MessageDialog (Activity, 2131427615, 2131427638);
-			((TextView)message.PositiveButton).SetText (2131427616);
-			((TextView)message.NegativeButton).SetText (2131427617);
+			MessageDialog message = new MessageDialog (Activity, Resource.String.title_confirm, Resource.String.message_accept_task);
+			((TextView)message.PositiveButton).SetText (Resource.String.button_yes);
+			((TextView)message.NegativeButton).SetText (Resource.String.button_no);
 			// Acceptance goes through the server in AcceptTask. This dialog only confirms.
 			message.PositiveButton.Click += delegate {
 				AcceptTask ();
@@ -658,7 +658,7 @@ namespace cz.evvilia.Evvilia
 			this.tvLocation.Text = this.task.location;
 			this.tvLocation.SetMaxLines (1);
 			this.tvInterval.Text = string.Empty;
-			((ImageView)this.ibUsersMore).SetImageResource (2130837613);
+			((ImageView)this.ibUsersMore).SetImageResource (Resource.Drawable.button_more_na);
 			if (this.task.deadline != null) {
 				if (this.task.startdate != null) {
 					// The interval reads "HH:mm date - HH:mm date". The start part appears only
@@ -667,7 +667,7 @@ namespace cz.evvilia.Evvilia
 				}
 				this.tvInterval.Text = this.tvInterval.Text + cz.evvilia.Evvilia.Extension.ConvertToDateTime (this.task.deadline).ToString ("HH:mm") + " " + cz.evvilia.Evvilia.Extension.ToShortDateStringWithZeros (cz.evvilia.Evvilia.Extension.ConvertToDateTime (this.task.deadline), false);
 			} else {
-				this.tvInterval.Text = base.GetString (2131427577);
+				this.tvInterval.Text = base.GetString (Resource.String.text_someday);
 			}
 			if (this.task.latitude != null && this.task.longitude != null) {
 				if (!string.IsNullOrEmpty (this.task.location)) {
@@ -677,7 +677,7 @@ namespace cz.evvilia.Evvilia
 					this.tvLocation.Text = cz.evvilia.Evvilia.Utils.ParseLatitude ((double)this.task.latitude) + " " + cz.evvilia.Evvilia.Utils.ParseLongitude ((double)this.task.longitude);
 				}
 			} else {
-				this.tvLocation.Text = base.GetString (2131427619);
+				this.tvLocation.Text = base.GetString (Resource.String.text_anywhere);
 			}
 			// The alarm row stays visible until the deadline is more than ten minutes past. At
 			// 12:00, a deadline of 11:55 still shows it, but a deadline of 11:45 hides it. A task
@@ -693,26 +693,26 @@ namespace cz.evvilia.Evvilia
 					// leaves tvAlarm with whatever text it already had.
 					switch ((int)System.Math.Round ((cz.evvilia.Evvilia.Extension.ConvertToDateTime (this.task.deadline) - cz.evvilia.Evvilia.Extension.ConvertToDateTime (this.task.alarm)).TotalMinutes)) {
 					case 10:
-						this.tvAlarm.Text = base.GetString (2131427593);
+						this.tvAlarm.Text = base.GetString (Resource.String.text_10_minutes);
 						break;
 					case 30:
-						this.tvAlarm.Text = base.GetString (2131427594);
+						this.tvAlarm.Text = base.GetString (Resource.String.text_30_minutes);
 						break;
 					case 60:
-						this.tvAlarm.Text = base.GetString (2131427595);
+						this.tvAlarm.Text = base.GetString (Resource.String.text_1_hour);
 						break;
 					case 120:
-						this.tvAlarm.Text = base.GetString (2131427596);
+						this.tvAlarm.Text = base.GetString (Resource.String.text_2_hours);
 						break;
 					case 1440:
-						this.tvAlarm.Text = base.GetString (2131427597);
+						this.tvAlarm.Text = base.GetString (Resource.String.text_1_day);
 						break;
 					}
 				} else {
-					this.tvAlarm.Text = base.GetString (2131427588);
+					this.tvAlarm.Text = base.GetString (Resource.String.text_none);
 				}
 			}
-			this.tvUsers.Text = base.GetText (2131427620) + ": " + this.task.receiver.Count.ToString ();
+			this.tvUsers.Text = base.GetText (Resource.String.text_receivers) + ": " + this.task.receiver.Count.ToString ();
 			if (this.task.id != 0L) {
 				this.rlOriginator.Visibility = global::Android.Views.ViewStates.Visible;
 				// For id -1 the originator is resolved by server id, and its local id is written
@@ -743,7 +743,7 @@ namespace cz.evvilia.Evvilia
 				if (array != null) {
 					this.ivOriginator.SetImageBitmap (global::Android.Graphics.BitmapFactory.DecodeByteArray (array, 0, array.Length, global::cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()));
 				} else {
-					this.ivOriginator.SetImageResource (2130837765);
+					this.ivOriginator.SetImageResource (Resource.Drawable.nophoto);
 					new global::Java.Lang.Thread (delegate {
 						try {
 							byte[] array2 = global::cz.evvilia.Evvilia.Utils.DownloadFile (global::cz.evvilia.Evvilia.Utils.GetFBProfilePictureUrl (this.task.originator_facebookid));
@@ -758,8 +758,8 @@ namespace cz.evvilia.Evvilia
 					}).Start ();
 				}
 				this.tvOriginator.Text = this.originator.firstname + " " + this.originator.lastname;
-				this.tvOriginatorLevel.Text = this.GetString (2131427584) + " " + this.originator.level;
-				this.tvTaskExp.Text = this.task.experience + " " + this.GetString (2131427544);
+				this.tvOriginatorLevel.Text = this.GetString (Resource.String.text_level) + " " + this.originator.level;
+				this.tvTaskExp.Text = this.task.experience + " " + this.GetString (Resource.String.text_xp);
 				if (this.TaskEditMode) {
 					this.tvTaskDescription.Visibility = global::Android.Views.ViewStates.Gone;
 					this.etTaskDescription.Visibility = global::Android.Views.ViewStates.Visible;
@@ -805,7 +805,7 @@ namespace cz.evvilia.Evvilia
 					if (array2 != null) {
 						list.Add (global::Android.Graphics.BitmapFactory.DecodeByteArray (array2, 0, array2.Length, cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()));
 					} else {
-						list.Add (global::Android.Graphics.BitmapFactory.DecodeResource (this.Resources, 2130837765, cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()));
+						list.Add (global::Android.Graphics.BitmapFactory.DecodeResource (this.Resources, Resource.Drawable.nophoto, cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()));
 					}
 					if (list.Count == num) {
 						break;
@@ -861,13 +861,13 @@ namespace cz.evvilia.Evvilia
 				this.btnTaskRejectAll.Visibility = global::Android.Views.ViewStates.Gone;
 			}
 			if (this.task.receiver.Count == 0 && !this.TaskEditMode && this.task.id != 0L) {
-				((ImageView)this.ibUsersMore).SetImageResource (2130837611);
+				((ImageView)this.ibUsersMore).SetImageResource (Resource.Drawable.button_more_d);
 			}
 			if (this.TaskEditMode && this.task.originator == this.user.id && (System.Linq.Enumerable.Any<cz.evvilia.Evvilia.Receiver> (System.Linq.Enumerable.Where<cz.evvilia.Evvilia.Receiver> (this.task.receivers, new System.Func<cz.evvilia.Evvilia.Receiver, bool> (delegate(cz.evvilia.Evvilia.Receiver r)
 			{
 				return r.status == "OPEN";
 			}))) || this.task.publictask)) {
-				((ImageView)this.ibIntervalMore).SetImageResource (2130837613);
+				((ImageView)this.ibIntervalMore).SetImageResource (Resource.Drawable.button_more_na);
 			} else {
 				this.btnSave.Visibility = global::Android.Views.ViewStates.Gone;
 				// Outside edit mode, the location row disappears when no coordinates exist.
@@ -875,7 +875,7 @@ namespace cz.evvilia.Evvilia
 					this.llLocation.Visibility = global::Android.Views.ViewStates.Gone;
 					this.vwLocationLine.Visibility = global::Android.Views.ViewStates.Gone;
 				}
-				((ImageView)this.ibIntervalMore).SetImageResource (2130837611);
+				((ImageView)this.ibIntervalMore).SetImageResource (Resource.Drawable.button_more_d);
 			}
 			if (this.TaskEditMode || this.TaskChanged) {
 				this.btnSave.Visibility = global::Android.Views.ViewStates.Visible;
@@ -908,7 +908,7 @@ namespace cz.evvilia.Evvilia
 					});
 				} else {
 					list.Add (new global::cz.evvilia.Evvilia.BitmapWithStatus {
-						image = global::Android.Graphics.BitmapFactory.DecodeResource (this.Resources, 2130837765, cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()),
+						image = global::Android.Graphics.BitmapFactory.DecodeResource (this.Resources, Resource.Drawable.nophoto, cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()),
 						status = text
 					});
 				}
@@ -966,7 +966,7 @@ namespace cz.evvilia.Evvilia
 			// server. The list replaces task.receiver and is appended to task.receivers. The count
 			// reads "..." until the answer arrives.
 			if (this.task.publictask && this.task.id == -1L && this.task.receiver.Count == 0) {
-				this.tvUsers.Text = this.GetText (2131427620) + ": ...";
+				this.tvUsers.Text = this.GetText (Resource.String.text_receivers) + ": ...";
 				new global::Java.Lang.Thread (delegate {
 					try {
 						global::System.Collections.Generic.List<global::cz.evvilia.Evvilia.ReceiverInfo> ext_receivers = global::cz.evvilia.Evvilia.ExternalData.GetReceiverInfo ((long)this.task.server_id);
@@ -981,9 +981,9 @@ namespace cz.evvilia.Evvilia
 									newReceiver.status = current.status;
 									this.task.receivers.Add (newReceiver);
 								}
-								this.tvUsers.Text = this.GetText (2131427620) + ": " + ext_receivers.Count;
+								this.tvUsers.Text = this.GetText (Resource.String.text_receivers) + ": " + ext_receivers.Count;
 								if (ext_receivers.Count > 0) {
-									((ImageView)this.ibUsersMore).SetImageResource (2130837613);
+									((ImageView)this.ibUsersMore).SetImageResource (Resource.Drawable.button_more_na);
 								}
 							} catch {
 							}
@@ -1020,12 +1020,12 @@ namespace cz.evvilia.Evvilia
 			if (this.task.experience != -1L) {
 				this.ivRewardNotSynced.Visibility = global::Android.Views.ViewStates.Gone;
 				this.tvTaskExp.Visibility = global::Android.Views.ViewStates.Visible;
-				this.tvTaskReward.Text = this.task.experience + " " + this.GetString (2131427544);
+				this.tvTaskReward.Text = this.task.experience + " " + this.GetString (Resource.String.text_xp);
 				this.tvTaskReward.SetTextSize (global::Android.Util.ComplexUnitType.Sp, 19f);
 			} else {
 				this.ivRewardNotSynced.Visibility = global::Android.Views.ViewStates.Visible;
 				this.tvTaskExp.Visibility = global::Android.Views.ViewStates.Gone;
-				this.tvTaskReward.Text = this.GetString (2131427565);
+				this.tvTaskReward.Text = this.GetString (Resource.String.message_task_not_synced);
 				this.tvTaskReward.SetTextSize (global::Android.Util.ComplexUnitType.Sp, 19f);
 			}
 			if (this.task.cancelled) {
@@ -1190,12 +1190,12 @@ namespace cz.evvilia.Evvilia
 		{
 			System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<global::Android.Widget.ImageView>> dictionary = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<global::Android.Widget.ImageView>> ();
 			foreach (global::cz.evvilia.Evvilia.Comment current in comments) {
-				global::Android.Views.View view = this.inflater.Inflate (2130903111, null);
-				global::Android.Widget.ImageView imageView = (global::Android.Widget.ImageView)view.FindViewById (2131099844);
-				global::Android.Widget.TextView textView = (global::Android.Widget.TextView)view.FindViewById (2131099845);
-				global::Android.Widget.TextView textView2 = (global::Android.Widget.TextView)view.FindViewById (2131099846);
-				global::Android.Widget.TextView textView3 = (global::Android.Widget.TextView)view.FindViewById (2131099826);
-				global::Android.Widget.ImageView imageView2 = (global::Android.Widget.ImageView)view.FindViewById (2131099847);
+				global::Android.Views.View view = this.inflater.Inflate (Resource.Layout.TaskDetailComment, null);
+				global::Android.Widget.ImageView imageView = (global::Android.Widget.ImageView)view.FindViewById (Resource.Id.ivAuthor);
+				global::Android.Widget.TextView textView = (global::Android.Widget.TextView)view.FindViewById (Resource.Id.tvAuthor);
+				global::Android.Widget.TextView textView2 = (global::Android.Widget.TextView)view.FindViewById (Resource.Id.tvComment);
+				global::Android.Widget.TextView textView3 = (global::Android.Widget.TextView)view.FindViewById (Resource.Id.tvDate);
+				global::Android.Widget.ImageView imageView2 = (global::Android.Widget.ImageView)view.FindViewById (Resource.Id.ivCommentSync);
 				// The tag is stamped on each comment's avatar view.
 				imageView.Tag = new global::Java.Lang.Integer (global::System.Environment.TickCount);
 				if (current.facebookid != null) {
@@ -1215,11 +1215,11 @@ namespace cz.evvilia.Evvilia
 					}
 					textView.Text = (current.firstname + " " + current.lastname).ToUpper ();
 				} else {
-					imageView.SetImageDrawable (this.Resources.GetDrawable (2130837765));
+					imageView.SetImageDrawable (this.Resources.GetDrawable (Resource.Drawable.nophoto));
 					// Comments without a Facebook id get the default avatar and a generic name,
 					// with its first letter upper-cased. This assumes the string resource is not
 					// empty.
-					textView.Text = this.GetString (2131427538);
+					textView.Text = this.GetString (Resource.String.text_unknown);
 					textView.Text = char.ToUpper (textView.Text [0]) + textView.Text.Substring (1);
 				}
 				textView2.Text = current.body;
@@ -1402,11 +1402,11 @@ namespace cz.evvilia.Evvilia
 			var text = string.Empty;
 			// As in rejection, experience -1 selects the message without the reward figure.
 			if (task.experience != -1) {
-				text = GetString (2131427549).Replace ("[task]", Utils.GetTitleFromBody (task.body, true)).Replace ("[experience]", task.experience.ToString ());
+				text = GetString (Resource.String.message_task_finished).Replace ("[task]", Utils.GetTitleFromBody (task.body, true)).Replace ("[experience]", task.experience.ToString ());
 			} else {
-				text = GetString (2131427566).Replace ("[task]", Utils.GetTitleFromBody (task.body, true));
+				text = GetString (Resource.String.message_task_finished_not_synced).Replace ("[task]", Utils.GetTitleFromBody (task.body, true));
 			}
-			var dialog = new MessageDialog (Activity, 2131427498, text);
+			var dialog = new MessageDialog (Activity, Resource.String.title_info, text);
 			dialog.PositiveButton.Visibility = ViewStates.Gone;
 			dialog.NegativeButton.Visibility = ViewStates.Gone;
 			dialog.Layout.Clickable = true;
@@ -1417,7 +1417,7 @@ namespace cz.evvilia.Evvilia
 					dialog = null;
 				}
 			};
-			dialog.Image.SetImageResource (2130837783);
+			dialog.Image.SetImageResource (Resource.Drawable.trophy);
 			dialog.Show ();
 			new Handler ().PostDelayed (delegate {
 				if (dialog != null) {
@@ -1437,7 +1437,7 @@ namespace cz.evvilia.Evvilia
 		void AcceptTask ()
 		{
 			var loading = new LoadingDialog (Activity);
-			loading.InfoText.SetText (2131427640);
+			loading.InfoText.SetText (Resource.String.text_connecting);
 			loading.Show ();
 			// Needs task.server_id. A null value throws on this background thread outside the
 			// authorization handler.
@@ -1451,7 +1451,7 @@ namespace cz.evvilia.Evvilia
 					} else {
 						Activity.RunOnUiThread (() => {
 							loading.Dismiss ();
-							var message = new MessageDialog (Activity, 2131427498, GetString (2131427630));
+							var message = new MessageDialog (Activity, Resource.String.title_info, GetString (Resource.String.message_tasks_empty_public_no_connection));
 							message.PositiveButton.Visibility = ViewStates.Gone;
 							message.NegativeButton.Visibility = ViewStates.Gone;
 							message.Layout.Clickable = true;
@@ -1494,7 +1494,7 @@ namespace cz.evvilia.Evvilia
 						} else {
 							Activity.RunOnUiThread (() => {
 								loading.Dismiss ();
-								var message = new MessageDialog (Activity, 2131427498, GetString (2131427630));
+								var message = new MessageDialog (Activity, Resource.String.title_info, GetString (Resource.String.message_tasks_empty_public_no_connection));
 								message.PositiveButton.Visibility = ViewStates.Gone;
 								message.NegativeButton.Visibility = ViewStates.Gone;
 								message.Layout.Clickable = true;
@@ -1518,7 +1518,7 @@ namespace cz.evvilia.Evvilia
 					} else {
 						Activity.RunOnUiThread (() => {
 							loading.Dismiss ();
-							Toast.MakeText (Activity, GetString (2131427630), ToastLength.Long).Show ();
+							Toast.MakeText (Activity, GetString (Resource.String.message_tasks_empty_public_no_connection), ToastLength.Long).Show ();
 						});
 					}
 				}
@@ -1538,7 +1538,7 @@ namespace cz.evvilia.Evvilia
 				return false;
 			}
 			if (task.deadline != null && task.startdate != null && Extension.ConvertToDateTime(task.startdate) >= Extension.ConvertToDateTime(task.deadline)) {
-				var dialog = new MessageDialog (Activity, 2131427497, 2131427542);
+				var dialog = new MessageDialog (Activity, Resource.String.title_warning, Resource.String.message_wrong_startdate);
 				dialog.PositiveButton.Visibility = ViewStates.Gone;
 				dialog.NegativeButton.Click += (sender, e) => {
 					dialog.Dismiss ();
