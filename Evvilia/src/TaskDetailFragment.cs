@@ -412,7 +412,7 @@ namespace cz.evvilia.Evvilia
 				listener.OnTaskDetailButtonNewClicked ();
 			} else {
 				if (TaskChanged) {
-					global::cz.evvilia.Evvilia.DataObjects.UpdateTask ((long)task.id, task.receivers, etTaskDescription.Text, task.startdate, task.deadline, task.latitude, task.longitude, task.location, global::cz.evvilia.Evvilia.Extension.ConvertToString (System.DateTime.Now), false, task.cancelled, task.experience, task.alarm, task.originator_firstname, task.originator_lastname, task.originator_level, Activity);
+					global::cz.evvilia.Evvilia.DataObjects.UpdateTask (task.id, task.receivers, etTaskDescription.Text, task.startdate, task.deadline, task.latitude, task.longitude, task.location, global::cz.evvilia.Evvilia.Extension.ConvertToString (System.DateTime.Now), false, task.cancelled, task.experience, task.alarm, task.originator_firstname, task.originator_lastname, task.originator_level, Activity);
 				}
 				listener.OnTaskDetailButtonSaveClicked ();
 			}
@@ -424,15 +424,15 @@ namespace cz.evvilia.Evvilia
 		void ButtonTaskDone (object sender, global::System.EventArgs e)
 		{
 			MessageDialog message = new MessageDialog (Activity, Resource.String.title_confirm, Resource.String.message_finish_task);
-			((TextView)message.PositiveButton).SetText (Resource.String.button_yes);
-			((TextView)message.NegativeButton).SetText (Resource.String.button_no);
+			message.PositiveButton.SetText (Resource.String.button_yes);
+			message.NegativeButton.SetText (Resource.String.button_no);
 			message.PositiveButton.Click += delegate(object b, System.EventArgs c) {
 				FinishTask ();
 				message.Dismiss ();
 				message.Dispose ();
 				message = null;
 			};
-			((TextView)message.NegativeButton).Click += delegate(object b, System.EventArgs c) {
+			message.NegativeButton.Click += delegate(object b, System.EventArgs c) {
 				message.Dismiss ();
 				message.Dispose ();
 				message = null;
@@ -447,8 +447,8 @@ namespace cz.evvilia.Evvilia
 		void ButtonTaskReject (object sender, global::System.EventArgs e)
 		{
 			MessageDialog message = new MessageDialog (Activity, Resource.String.title_confirm, Resource.String.message_reject_task);
-			((TextView)message.PositiveButton).SetText (Resource.String.button_yes);
-			((TextView)message.NegativeButton).SetText (Resource.String.button_no);
+			message.PositiveButton.SetText (Resource.String.button_yes);
+			message.NegativeButton.SetText (Resource.String.button_no);
 			message.PositiveButton.Click += delegate(object b, System.EventArgs c) {
 				// Requires the current user to have a server id, because Value throws on null.
 				DataObjects.UpdateReceiver(task.id, user.server_id.Value, "REJECTED", Extension.ConvertToString(DateTime.Now), Activity);
@@ -487,7 +487,7 @@ namespace cz.evvilia.Evvilia
 				}, 2000);
 				listener.OnTaskDetailButtonRejectClicked ();
 			};
-			((TextView)message.NegativeButton).Click += delegate(object b, System.EventArgs c) {
+			message.NegativeButton.Click += delegate(object b, System.EventArgs c) {
 				message.Dismiss ();
 				message.Dispose ();
 				message = null;
@@ -501,15 +501,15 @@ namespace cz.evvilia.Evvilia
 		void ButtonTaskRejectAll (object sender, global::System.EventArgs e)
 		{
 			MessageDialog message = new MessageDialog (Activity, Resource.String.title_confirm, Resource.String.message_reject_all_task);
-			((TextView)message.PositiveButton).SetText (Resource.String.button_yes);
-			((TextView)message.NegativeButton).SetText (Resource.String.button_no);
+			message.PositiveButton.SetText (Resource.String.button_yes);
+			message.NegativeButton.SetText (Resource.String.button_no);
 			message.PositiveButton.Click += delegate(object b, System.EventArgs c) {
 				// For the originator, the task is reloaded from local storage before the update.
 				// The body still comes from the edit field.
 				if (task.originator == user.id) {
 					task = DataObjects.GetTask (task.id, Activity);
 				}
-				DataObjects.UpdateTask ((long)task.id, task.receivers, etTaskDescription.Text, task.startdate, task.deadline, task.latitude, task.longitude, task.location, Extension.ConvertToString(DateTime.Now), false, true, task.experience, (string)null, task.originator_firstname, task.originator_lastname, task.originator_level, Activity);
+				DataObjects.UpdateTask (task.id, task.receivers, etTaskDescription.Text, task.startdate, task.deadline, task.latitude, task.longitude, task.location, Extension.ConvertToString(DateTime.Now), false, true, task.experience, null, task.originator_firstname, task.originator_lastname, task.originator_level, Activity);
 				message.Dismiss ();
 				message.Dispose ();
 				message = null;
@@ -535,7 +535,7 @@ namespace cz.evvilia.Evvilia
 				}, 2000);
 				listener.OnTaskDetailButtonRejectAllClicked ();
 			};
-			((TextView)message.NegativeButton).Click += delegate(object b, System.EventArgs c) {
+			message.NegativeButton.Click += delegate(object b, System.EventArgs c) {
 				message.Dismiss ();
 				message.Dispose ();
 				message = null;
@@ -546,8 +546,8 @@ namespace cz.evvilia.Evvilia
 		void ButtonTaskAccept (object sender, global::System.EventArgs e)
 		{
 			MessageDialog message = new MessageDialog (Activity, Resource.String.title_confirm, Resource.String.message_accept_task);
-			((TextView)message.PositiveButton).SetText (Resource.String.button_yes);
-			((TextView)message.NegativeButton).SetText (Resource.String.button_no);
+			message.PositiveButton.SetText (Resource.String.button_yes);
+			message.NegativeButton.SetText (Resource.String.button_no);
 			// Acceptance goes through the server in AcceptTask. This dialog only confirms.
 			message.PositiveButton.Click += delegate {
 				AcceptTask ();
@@ -555,7 +555,7 @@ namespace cz.evvilia.Evvilia
 				message.Dispose ();
 				message = null;
 			};
-			((TextView)message.NegativeButton).Click += delegate(object b, System.EventArgs c) {
+			message.NegativeButton.Click += delegate(object b, System.EventArgs c) {
 				message.Dismiss ();
 				message.Dispose ();
 				message = null;
@@ -658,7 +658,7 @@ namespace cz.evvilia.Evvilia
 			this.tvLocation.Text = this.task.location;
 			this.tvLocation.SetMaxLines (1);
 			this.tvInterval.Text = string.Empty;
-			((ImageView)this.ibUsersMore).SetImageResource (Resource.Drawable.button_more_na);
+			this.ibUsersMore.SetImageResource (Resource.Drawable.button_more_na);
 			if (this.task.deadline != null) {
 				if (this.task.startdate != null) {
 					// The interval reads "HH:mm date - HH:mm date". The start part appears only
@@ -739,7 +739,7 @@ namespace cz.evvilia.Evvilia
 				}
 				// A cached picture is used when available. Otherwise the default image shows until
 				// a background download stores and displays it.
-				byte[] array = global::cz.evvilia.Evvilia.DataStorage.LoadFile ((string)this.originator.facebookid + ".jpg", this.Activity, false);
+				byte[] array = global::cz.evvilia.Evvilia.DataStorage.LoadFile (this.originator.facebookid + ".jpg", this.Activity, false);
 				if (array != null) {
 					this.ivOriginator.SetImageBitmap (global::Android.Graphics.BitmapFactory.DecodeByteArray (array, 0, array.Length, global::cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()));
 				} else {
@@ -748,7 +748,7 @@ namespace cz.evvilia.Evvilia
 						try {
 							byte[] array2 = global::cz.evvilia.Evvilia.Utils.DownloadFile (global::cz.evvilia.Evvilia.Utils.GetFBProfilePictureUrl (this.task.originator_facebookid));
 							if (array2 != null) {
-								global::cz.evvilia.Evvilia.DataStorage.StoreFile ((string)this.task.originator_facebookid + ".jpg", array2, this.Activity);
+								global::cz.evvilia.Evvilia.DataStorage.StoreFile (this.task.originator_facebookid + ".jpg", array2, this.Activity);
 								this.Activity.RunOnUiThread (delegate {
 									this.ivOriginator.SetImageBitmap (global::Android.Graphics.BitmapFactory.DecodeByteArray (array2, 0, array2.Length, global::cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()));
 								});
@@ -801,7 +801,7 @@ namespace cz.evvilia.Evvilia
 				foreach (long current in this.task.receiver) {
 					global::cz.evvilia.Evvilia.User user = global::cz.evvilia.Evvilia.DataObjects.GetUser (current, this.Activity);
 					// Assumes every receiver id resolves to a stored user.
-					byte[] array2 = global::cz.evvilia.Evvilia.DataStorage.LoadFile ((string)user.facebookid + ".jpg", this.Activity, false);
+					byte[] array2 = global::cz.evvilia.Evvilia.DataStorage.LoadFile (user.facebookid + ".jpg", this.Activity, false);
 					if (array2 != null) {
 						list.Add (global::Android.Graphics.BitmapFactory.DecodeByteArray (array2, 0, array2.Length, cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()));
 					} else {
@@ -837,7 +837,7 @@ namespace cz.evvilia.Evvilia
 			this.btnSave.Visibility = global::Android.Views.ViewStates.Gone;
 			// A dirty task is passed to UpdateTask with false before binding.
 			if (this.task.dirty) {
-				global::cz.evvilia.Evvilia.DataObjects.UpdateTask ((long)this.task.id, false, this.Activity);
+				global::cz.evvilia.Evvilia.DataObjects.UpdateTask (this.task.id, false, this.Activity);
 			}
 			// Done and Reject appear only when the current user has an OPEN entry. This requires
 			// the user to have a server id.
@@ -861,13 +861,13 @@ namespace cz.evvilia.Evvilia
 				this.btnTaskRejectAll.Visibility = global::Android.Views.ViewStates.Gone;
 			}
 			if (this.task.receiver.Count == 0 && !this.TaskEditMode && this.task.id != 0L) {
-				((ImageView)this.ibUsersMore).SetImageResource (Resource.Drawable.button_more_d);
+				this.ibUsersMore.SetImageResource (Resource.Drawable.button_more_d);
 			}
 			if (this.TaskEditMode && this.task.originator == this.user.id && (System.Linq.Enumerable.Any<cz.evvilia.Evvilia.Receiver> (System.Linq.Enumerable.Where<cz.evvilia.Evvilia.Receiver> (this.task.receivers, new System.Func<cz.evvilia.Evvilia.Receiver, bool> (delegate(cz.evvilia.Evvilia.Receiver r)
 			{
 				return r.status == "OPEN";
 			}))) || this.task.publictask)) {
-				((ImageView)this.ibIntervalMore).SetImageResource (Resource.Drawable.button_more_na);
+				this.ibIntervalMore.SetImageResource (Resource.Drawable.button_more_na);
 			} else {
 				this.btnSave.Visibility = global::Android.Views.ViewStates.Gone;
 				// Outside edit mode, the location row disappears when no coordinates exist.
@@ -875,7 +875,7 @@ namespace cz.evvilia.Evvilia
 					this.llLocation.Visibility = global::Android.Views.ViewStates.Gone;
 					this.vwLocationLine.Visibility = global::Android.Views.ViewStates.Gone;
 				}
-				((ImageView)this.ibIntervalMore).SetImageResource (Resource.Drawable.button_more_d);
+				this.ibIntervalMore.SetImageResource (Resource.Drawable.button_more_d);
 			}
 			if (this.TaskEditMode || this.TaskChanged) {
 				this.btnSave.Visibility = global::Android.Views.ViewStates.Visible;
@@ -900,7 +900,7 @@ namespace cz.evvilia.Evvilia
 				if (text == "OPEN" && this.task.cancelled) {
 					text = "REJECTED";
 				}
-				image = global::cz.evvilia.Evvilia.DataStorage.LoadFile ((string)rec.facebookid + ".jpg", this.Activity, false);
+				image = global::cz.evvilia.Evvilia.DataStorage.LoadFile (rec.facebookid + ".jpg", this.Activity, false);
 				if (image != null) {
 					list.Add (new global::cz.evvilia.Evvilia.BitmapWithStatus {
 						image = global::Android.Graphics.BitmapFactory.DecodeByteArray (image, 0, image.Length, global::cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()),
@@ -983,7 +983,7 @@ namespace cz.evvilia.Evvilia
 								}
 								this.tvUsers.Text = this.GetText (Resource.String.text_receivers) + ": " + ext_receivers.Count;
 								if (ext_receivers.Count > 0) {
-									((ImageView)this.ibUsersMore).SetImageResource (Resource.Drawable.button_more_na);
+									this.ibUsersMore.SetImageResource (Resource.Drawable.button_more_na);
 								}
 							} catch {
 							}
@@ -1061,8 +1061,8 @@ namespace cz.evvilia.Evvilia
 			}
 			// The counter follows the page bound, so a restart at page 0 restarts the paging too.
 			this.comments_page = page;
-			int commentsByTaskIdCount = global::cz.evvilia.Evvilia.DataObjects.GetCommentsByTaskIdCount ((long)this.task.id, this.Activity);
-			System.Collections.Generic.List<global::cz.evvilia.Evvilia.Comment> commentsByTaskId = global::cz.evvilia.Evvilia.DataObjects.GetCommentsByTaskId ((long)this.task.id, this.Activity, page, 5);
+			int commentsByTaskIdCount = global::cz.evvilia.Evvilia.DataObjects.GetCommentsByTaskIdCount (this.task.id, this.Activity);
+			System.Collections.Generic.List<global::cz.evvilia.Evvilia.Comment> commentsByTaskId = global::cz.evvilia.Evvilia.DataObjects.GetCommentsByTaskId (this.task.id, this.Activity, page, 5);
 			this.RenderComments (commentsByTaskId);
 			// Shows a hidden progress bar and arms infinite scroll only while comments remain
 			// beyond this page. With 12 comments: page 0 checks 5 < 12 and arms it, page 1 checks
@@ -1199,7 +1199,7 @@ namespace cz.evvilia.Evvilia
 				// The tag is stamped on each comment's avatar view.
 				imageView.Tag = new global::Java.Lang.Integer (global::System.Environment.TickCount);
 				if (current.facebookid != null) {
-					byte[] array = global::cz.evvilia.Evvilia.DataStorage.LoadFile ((string)current.facebookid + ".jpg", this.Activity, false);
+					byte[] array = global::cz.evvilia.Evvilia.DataStorage.LoadFile (current.facebookid + ".jpg", this.Activity, false);
 					if (array != null) {
 						imageView.SetImageBitmap (global::Android.Graphics.BitmapFactory.DecodeByteArray (array, 0, array.Length, global::cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()));
 					} else {
@@ -1230,7 +1230,7 @@ namespace cz.evvilia.Evvilia
 					imageView2.Visibility = global::Android.Views.ViewStates.Gone;
 				}
 				textView3.Text = cz.evvilia.Evvilia.Utils.GetTimestampText (cz.evvilia.Evvilia.Extension.ConvertToDateTime (current.created), this.Resources).ToUpper ();
-				textView2.SetLineSpacing ((float)cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (2, this.Resources), 1f);
+				textView2.SetLineSpacing (cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (2, this.Resources), 1f);
 				textView.SetTypeface (this.tf_text, global::Android.Graphics.TypefaceStyle.Bold);
 				textView.PaintFlags |= global::Android.Graphics.PaintFlags.SubpixelText;
 				textView2.SetTypeface (this.tf_text, global::Android.Graphics.TypefaceStyle.Normal);
