@@ -1062,12 +1062,12 @@ namespace cz.evvilia.Evvilia
 			// The counter follows the page bound, so a restart at page 0 restarts the paging too.
 			this.comments_page = page;
 			int commentsByTaskIdCount = global::cz.evvilia.Evvilia.DataObjects.GetCommentsByTaskIdCount (this.task.id, this.Activity);
-			System.Collections.Generic.List<global::cz.evvilia.Evvilia.Comment> commentsByTaskId = global::cz.evvilia.Evvilia.DataObjects.GetCommentsByTaskId (this.task.id, this.Activity, page, 5);
+			System.Collections.Generic.List<global::cz.evvilia.Evvilia.Comment> commentsByTaskId = global::cz.evvilia.Evvilia.DataObjects.GetCommentsByTaskId (this.task.id, this.Activity, page, comments_paging);
 			this.RenderComments (commentsByTaskId);
 			// Shows a hidden progress bar and arms infinite scroll only while comments remain
 			// beyond this page. With 12 comments: page 0 checks 5 < 12 and arms it, page 1 checks
 			// 10 < 12 and arms it, and page 2 checks 15 < 12 and stops.
-			if (page * 5 + 5 < commentsByTaskIdCount) {
+			if (page * comments_paging + comments_paging < commentsByTaskIdCount) {
 				global::Android.Widget.ProgressBar progressBar = new global::Android.Widget.ProgressBar (this.Activity, null, 16842873);
 				progressBar.Indeterminate = true;
 				progressBar.Visibility = global::Android.Views.ViewStates.Gone;
@@ -1138,7 +1138,7 @@ namespace cz.evvilia.Evvilia
 			new global::Java.Lang.Thread (delegate {
 				global::System.Collections.Generic.List<cz.evvilia.Evvilia.Comment> comments = null;
 				try {
-					comments = cz.evvilia.Evvilia.ExternalData.GetCommentsByTaskId ((long)this.task.server_id, last_comment_id, 5);
+					comments = cz.evvilia.Evvilia.ExternalData.GetCommentsByTaskId ((long)this.task.server_id, last_comment_id, comments_paging);
 				} catch (global::cz.evvilia.Evvilia.UnauthorizedException) {
 					string text = null;
 					try {
@@ -1150,7 +1150,7 @@ namespace cz.evvilia.Evvilia
 					if (text != null) {
 						cz.evvilia.Evvilia.DataStorage.PutString ("AccessToken", text, Activity);
 						cz.evvilia.Evvilia.ExternalData.AuthToken = text;
-						comments = cz.evvilia.Evvilia.ExternalData.GetCommentsByTaskId ((long)task.server_id, last_comment_id, 5);
+						comments = cz.evvilia.Evvilia.ExternalData.GetCommentsByTaskId ((long)task.server_id, last_comment_id, comments_paging);
 					}
 				}
 				// A detached fragment has no Activity, so the UI update is skipped.
@@ -1172,7 +1172,7 @@ namespace cz.evvilia.Evvilia
 							this.llComments.AddView (progressBar2, layoutParams2);
 							// Only a full page of 5 suggests more comments exist. A shorter page
 							// leaves infinite scroll disarmed.
-							if (System.Linq.Enumerable.Count<cz.evvilia.Evvilia.Comment> (comments) == 5) {
+							if (System.Linq.Enumerable.Count<cz.evvilia.Evvilia.Comment> (comments) == comments_paging) {
 								this.svTaskInfo.HitBottom += new global::cz.evvilia.Evvilia.MyScrollView.HitBottomHandler (this.OnHitBottom);
 							}
 						}
