@@ -746,11 +746,11 @@ namespace cz.evvilia.Evvilia
 					this.ivOriginator.SetImageResource (Resource.Drawable.nophoto);
 					new global::Java.Lang.Thread (delegate {
 						try {
-							byte[] array2 = global::cz.evvilia.Evvilia.Utils.DownloadFile (global::cz.evvilia.Evvilia.Utils.GetFBProfilePictureUrl (this.task.originator_facebookid));
-							if (array2 != null) {
-								global::cz.evvilia.Evvilia.DataStorage.StoreFile (this.task.originator_facebookid + ".jpg", array2, this.Activity);
+							byte[] picture = global::cz.evvilia.Evvilia.Utils.DownloadFile (global::cz.evvilia.Evvilia.Utils.GetFBProfilePictureUrl (this.task.originator_facebookid));
+							if (picture != null) {
+								global::cz.evvilia.Evvilia.DataStorage.StoreFile (this.task.originator_facebookid + ".jpg", picture, this.Activity);
 								this.Activity.RunOnUiThread (delegate {
-									this.ivOriginator.SetImageBitmap (global::Android.Graphics.BitmapFactory.DecodeByteArray (array2, 0, array2.Length, global::cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()));
+									this.ivOriginator.SetImageBitmap (global::Android.Graphics.BitmapFactory.DecodeByteArray (picture, 0, picture.Length, global::cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()));
 								});
 							}
 						} catch {
@@ -797,17 +797,17 @@ namespace cz.evvilia.Evvilia
 				this.vwRewardLine.Visibility = global::Android.Views.ViewStates.Gone;
 				System.Collections.Generic.List<global::Android.Graphics.Bitmap> list = new System.Collections.Generic.List<global::Android.Graphics.Bitmap> ();
 				// Uses the same avatar count formula as BindTask.
-				int num = (cz.evvilia.Evvilia.Utils.GetScreenWidth (this.Activity.WindowManager) - cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (20, this.Resources)) / cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (39, this.Resources);
+				int max_icons = (cz.evvilia.Evvilia.Utils.GetScreenWidth (this.Activity.WindowManager) - cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (20, this.Resources)) / cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (39, this.Resources);
 				foreach (long current in this.task.receiver) {
 					global::cz.evvilia.Evvilia.User user = global::cz.evvilia.Evvilia.DataObjects.GetUser (current, this.Activity);
 					// Assumes every receiver id resolves to a stored user.
-					byte[] array2 = global::cz.evvilia.Evvilia.DataStorage.LoadFile (user.facebookid + ".jpg", this.Activity, false);
-					if (array2 != null) {
-						list.Add (global::Android.Graphics.BitmapFactory.DecodeByteArray (array2, 0, array2.Length, cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()));
+					byte[] picture = global::cz.evvilia.Evvilia.DataStorage.LoadFile (user.facebookid + ".jpg", this.Activity, false);
+					if (picture != null) {
+						list.Add (global::Android.Graphics.BitmapFactory.DecodeByteArray (picture, 0, picture.Length, cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()));
 					} else {
 						list.Add (global::Android.Graphics.BitmapFactory.DecodeResource (this.Resources, Resource.Drawable.nophoto, cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()));
 					}
-					if (list.Count == num) {
+					if (list.Count == max_icons) {
 						break;
 					}
 				}
@@ -970,7 +970,7 @@ namespace cz.evvilia.Evvilia
 				new global::Java.Lang.Thread (delegate {
 					try {
 						global::System.Collections.Generic.List<global::cz.evvilia.Evvilia.ReceiverInfo> ext_receivers = global::cz.evvilia.Evvilia.ExternalData.GetReceiverInfo ((long)this.task.server_id);
-						int num = 0;
+						int processed = 0;
 						// The task's lists change on the UI thread, where the screen reads them.
 						this.Activity.RunOnUiThread (delegate {
 							try {
@@ -1007,8 +1007,8 @@ namespace cz.evvilia.Evvilia
 							}
 							// Stops after max_icons entries from the server list, whether or not
 							// each download succeeded.
-							num++;
-							if (num == max_icons) {
+							processed++;
+							if (processed == max_icons) {
 								break;
 							}
 						}
@@ -1073,8 +1073,8 @@ namespace cz.evvilia.Evvilia
 				progressBar.Visibility = global::Android.Views.ViewStates.Gone;
 				global::Android.Widget.LinearLayout.LayoutParams layoutParams = new global::Android.Widget.LinearLayout.LayoutParams (-2, -2);
 				layoutParams.Gravity = global::Android.Views.GravityFlags.Center;
-				int num = cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (5, this.Activity.Resources);
-				layoutParams.SetMargins (0, num, 0, num);
+				int margin = cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (5, this.Activity.Resources);
+				layoutParams.SetMargins (0, margin, 0, margin);
 				this.llComments.AddView (progressBar, layoutParams);
 				this.svTaskInfo.HitBottom += new global::cz.evvilia.Evvilia.MyScrollView.HitBottomHandler (this.OnHitBottom);
 			}
@@ -1129,8 +1129,8 @@ namespace cz.evvilia.Evvilia
 					progressBar.Indeterminate = true;
 					global::Android.Widget.LinearLayout.LayoutParams layoutParams = new global::Android.Widget.LinearLayout.LayoutParams (-2, -2);
 					layoutParams.Gravity = global::Android.Views.GravityFlags.Center;
-					int num = cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (5, this.Activity.Resources);
-					layoutParams.SetMargins (0, num, 0, num);
+					int margin = cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (5, this.Activity.Resources);
+					layoutParams.SetMargins (0, margin, 0, margin);
 					this.llComments.AddView (progressBar, layoutParams);
 				} catch {
 				}
@@ -1162,14 +1162,14 @@ namespace cz.evvilia.Evvilia
 						this.llComments.RemoveViewAt (this.llComments.ChildCount - 1);
 						if (comments != null && System.Linq.Enumerable.Count<cz.evvilia.Evvilia.Comment> (comments) > 0) {
 							this.RenderComments (comments);
-							global::Android.Widget.ProgressBar progressBar2 = new global::Android.Widget.ProgressBar (this.Activity, null, 16842873);
-							progressBar2.Indeterminate = true;
-							progressBar2.Visibility = global::Android.Views.ViewStates.Gone;
-							global::Android.Widget.LinearLayout.LayoutParams layoutParams2 = new global::Android.Widget.LinearLayout.LayoutParams (-2, -2);
-							layoutParams2.Gravity = global::Android.Views.GravityFlags.Center;
-							int num2 = cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (5, this.Activity.Resources);
-							layoutParams2.SetMargins (0, num2, 0, num2);
-							this.llComments.AddView (progressBar2, layoutParams2);
+							global::Android.Widget.ProgressBar progressBar = new global::Android.Widget.ProgressBar (this.Activity, null, 16842873);
+							progressBar.Indeterminate = true;
+							progressBar.Visibility = global::Android.Views.ViewStates.Gone;
+							global::Android.Widget.LinearLayout.LayoutParams layoutParams = new global::Android.Widget.LinearLayout.LayoutParams (-2, -2);
+							layoutParams.Gravity = global::Android.Views.GravityFlags.Center;
+							int margin = cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (5, this.Activity.Resources);
+							layoutParams.SetMargins (0, margin, 0, margin);
+							this.llComments.AddView (progressBar, layoutParams);
 							// Only a full page of 5 suggests more comments exist. A shorter page
 							// leaves infinite scroll disarmed.
 							if (System.Linq.Enumerable.Count<cz.evvilia.Evvilia.Comment> (comments) == comments_paging) {
