@@ -1191,52 +1191,52 @@ namespace cz.evvilia.Evvilia
 			System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<global::Android.Widget.ImageView>> dictionary = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<global::Android.Widget.ImageView>> ();
 			foreach (global::cz.evvilia.Evvilia.Comment current in comments) {
 				global::Android.Views.View view = this.inflater.Inflate (Resource.Layout.TaskDetailComment, null);
-				global::Android.Widget.ImageView imageView = (global::Android.Widget.ImageView)view.FindViewById (Resource.Id.ivAuthor);
-				global::Android.Widget.TextView textView = (global::Android.Widget.TextView)view.FindViewById (Resource.Id.tvAuthor);
-				global::Android.Widget.TextView textView2 = (global::Android.Widget.TextView)view.FindViewById (Resource.Id.tvComment);
-				global::Android.Widget.TextView textView3 = (global::Android.Widget.TextView)view.FindViewById (Resource.Id.tvDate);
-				global::Android.Widget.ImageView imageView2 = (global::Android.Widget.ImageView)view.FindViewById (Resource.Id.ivCommentSync);
+				global::Android.Widget.ImageView ivAuthor = (global::Android.Widget.ImageView)view.FindViewById (Resource.Id.ivAuthor);
+				global::Android.Widget.TextView tvAuthor = (global::Android.Widget.TextView)view.FindViewById (Resource.Id.tvAuthor);
+				global::Android.Widget.TextView tvComment = (global::Android.Widget.TextView)view.FindViewById (Resource.Id.tvComment);
+				global::Android.Widget.TextView tvDate = (global::Android.Widget.TextView)view.FindViewById (Resource.Id.tvDate);
+				global::Android.Widget.ImageView ivCommentSync = (global::Android.Widget.ImageView)view.FindViewById (Resource.Id.ivCommentSync);
 				// The tag is stamped on each comment's avatar view.
-				imageView.Tag = new global::Java.Lang.Integer (global::System.Environment.TickCount);
+				ivAuthor.Tag = new global::Java.Lang.Integer (global::System.Environment.TickCount);
 				if (current.facebookid != null) {
 					byte[] array = global::cz.evvilia.Evvilia.DataStorage.LoadFile (current.facebookid + ".jpg", this.Activity, false);
 					if (array != null) {
-						imageView.SetImageBitmap (global::Android.Graphics.BitmapFactory.DecodeByteArray (array, 0, array.Length, global::cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()));
+						ivAuthor.SetImageBitmap (global::Android.Graphics.BitmapFactory.DecodeByteArray (array, 0, array.Length, global::cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()));
 					} else {
 						// Views are grouped by Facebook id, so each missing picture is downloaded
 						// once and applied to every comment by that author.
 						if (dictionary.ContainsKey (current.facebookid)) {
-							dictionary [current.facebookid].Add (imageView);
+							dictionary [current.facebookid].Add (ivAuthor);
 						} else {
 							dictionary.Add (current.facebookid, new System.Collections.Generic.List<global::Android.Widget.ImageView> {
-								imageView
+								ivAuthor
 							});
 						}
 					}
-					textView.Text = (current.firstname + " " + current.lastname).ToUpper ();
+					tvAuthor.Text = (current.firstname + " " + current.lastname).ToUpper ();
 				} else {
-					imageView.SetImageDrawable (this.Resources.GetDrawable (Resource.Drawable.nophoto));
+					ivAuthor.SetImageDrawable (this.Resources.GetDrawable (Resource.Drawable.nophoto));
 					// Comments without a Facebook id get the default avatar and a generic name,
 					// with its first letter upper-cased. This assumes the string resource is not
 					// empty.
-					textView.Text = this.GetString (Resource.String.text_unknown);
-					textView.Text = char.ToUpper (textView.Text [0]) + textView.Text.Substring (1);
+					tvAuthor.Text = this.GetString (Resource.String.text_unknown);
+					tvAuthor.Text = char.ToUpper (tvAuthor.Text [0]) + tvAuthor.Text.Substring (1);
 				}
-				textView2.Text = current.body;
+				tvComment.Text = current.body;
 				// The marker shows for comments that have no server id yet.
 				if (current.server_id == null) {
-					imageView2.Visibility = global::Android.Views.ViewStates.Visible;
+					ivCommentSync.Visibility = global::Android.Views.ViewStates.Visible;
 				} else {
-					imageView2.Visibility = global::Android.Views.ViewStates.Gone;
+					ivCommentSync.Visibility = global::Android.Views.ViewStates.Gone;
 				}
-				textView3.Text = cz.evvilia.Evvilia.Utils.GetTimestampText (cz.evvilia.Evvilia.Extension.ConvertToDateTime (current.created), this.Resources).ToUpper ();
-				textView2.SetLineSpacing (cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (2, this.Resources), 1f);
-				textView.SetTypeface (this.tf_text, global::Android.Graphics.TypefaceStyle.Bold);
-				textView.PaintFlags |= global::Android.Graphics.PaintFlags.SubpixelText;
-				textView2.SetTypeface (this.tf_text, global::Android.Graphics.TypefaceStyle.Normal);
-				textView2.PaintFlags |= global::Android.Graphics.PaintFlags.SubpixelText;
-				textView3.SetTypeface (this.tf_text, global::Android.Graphics.TypefaceStyle.Bold);
-				textView3.PaintFlags |= global::Android.Graphics.PaintFlags.SubpixelText;
+				tvDate.Text = cz.evvilia.Evvilia.Utils.GetTimestampText (cz.evvilia.Evvilia.Extension.ConvertToDateTime (current.created), this.Resources).ToUpper ();
+				tvComment.SetLineSpacing (cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (2, this.Resources), 1f);
+				tvAuthor.SetTypeface (this.tf_text, global::Android.Graphics.TypefaceStyle.Bold);
+				tvAuthor.PaintFlags |= global::Android.Graphics.PaintFlags.SubpixelText;
+				tvComment.SetTypeface (this.tf_text, global::Android.Graphics.TypefaceStyle.Normal);
+				tvComment.PaintFlags |= global::Android.Graphics.PaintFlags.SubpixelText;
+				tvDate.SetTypeface (this.tf_text, global::Android.Graphics.TypefaceStyle.Bold);
+				tvDate.PaintFlags |= global::Android.Graphics.PaintFlags.SubpixelText;
 				global::Android.Widget.LinearLayout.LayoutParams layoutParams = new global::Android.Widget.LinearLayout.LayoutParams (-1, -2);
 				this.llComments.AddView (view, layoutParams);
 				// Records the server id of the last rendered comment. BindPublicComments uses it
