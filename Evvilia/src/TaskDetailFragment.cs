@@ -895,21 +895,21 @@ namespace cz.evvilia.Evvilia
 			// 20dp margin yields zero or less, so the break check below never matches.
 			int max_icons = (cz.evvilia.Evvilia.Utils.GetScreenWidth (this.Activity.WindowManager) - cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (20, this.Resources)) / cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (39, this.Resources);
 			foreach (global::cz.evvilia.Evvilia.User rec in this.receiver) {
-				string text = global::System.Linq.Enumerable.FirstOrDefault<string> (global::System.Linq.Enumerable.Select<global::cz.evvilia.Evvilia.Receiver, string> (global::System.Linq.Enumerable.Where<global::cz.evvilia.Evvilia.Receiver> (this.task.receivers, (global::cz.evvilia.Evvilia.Receiver r) => r.id == (long)rec.server_id), (global::cz.evvilia.Evvilia.Receiver r) => r.status));
+				string receiver_status = global::System.Linq.Enumerable.FirstOrDefault<string> (global::System.Linq.Enumerable.Select<global::cz.evvilia.Evvilia.Receiver, string> (global::System.Linq.Enumerable.Where<global::cz.evvilia.Evvilia.Receiver> (this.task.receivers, (global::cz.evvilia.Evvilia.Receiver r) => r.id == (long)rec.server_id), (global::cz.evvilia.Evvilia.Receiver r) => r.status));
 				// On a cancelled task, receivers still OPEN are shown as REJECTED.
-				if (text == "OPEN" && this.task.cancelled) {
-					text = "REJECTED";
+				if (receiver_status == "OPEN" && this.task.cancelled) {
+					receiver_status = "REJECTED";
 				}
 				image = global::cz.evvilia.Evvilia.DataStorage.LoadFile (rec.facebookid + ".jpg", this.Activity, false);
 				if (image != null) {
 					list.Add (new global::cz.evvilia.Evvilia.BitmapWithStatus {
 						image = global::Android.Graphics.BitmapFactory.DecodeByteArray (image, 0, image.Length, global::cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()),
-						status = text
+						status = receiver_status
 					});
 				} else {
 					list.Add (new global::cz.evvilia.Evvilia.BitmapWithStatus {
 						image = global::Android.Graphics.BitmapFactory.DecodeResource (this.Resources, Resource.Drawable.nophoto, cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()),
-						status = text
+						status = receiver_status
 					});
 				}
 				if (list.Count == max_icons) {
@@ -988,12 +988,12 @@ namespace cz.evvilia.Evvilia
 							} catch {
 							}
 						});
-						foreach (global::cz.evvilia.Evvilia.ReceiverInfo current2 in ext_receivers) {
-							image = cz.evvilia.Evvilia.Utils.DownloadFile (cz.evvilia.Evvilia.Utils.GetFBProfilePictureUrl (current2.facebookid));
+						foreach (global::cz.evvilia.Evvilia.ReceiverInfo current in ext_receivers) {
+							image = cz.evvilia.Evvilia.Utils.DownloadFile (cz.evvilia.Evvilia.Utils.GetFBProfilePictureUrl (current.facebookid));
 							if (image != null) {
 								global::cz.evvilia.Evvilia.BitmapWithStatus item = new global::cz.evvilia.Evvilia.BitmapWithStatus {
 									image = global::Android.Graphics.BitmapFactory.DecodeByteArray (image, 0, image.Length, cz.evvilia.Evvilia.Utils.GetBitmapFactoryOptions ()),
-									status = current2.status
+									status = current.status
 								};
 								this.Activity.RunOnUiThread (delegate {
 									try {
@@ -1062,8 +1062,7 @@ namespace cz.evvilia.Evvilia
 			// The counter follows the page bound, so a restart at page 0 restarts the paging too.
 			this.comments_page = page;
 			int commentsByTaskIdCount = global::cz.evvilia.Evvilia.DataObjects.GetCommentsByTaskIdCount (this.task.id, this.Activity);
-			System.Collections.Generic.List<global::cz.evvilia.Evvilia.Comment> commentsByTaskId = global::cz.evvilia.Evvilia.DataObjects.GetCommentsByTaskId (this.task.id, this.Activity, page, comments_paging);
-			this.RenderComments (commentsByTaskId);
+			this.RenderComments (global::cz.evvilia.Evvilia.DataObjects.GetCommentsByTaskId (this.task.id, this.Activity, page, comments_paging));
 			// Shows a hidden progress bar and arms infinite scroll only while comments remain
 			// beyond this page. With 12 comments: page 0 checks 5 < 12 and arms it, page 1 checks
 			// 10 < 12 and arms it, and page 2 checks 15 < 12 and stops.
@@ -1140,16 +1139,16 @@ namespace cz.evvilia.Evvilia
 				try {
 					comments = cz.evvilia.Evvilia.ExternalData.GetCommentsByTaskId ((long)this.task.server_id, last_comment_id, comments_paging);
 				} catch (global::cz.evvilia.Evvilia.UnauthorizedException) {
-					string text = null;
+					string token = null;
 					try {
-						text = cz.evvilia.Evvilia.ExternalData.Authenticate (DataStorage.GetString ("FBAccessToken", Activity), out global::cz.evvilia.Evvilia.User auth_user);
+						token = cz.evvilia.Evvilia.ExternalData.Authenticate (DataStorage.GetString ("FBAccessToken", Activity), out global::cz.evvilia.Evvilia.User auth_user);
 					} catch (cz.evvilia.Evvilia.UnauthorizedException) {
 					} catch (Exception ex) {
 						cz.evvilia.Evvilia.ExternalData.Log ("ERROR", ex.Message + "\n\n" + ex.StackTrace);
 					}
-					if (text != null) {
-						cz.evvilia.Evvilia.DataStorage.PutString ("AccessToken", text, Activity);
-						cz.evvilia.Evvilia.ExternalData.AuthToken = text;
+					if (token != null) {
+						cz.evvilia.Evvilia.DataStorage.PutString ("AccessToken", token, Activity);
+						cz.evvilia.Evvilia.ExternalData.AuthToken = token;
 						comments = cz.evvilia.Evvilia.ExternalData.GetCommentsByTaskId ((long)task.server_id, last_comment_id, comments_paging);
 					}
 				}
@@ -1476,16 +1475,16 @@ namespace cz.evvilia.Evvilia
 					// On an authorization failure, the user re-authenticates with the stored
 					// Facebook token and tries once more. If no token is returned, the loading
 					// dialog closes and the failure is shown.
-					string text = null;
+					string token = null;
 					try {
-						text = ExternalData.Authenticate (DataStorage.GetString ("FBAccessToken", Activity), out User auth_user);
+						token = ExternalData.Authenticate (DataStorage.GetString ("FBAccessToken", Activity), out User auth_user);
 					} catch (UnauthorizedException) {
 					} catch (Exception ex) {
 						ExternalData.Log ("ERROR", ex.Message + "\n\n" + ex.StackTrace);
 					}
-					if (text != null) {
-						DataStorage.PutString ("AccessToken", text, Activity);
-						ExternalData.AuthToken = text;
+					if (token != null) {
+						DataStorage.PutString ("AccessToken", token, Activity);
+						ExternalData.AuthToken = token;
 						if (ExternalData.AcceptPublicTask ((long)task.server_id)) {
 							Activity.RunOnUiThread (() => {
 								loading.Dismiss ();
