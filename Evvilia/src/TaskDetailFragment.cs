@@ -1067,10 +1067,10 @@ namespace cz.evvilia.Evvilia
 			// beyond this page. With 12 comments: page 0 checks 5 < 12 and arms it, page 1 checks
 			// 10 < 12 and arms it, and page 2 checks 15 < 12 and stops.
 			if (page * comments_paging + comments_paging < commentsByTaskIdCount) {
-				global::Android.Widget.ProgressBar progressBar = new global::Android.Widget.ProgressBar (this.Activity, null, 16842873);
+				global::Android.Widget.ProgressBar progressBar = new global::Android.Widget.ProgressBar (this.Activity, null, global::Android.Resource.Attribute.ProgressBarStyleSmall);
 				progressBar.Indeterminate = true;
 				progressBar.Visibility = global::Android.Views.ViewStates.Gone;
-				global::Android.Widget.LinearLayout.LayoutParams layoutParams = new global::Android.Widget.LinearLayout.LayoutParams (-2, -2);
+				global::Android.Widget.LinearLayout.LayoutParams layoutParams = new global::Android.Widget.LinearLayout.LayoutParams (ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
 				layoutParams.Gravity = global::Android.Views.GravityFlags.Center;
 				int margin = cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (5, this.Activity.Resources);
 				layoutParams.SetMargins (0, margin, 0, margin);
@@ -1124,9 +1124,9 @@ namespace cz.evvilia.Evvilia
 			// the previous response appended.
 			if (page == 0) {
 				try {
-					global::Android.Widget.ProgressBar progressBar = new global::Android.Widget.ProgressBar (this.Activity, null, 16842873);
+					global::Android.Widget.ProgressBar progressBar = new global::Android.Widget.ProgressBar (this.Activity, null, global::Android.Resource.Attribute.ProgressBarStyleSmall);
 					progressBar.Indeterminate = true;
-					global::Android.Widget.LinearLayout.LayoutParams layoutParams = new global::Android.Widget.LinearLayout.LayoutParams (-2, -2);
+					global::Android.Widget.LinearLayout.LayoutParams layoutParams = new global::Android.Widget.LinearLayout.LayoutParams (ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
 					layoutParams.Gravity = global::Android.Views.GravityFlags.Center;
 					int margin = cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (5, this.Activity.Resources);
 					layoutParams.SetMargins (0, margin, 0, margin);
@@ -1161,10 +1161,10 @@ namespace cz.evvilia.Evvilia
 						this.llComments.RemoveViewAt (this.llComments.ChildCount - 1);
 						if (comments != null && System.Linq.Enumerable.Count<cz.evvilia.Evvilia.Comment> (comments) > 0) {
 							this.RenderComments (comments);
-							global::Android.Widget.ProgressBar progressBar = new global::Android.Widget.ProgressBar (this.Activity, null, 16842873);
+							global::Android.Widget.ProgressBar progressBar = new global::Android.Widget.ProgressBar (this.Activity, null, global::Android.Resource.Attribute.ProgressBarStyleSmall);
 							progressBar.Indeterminate = true;
 							progressBar.Visibility = global::Android.Views.ViewStates.Gone;
-							global::Android.Widget.LinearLayout.LayoutParams layoutParams = new global::Android.Widget.LinearLayout.LayoutParams (-2, -2);
+							global::Android.Widget.LinearLayout.LayoutParams layoutParams = new global::Android.Widget.LinearLayout.LayoutParams (ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
 							layoutParams.Gravity = global::Android.Views.GravityFlags.Center;
 							int margin = cz.evvilia.Evvilia.Utils.ConvertToPixelFromDp (5, this.Activity.Resources);
 							layoutParams.SetMargins (0, margin, 0, margin);
@@ -1236,7 +1236,7 @@ namespace cz.evvilia.Evvilia
 				tvComment.PaintFlags |= global::Android.Graphics.PaintFlags.SubpixelText;
 				tvDate.SetTypeface (this.tf_text, global::Android.Graphics.TypefaceStyle.Bold);
 				tvDate.PaintFlags |= global::Android.Graphics.PaintFlags.SubpixelText;
-				global::Android.Widget.LinearLayout.LayoutParams layoutParams = new global::Android.Widget.LinearLayout.LayoutParams (-1, -2);
+				global::Android.Widget.LinearLayout.LayoutParams layoutParams = new global::Android.Widget.LinearLayout.LayoutParams (ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
 				this.llComments.AddView (view, layoutParams);
 				// Records the server id of the last rendered comment. BindPublicComments uses it
 				// as the cursor for the next page. Comments without a server id leave the cursor
